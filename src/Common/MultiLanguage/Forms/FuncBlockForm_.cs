@@ -1,0 +1,11 @@
+namespace ELSAREL.LorsaTix.Common
+{
+    public static partial class MultiLanguage
+    {
+        public partial struct LangFuncBlockFormStruct
+        {
+            public string cFile { get { if (cFileCache == null) cFileCache = MultiLanguage.iniReader.ReadLangStrValue(NameSpace.FuncBlockForm, "_cFile");return cFileCache; } }
+            public string hFile { get { if (iJ7L0elyan == null) iJ7L0elyan = MultiLanguage.iniReader.ReadLangStrValue(NameSpace.FuncBlockForm, "_hFile");return iJ7L0elyan; } }
+        }
+    }
+}

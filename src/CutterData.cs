@@ -1,0 +1,10 @@
+namespace CutterData
+{
+    internal struct MotionSettings
+    {
+        public byte Mode;
+        public float Velocity;
+        public float Acceleration;
+        public float Deceleration; 
+    }
+}
