@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using WeifenLuo.WinFormsUI.Docking;
+using WeifenLuo.WinFormsUI;
 using ELSAREL.LorsaTix.PLCforms;
 using ELSAREL.LorsaTix.PLCforms.LadExpand;
 using ELSAREL.LorsaTix.PLCforms.FuncB;

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using WeifenLuo.WinFormsUI.Docking;
+using WeifenLuo.WinFormsUI;
 using System.Text;
 using ELSAREL.LorsaTix.Common;
 using ELSAREL.LorsaTix.Common.MultiLanguage;
