@@ -173,22 +173,30 @@ namespace System.Windows.Forms
                 header.Items.Add(tabButton);
             }
             while (body.Controls.Count > 0) body.Controls[0].Dispose();
-            int height = 0;
             if (selected != null)
-            {
-                foreach (RibbonPanel panel in selected.Panels)
-                {
-                    Control view = NewPanelView(panel);
-                    body.Controls.Add(view);
-                    height = Math.Max(height, view.Height + view.Margin.Vertical);
-                }
-            }
-            body.Height = height + body.Padding.Vertical + SystemInformation.HorizontalScrollBarHeight;
+                foreach (RibbonPanel panel in selected.Panels) body.Controls.Add(NewPanelView(panel));
             body.Dock = minimized ? DockStyle.None : DockStyle.Fill;
             if (minimized) Controls.Remove(body);
             else Controls.Add(body);
-            body.SendToBack();
-            Height = header.Height + (minimized ? 0 : body.Height);
+            body.BringToFront();
+            body.Height = BodyHeight();
+            PerformLayout();
+        }
+
+        // The panels' height, known once their strips are laid out.
+        private int BodyHeight()
+        {
+            int height = 0;
+            foreach (Control view in body.Controls) height = Math.Max(height, view.PreferredSize.Height + view.Margin.Vertical);
+            return height + body.Padding.Vertical + SystemInformation.HorizontalScrollBarHeight;
+        }
+
+        // The ribbon is as high as its header, and its panels when it is not minimized.
+        protected override void OnLayout(LayoutEventArgs levent)
+        {
+            base.OnLayout(levent);
+            int height = header.Height + (minimized ? 0 : BodyHeight());
+            if (Height != height) Height = height;
         }
 
         private Control NewPanelView(RibbonPanel panel)

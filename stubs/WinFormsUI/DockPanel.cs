@@ -195,10 +195,9 @@ namespace WeifenLuo.WinFormsUI
             ActiveDocumentChanged?.Invoke(this, EventArgs.Empty);
         }
 
-        // An area (and its splitter) shows while it holds a tab; a side area opens at its portion of the panel.
+        // A side area (and its splitter) shows while it holds a tab and opens at its portion of the panel.
         private void UpdateAreas()
         {
-            documents.Visible = documents.TabPages.Count > 0;
             ShowArea(left, leftSplitter, Width * SidePortion);
             ShowArea(right, rightSplitter, Width * SidePortion);
             ShowArea(bottom, bottomSplitter, DockBottomPortion < 1 ? Height * DockBottomPortion : DockBottomPortion);
