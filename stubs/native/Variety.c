@@ -139,8 +139,13 @@ reg:;
     char let[8]; int nl = 0;
     while (isalpha((unsigned char)*p) && nl < 7) let[nl++] = *p++;
     let[nl] = 0;
-    const Reg *r = NULL;
+    const Reg *r = NULL;                                  /* one letter may have several ranges (C16/C32) */
     for (int i = 0; i < nreg && !r; i++) if (!strcmp(regs[i].name, let)) r = &regs[i];
+    if (r) {
+        const char *q = p;
+        if (parse_num(&q, r->carry == 8 ? 8 : 10, &v) > 0)
+            for (int i = 0; i < nreg; i++) if (!strcmp(regs[i].name, let) && v >= regs[i].min && v <= regs[i].max) { r = &regs[i]; break; }
+    }
     if (!r && !nib && (!strcmp(let, "P") || !strcmp(let, "I"))) {
         if (parse_num(&p, 10, &v) <= 0 || *p) return E_EleNoNumber;
         o->OperandType = OT_LabelKind; o->RegNo = (uint16_t)v; o->BitOffset = let[0];
@@ -286,13 +291,16 @@ static void sput(Str *s, const char *t)
     if (s->len + l + 1 > s->cap) { s->cap = (s->len + l + 1) * 2; s->buf = realloc(s->buf, s->cap); }
     memcpy(s->buf + s->len, t, l + 1); s->len += l;
 }
-static void node_operands(const LadNode *nd, char *out)    /* " op1 op2" */
+static void operand_text(const OperandDetail *o, char *s);
+/* " op1 op2", from the operand codes: under Mono a char[] ByValArray comes over only up to its first '\0' */
+static void node_operands(const LadNode *nd, char *out)
 {
     out[0] = 0;
     for (int i = 0; i < nd->OperandCodeNum; i++) {
-        char op[34]; int l = 0; const char *p = nd->Operand + i * 33;
-        while (l < 33 && p[l] && p[l] != '\t' && (i * 33 + l) < MAXOPND * 33) { op[l] = p[l]; l++; }
-        op[l] = 0; strcat(out, " "); strcat(out, op);
+        char op[64]; int l = 0; const char *p = nd->Operand + i * 33;
+        operand_text(&nd->OperandCode[i].Code, op);
+        if (!op[0]) { while (l < 33 && p[l] && p[l] != '\t' && (i * 33 + l) < MAXOPND * 33) { op[l] = p[l]; l++; } op[l] = 0; }
+        strcat(out, " "); strcat(out, op);
     }
 }
 static void emit_node(Str *s, const LadNode *nd, int cls)
@@ -623,7 +631,7 @@ static int list_to_lad(char *text, LadNode *g, int cap, int *rowCount, int *errR
             ns--; stk[ns - 1] = join(cls == OC_ANDLD ? X_AND : X_OR, stk[ns - 1], stk[ns]);
         } else if (!strcmp(op, "MPS") || !strcmp(op, "MRD") || !strcmp(op, "MPP")) {
             if (!root || ns == 0) { err = E_InstPosErr; break; }
-            if (op[1] == 'P') {
+            if (op[2] == 'S') {
                 if (stk[ns - 1]->kind != X_LINE) {
                     Pt *q = newpt(&T); pt->it[pt->n++] = (Item){ stk[ns - 1], q, line }; pt = q; stk[ns - 1] = mk(X_LINE, -1);
                 }

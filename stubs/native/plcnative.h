@@ -31,7 +31,7 @@ typedef struct {                /* LadNode (PLCforms/LadForm/LadNode.cs) */
     uint8_t OperandCodeNum;
     OperandCode OperandCode[MAXOPND];
     char Comment[256];
-    void *obj;                  /* ArrayList obj: marshalled as a null interface pointer */
+    void *obj;                  /* ArrayList obj, [MarshalAs(IUnknown)]: a null interface pointer */
 } LadNode;
 
 typedef struct {                /* Common.InfoStruct */

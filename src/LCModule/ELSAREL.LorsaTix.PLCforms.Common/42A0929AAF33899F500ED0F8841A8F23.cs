@@ -17,7 +17,17 @@ namespace Firmware
         [DllImport("Variety.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "CheckNode")]
         public static extern int CheckNode(string ins, ref ELSAREL.LorsaTix.PLCforms.LadNode node);
         [DllImport("Variety.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "ListToLad")]
-        public static extern int ListToLad(string list, [In, Out] ELSAREL.LorsaTix.PLCforms.LadNode[,] ladNodes, ref int rowCount, out int colCount, out int errCount);
+        private static extern int ListToLad(string list, [In, Out] ELSAREL.LorsaTix.PLCforms.LadNode[] ladNodes, ref int rowCount, out int colCount, out int errCount);
+        // Mono copies a two-dimensional array back from native code no more: go through a one-dimensional copy
+        public static int ListToLad(string list, ELSAREL.LorsaTix.PLCforms.LadNode[,] ladNodes, ref int rowCount, out int colCount, out int errCount)
+        {
+            ELSAREL.LorsaTix.PLCforms.LadNode[] nodes = new ELSAREL.LorsaTix.PLCforms.LadNode[ladNodes.Length];
+            int cols = ladNodes.GetLength(1), ret;
+            for (int i = 0; i < nodes.Length; i++) nodes[i] = ladNodes[i / cols, i % cols];
+            ret = ListToLad(list, nodes, ref rowCount, out colCount, out errCount);
+            for (int i = 0; i < nodes.Length; i++) ladNodes[i / cols, i % cols] = nodes[i];
+            return ret;
+        }
         [DllImport("Variety.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "ListToExe")]
         public static extern int ListToExe(string list, out int listCount, out int listLength, out int errCount, bool autoRun);
         [DllImport("Variety.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "LadToList")]

@@ -28,7 +28,7 @@ namespace ELSAREL.LorsaTix.PLCforms
         public OperandCodeType[] OperandCode; // 操作数的代码
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 256)]
         public string Comment; // 注释
-        public ArrayList obj;
+        [MarshalAs(UnmanagedType.IUnknown)] public ArrayList obj;
 
         [System.Runtime.CompilerServices.MethodImpl(
             System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
