@@ -32,9 +32,9 @@ namespace App.Logging
         public static StringBuilder PendingLog = new StringBuilder();
         public static StringBuilder ErrorLog = new StringBuilder();
 
-        public static string ConfigPath = Application.StartupPath + "\\multilanguage.json";
-        public static string BackupPath = Application.StartupPath + "\\PLCCommon.ini";
-        public static string SettingsFolder = Application.StartupPath + "\\PLCSet.ini";
+        public static string ConfigPath = Application.StartupPath + "\\PLCCommon.ini";
+        public static string BackupPath = Application.StartupPath + "\\Backup\\";
+        public static string SettingsFolder = Application.StartupPath + "\\";
         public static string NationFolder = Application.StartupPath + "\\" + MultiLanguage.Nation + "\\Company.ini";
         public static string DataFolder = Application.StartupPath + "\\PLCRoot";
         public static string ProjectFolder = DataFolder + "\\PLCRoot.json";
@@ -52,16 +52,16 @@ namespace App.Logging
         public static string UpdateFolder = DataFolder + "\\PLCCoPrjList.ini";
         public static string ExtensionsFolder = DataFolder + "\\V8Ctrl.json";
 
-        public static string RuntimeFolder = Application.StartupPath + "\\PLCToCpp";
+        public static string RuntimeFolder = Application.StartupPath + "\\PLCToCpp\\";
         public static string ConfigFolder = Application.StartupPath + "\\PLCToCs";
-        public static string RuntimeLibFolder = RuntimeFolder + "\\PLCAfx.h";
-        public static string ProgramsFolder = RuntimeFolder + "\\usr\\PLCBlock.cpp";
-        public static string ScriptsFolder = RuntimeFolder + "\\user.h";
-        public static string SamplesFolder = RuntimeFolder + "\\user.cpp";
-        public static string RuntimeRootFolder = RuntimeFolder + "\\";
-        public static string UserDataFolder = DataFolder + "\\StartUp";
-        public static string UserDataBackupFolder = UserDataFolder + "\\hlog4net.dll";
-        public static string ServerFolder = Application.StartupPath + "\\MqttService.exe";
+        public static string RuntimeLibFolder = RuntimeFolder + "PLCAfx.h";
+        public static string ProgramsFolder = RuntimeFolder + "usr\\PLCBlock.cpp";
+        public static string ScriptsFolder = RuntimeFolder + "user.h";
+        public static string SamplesFolder = RuntimeFolder + "user.cpp";
+        public static string RuntimeRootFolder = RuntimeFolder;
+        public static string UserDataFolder = DataFolder + "\\StartUp\\";
+        public static string UserDataBackupFolder = UserDataFolder + "IPDevice.xml";
+        public static string ServerFolder = Application.StartupPath + "\\DockLayout.xml";
         public static string ServerConfigFolder = Application.StartupPath + "\\shotonlineai.exe";
         public static string TempFolder = Application.StartupPath + "\\Projects";
         public static string TempCacheFolder = TempFolder + "\\empty";
@@ -72,7 +72,7 @@ namespace App.Logging
         public static string DriverFolder = Application.StartupPath + "\\skin";
 
         public static string DriverDataFolder = DataFolder + "\\PLC.info";
-        public static string DriverBackupFolder = UserDataFolder + "\\PLCStartUp.exe";
+        public static string DriverBackupFolder = UserDataFolder + "FuncLib\\";
 
         public static string DefaultLanguageName = "PLC.cs";
   
@@ -81,8 +81,10 @@ namespace App.Logging
         public static string LastSelectedFile = "";
         public static string TemplateRootFolder = Application.StartupPath + "\\PLCPlugin.dll";
         public static string PluginDirectory = "";
-        public static string PlcSourceFolder = Application.StartupPath + "\\renewal.exe";
-        public static string StartupFolder = Application.StartupPath;
+        public static string PlcSourceFolder = Application.StartupPath + "\\Splash.png";
+        public static string StartupFolder = Application.StartupPath + "\\";
+        public static string StartupFilePath = "";
+        public static string StartupProjectPath { get { return StartupFilePath; } set { StartupFilePath = value; } }
         #endregion
         #region Common
         public static System.Diagnostics.Stopwatch ElapsedTimer = new Stopwatch();
@@ -91,7 +93,7 @@ namespace App.Logging
         public static bool IsLoggingEnabled = true;//有错误的话输出详细错误
 
         //write ini
-        public static IniClass MainIni = new IniClass(SettingsFolder, System.Text.Encoding.GetEncoding(936));
+        public static IniClass MainIni = new IniClass(SettingsFolder + "PLCSet.ini", System.Text.Encoding.GetEncoding(936));
 
         #endregion
 
@@ -197,7 +199,7 @@ namespace App.Logging
         #endregion
 
         #region Company.ini
-        static public IniClass ServerIni = new IniClass(SettingsFolder, System.Text.Encoding.GetEncoding(936));
+        static public IniClass ServerIni = new IniClass(SettingsFolder + "PLCSet.ini", System.Text.Encoding.GetEncoding(936));
 
         static private string mqttUser = "";
         static public string GetMqttUser()
@@ -1075,6 +1077,11 @@ namespace App.Logging
             {
                 System.Threading.Thread.Sleep(10);
             }
+        }
+
+        public static void SleepMs(int milliseconds)
+        {
+            System.Threading.Thread.Sleep(milliseconds);
         }
 
         public static void WaitUntil(int timeout, WaitCondition condition)
