@@ -75,6 +75,17 @@ namespace LorsaTix.Tests
             Assert.Equal(new[] { "Common" }, sections);
         }
 
+        // The settings shipped beside the program (data/), read as AppHelper and MultiLanguage read them.
+        [Fact]
+        public void ShippedSettingsRead()
+        {
+            string exe = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/');
+            Encoding gb2312 = Encoding.GetEncoding(936);
+
+            Assert.Equal(1, new IniClass(exe + "\\PLCSet.ini", gb2312).ReadIntValue("Common", "PLCVersion"));
+            Assert.Equal("LorsaTix PLC编程软件", new IniClass(exe + "\\zh-CN\\Company.ini", gb2312).ReadLangStrValue("Common", "ProductName"));
+        }
+
         // The callers' 256-byte buffer: a longer value comes back cut to what fits.
         [Fact]
         public void LongValueIsCutToTheBuffer()
