@@ -1,9 +1,562 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Windows.Forms;
 using ELSAREL.LorsaTix.WinForms;
+using ELSAREL.LorsaTix.Common;
+using ELSAREL.LorsaTix.Communication;
+using ELSAREL.LorsaTix.PLCforms.FuncB;
+using App.Logging;
+using CanOpen;
+using Firmware;
+using WeifenLuo.WinFormsUI;
 
 namespace ELSAREL.LorsaTix.PLCforms
 {
+    /// <summary>
+    /// 一个PLC站：梯图、指令表、寄存器、通讯、配置数据以及显示它们的窗体
+    /// </summary>
+    public class PLC
+    {
+        public enum MoniEnum
+        {
+            Lad,           //梯图监控
+            Reg,           //数据监控
+            Lad_Reg_Free   //梯图、数据监控和自由监控
+        }
+
+        public PLCInfoStruct Info;
+        public PLCVerInfoStruct VerInfo;
+        public CommModeStruct CommMode;
+        public PLCProject.DownUploadConfig DownUpConf;
+        public PLCDataClass Data;
+        public PLCComms Comms;
+        public RegInfo XCRegInfo;
+        public RegMoni XCRegMoni;
+        public Ladder XCLad;
+        public InstList XCList;
+        public FuncBlockLst FuncBlocks;
+        public GcodeBlockList GcodeList;
+        public RegCommentRedoUndo RegCommentReUndo;
+        public UserConfListStruct UserConfList;
+        public List<NodeList> CANopenList;
+        public int CANListItem;
+
+        public LadForm thisLadFrm;
+        public RegMonitorForm MoniFrm;
+        public List<RegMonitorForm> MoniFrmList;
+        public FreeMonitorForm FreeMoniFrm;
+        public ShowRegCommentForm RegShowCommentFrm;
+        public SetPLCCommentForm SetPLCCommentFrm;
+        public InitRegValForm InitRegValFrm;
+        public RegInitializationForm RegInitFrm;
+        public ELSAREL.LorsaTix.DataDrawing.DataDraw DataDrawFrm;
+        public List<ELSAREL.LorsaTix.DataDrawing.DataDraw> DataDrawFrmList;
+
+        public List<RegMoniStruct> FreeMoniList;   //自由监控列表
+        public List<string> RegValueList;          //自由监控的设定值
+        public bool IsPauseMonitor;
+        public bool IsDonwload_Upload;
+        public string tmpPath;                     //撤消/恢复的临时文件夹
+
+        public PLC(string mName)
+        {
+            Info.Name = mName;
+            Info.CreateDate = DateTime.Now;
+            Info.Comment = "";
+            Info.SaveMode = SaveModeEnum.Editable;
+            Info.IsShowComment = false;
+            InitPLC();
+        }
+
+        public PLC(byte mStationNum)
+            : this("PLC" + mStationNum.ToString())
+        {
+            CommMode.StationNum = mStationNum;
+        }
+
+        private void InitPLC()
+        {
+            SerialSelForm.SelectPLCVerInfo(this);
+            CommMode.InitComMode();
+            DownUpConf.Init();
+            DownUpConf.InitRegInitArr();
+            Data = new PLCDataClass();
+            tmpPath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            Directory.CreateDirectory(tmpPath);
+
+            Comms = new PLCComms(this);
+            XCRegInfo = new RegInfo(this);
+            XCRegMoni = new RegMoni(this);
+            XCLad = new Ladder(1);
+            XCList = new InstList(this);
+            FuncBlocks = new FuncBlockLst();
+            GcodeList = new GcodeBlockList();
+            UserConfList.Init();
+            UserConfList._NodeList = new List<NodeList>();
+            CANopenList = UserConfList._NodeList;
+            FreeMoniList = new List<RegMoniStruct>();
+            RegValueList = new List<string>();
+            RegCommentReUndo = new RegCommentRedoUndo(this, 11);
+
+            MoniFrmList = new List<RegMonitorForm>();
+            MoniFrm = new RegMonitorForm(this, Info.Name + "_1");
+            MoniFrmList.Add(MoniFrm);
+            FreeMoniFrm = new FreeMonitorForm(this);
+            RegShowCommentFrm = new ShowRegCommentForm(this);
+            SetPLCCommentFrm = new SetPLCCommentForm(this);
+            InitRegValFrm = new InitRegValForm(this);
+            RegInitFrm = new RegInitializationForm(this);
+            DataDrawFrmList = new List<ELSAREL.LorsaTix.DataDrawing.DataDraw>();
+
+            thisLadFrm = new LadForm(this);
+        }
+
+        #region 编译器初始化
+        /// <summary>
+        /// 按当前的型号初始化指令表和编译器（Variety.dll）
+        /// </summary>
+        public void DllIniFile()
+        {
+            InstructionHelp.Init();
+            PlcNativeMethods.IniConfigFile(AppHelper.RuntimeLibFolder, VerInfo.SelInfo.HXSrlName, VerInfo.SelInfo.HXModName,
+                InstructionHelp.InstInfoList.Count, InstructionHelp.Dll_InstInfoList, InstructionHelp.Dll_InstCodeStrList, true);
+        }
+        #endregion
+
+        #region 窗体
+        private static void ShowDoc(DockContent frm)
+        {
+            frm.Show(MainForm.GetInstance().dockPanel1, DockState.Document);
+            frm.Activate();
+        }
+
+        public void OpenOneForm(TreeNodeEnum NodeType)
+        {
+            PLCProject.ActivePLC = this;
+            switch (NodeType)
+            {
+                case TreeNodeEnum.PLCName:
+                case TreeNodeEnum.LadEdit:
+                case TreeNodeEnum.LadExpand:
+                    if (!thisLadFrm.CurDGVisible) thisLadFrm.InstListToLad(false);
+                    ShowDoc(thisLadFrm);
+                    break;
+                case TreeNodeEnum.InstEdit:
+                    if (thisLadFrm.CurDGVisible) thisLadFrm.LadToInstList();
+                    ShowDoc(thisLadFrm);
+                    break;
+                case TreeNodeEnum.FuncBlockList:
+                case TreeNodeEnum.FuncBlockListCF:
+                case TreeNodeEnum.FuncBlockListHF:
+                    FuncBlockLstForm.GetInstance(this).ShowDialog();
+                    break;
+                case TreeNodeEnum.ShowRegComment:
+                    ShowDoc(RegShowCommentFrm);
+                    break;
+                case TreeNodeEnum.FreeMoni:
+                    ShowDoc(FreeMoniFrm);
+                    break;
+                case TreeNodeEnum.AddRegMON:
+                    MoniFrm = new RegMonitorForm(this, Info.Name + "_" + (MoniFrmList.Count + 1).ToString());
+                    MoniFrmList.Add(MoniFrm);
+                    ShowDoc(MoniFrm);
+                    break;
+                case TreeNodeEnum.RegMoni:
+                    ShowDoc(MoniFrm);
+                    break;
+                case TreeNodeEnum.SetRegInitVal:
+                    ShowDoc(InitRegValFrm);
+                    break;
+                case TreeNodeEnum.PLCInfo:
+                    ShowDoc(SetPLCCommentFrm);
+                    break;
+                case TreeNodeEnum.SetPLCSerial:
+                    if (SerialSelForm.GetInstance(this).ShowDialog() == DialogResult.OK) DllIniFile();
+                    break;
+                case TreeNodeEnum.AxisConfig:
+                case TreeNodeEnum.AxisGroupConfig:
+                    ShowDoc(new ELSAREL.LorsaTix.NewFolder1.CNC.AxisConfigForm(this, NodeType == TreeNodeEnum.AxisConfig));
+                    break;
+                case TreeNodeEnum.PLCSelfInfo:
+                case TreeNodeEnum.BDInfo:
+                case TreeNodeEnum.ModuleInfo:
+                case TreeNodeEnum.ScanCycInfo:
+                case TreeNodeEnum.ErrInfo:
+                case TreeNodeEnum.ClockInfo:
+                    PLCInfoBaseForm.GetInstance(this, (PLCInfoShowEnum)(int)NodeType).Show();
+                    break;
+                case TreeNodeEnum.Psw:
+                case TreeNodeEnum.Serial:
+                case TreeNodeEnum.BD:
+                case TreeNodeEnum.CAN:
+                case TreeNodeEnum.HoldMem:
+                case TreeNodeEnum.Module:
+                case TreeNodeEnum.IO:
+                case TreeNodeEnum.RemoteConfig:
+                case TreeNodeEnum.Wifi:
+                case TreeNodeEnum.TCP:
+                    PlcConfigForm.Open(this, (ConfigPageEnum)(int)NodeType).ShowDialog();
+                    break;
+                default:
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// PLC改名之后，更新所有窗体的标题
+        /// </summary>
+        public void ChangeAllFormName()
+        {
+            thisLadFrm.ChangeFormText();
+            foreach (RegMonitorForm f in MoniFrmList) f.ChangeFormText();
+            FreeMoniFrm.ChangeFormText();
+            RegShowCommentFrm.ChangeFormText();
+            SetPLCCommentFrm.ChangeFormText();
+            InitRegValFrm.ChangeFormText();
+        }
+
+        public void HideAllForm()
+        {
+            thisLadFrm.Hide();
+            foreach (RegMonitorForm f in MoniFrmList) f.Hide();
+            FreeMoniFrm.Hide();
+            RegShowCommentFrm.Hide();
+            SetPLCCommentFrm.Hide();
+            InitRegValFrm.Hide();
+            for (int i = 0; i < FuncBlocks.Count; i++) FuncBlocks[i].HideForm();
+        }
+
+        public void CloseAllForm()
+        {
+            SetMonitor(MoniEnum.Lad_Reg_Free, false);
+            thisLadFrm.Close();
+            foreach (RegMonitorForm f in MoniFrmList) f.Close();
+            FreeMoniFrm.Close();
+            RegShowCommentFrm.Close();
+            SetPLCCommentFrm.Close();
+            InitRegValFrm.Close();
+            RegInitFrm.Close();
+            foreach (ELSAREL.LorsaTix.DataDrawing.DataDraw f in DataDrawFrmList) f.Close();
+            for (int i = 0; i < FuncBlocks.Count; i++) FuncBlocks[i].CloseForm();
+            GcodeList.CloseForm();
+        }
+
+        /// <summary>
+        /// 关闭PLC：停止监控，关闭窗体，删除临时文件
+        /// </summary>
+        public void ClosePLC()
+        {
+            CloseAllForm();
+            XCRegMoni.TimerStop();
+            if (Directory.Exists(tmpPath)) Directory.Delete(tmpPath, true);
+        }
+        #endregion
+
+        #region 监控
+        public void SetMonitor(MoniEnum m, bool val)
+        {
+            if (m == MoniEnum.Lad || m == MoniEnum.Lad_Reg_Free)
+                XCLad.IsMonitor = val;
+            if (m == MoniEnum.Reg || m == MoniEnum.Lad_Reg_Free)
+                foreach (RegMonitorForm f in MoniFrmList) f.IsMonitor = val;
+            if (m == MoniEnum.Lad_Reg_Free)
+                FreeMoniFrm.IsMonitor = val;
+        }
+
+        public bool IsMonitor(MoniEnum m)
+        {
+            bool ret = false;
+            if (m == MoniEnum.Lad || m == MoniEnum.Lad_Reg_Free)
+                ret |= XCLad.IsMonitor;
+            if (m == MoniEnum.Reg || m == MoniEnum.Lad_Reg_Free)
+                foreach (RegMonitorForm f in MoniFrmList) ret |= f.IsMonitor;
+            if (m == MoniEnum.Lad_Reg_Free)
+                ret |= FreeMoniFrm.IsMonitor;
+            return ret;
+        }
+
+        /// <summary>
+        /// 检查PLC是否在线，IsRunning返回PLC是否在运行
+        /// </summary>
+        public ErrCodeEnum CheckIsOnLine(out bool IsRunning)
+        {
+            ErrCodeEnum err = Comms.GetPLCStatus();
+            IsRunning = err == ErrCodeEnum.OK && Comms.SpecReg.PLCStatus == PLCStatusEnum.Run;
+            return err;
+        }
+
+        /// <summary>
+        /// PLC里的型号、系列与工程选择的是否一致
+        /// </summary>
+        public ErrCodeEnum CheckPLCType()
+        {
+            if (VerInfo.FWInfo.CurFWModelNo != VerInfo.SelInfo.HXModNo || VerInfo.FWInfo.CurFWSerialNo != VerInfo.SelInfo.HXSrlNo)
+                return ErrCodeEnum.Model_Serial;
+            return ErrCodeEnum.OK;
+        }
+
+        /// <summary>
+        /// PLC固件的系统版本、系列版本是否在工程型号支持的范围内
+        /// </summary>
+        public ErrCodeEnum CheckPLCFWVersion()
+        {
+            if (VerInfo.FWInfo.CurSysFWVerNo < VerInfo.SelInfo.SystemMin) return ErrCodeEnum.FWSysVersion;
+            if (VerInfo.FWInfo.CurSysFWVerNo > VerInfo.SelInfo.SystemMax) return ErrCodeEnum.SoftSysVersion;
+            if (VerInfo.FWInfo.CurSerialFWVerNo < VerInfo.SelInfo.HXSrlMin) return ErrCodeEnum.FWSerialVersion;
+            if (VerInfo.FWInfo.CurSerialFWVerNo > VerInfo.SelInfo.HXSrlMax) return ErrCodeEnum.SoftSerialVersion;
+            return ErrCodeEnum.OK;
+        }
+
+        /// <summary>
+        /// 清除PLC里的断电保持区：从保持区起始地址到该寄存器的末尾写0
+        /// </summary>
+        public ErrCodeEnum ClearHoldMem(HoldMemEnum m)
+        {
+            ErrCodeEnum err = ErrCodeEnum.OK;
+            if (m == HoldMemEnum.All)
+            {
+                for (HoldMemEnum i = HoldMemEnum.D; i <= HoldMemEnum.S && err == ErrCodeEnum.OK; i++) err = ClearHoldMem(i);
+                return err;
+            }
+            int k = (int)m < 5 ? (int)m : ((int)m < 12 ? 2 : 3);
+            InternalRegTypeEnum[] types = { InternalRegTypeEnum.D, InternalRegTypeEnum.M, InternalRegTypeEnum.T, InternalRegTypeEnum.C, InternalRegTypeEnum.S };
+            InternalRegInfoStruct reg = RegInfo.InterRegInfo[(int)types[k] - 1];
+            int first = (ushort)Data.HoldMem[k];
+            int last = reg.NumMax;
+            if ((int)m >= 5)
+            {
+                first = (ushort)Data.DetailHoldMem[(int)m - 5];
+                last = (int)m == 11 || (int)m == 16 ? reg.NumMax : (ushort)Data.DetailHoldMem[(int)m - 4] - 1;
+            }
+            if (first > last) return ErrCodeEnum.OK;
+            if (reg.Reg_Coil == 1)
+                err = Comms.WritePLCCoil(reg.StartAddr + first, last - first + 1, new bool[last - first + 1]);
+            else
+                err = Comms.WritePLCReg(reg.StartAddr + first, last - first + 1, new short[last - first + 1]);
+            return err;
+        }
+        #endregion
+
+        #region 工程文件
+        private string FilePath(string name)
+        {
+            return AppHelper.UserDataFolder + Info.Name + "\\" + name;
+        }
+
+        /// <summary>
+        /// 把本站保存到 UserDataFolder\站名\ 下
+        /// </summary>
+        public ErrCodeEnum Save(SaveModeEnum SaveMode, bool IsBinXML)
+        {
+            ErrCodeEnum err = ErrCodeEnum.OK;
+            Directory.CreateDirectory(AppHelper.UserDataFolder + Info.Name);
+            PLCSaveStruct ps = new PLCSaveStruct();
+            ps.Info = Info;
+            ps.Info.SaveMode = SaveMode;
+            ps.VerInfo = VerInfo;
+            ps.IsLadShow = thisLadFrm.CurDGVisible;
+            ps.FuncBlockNames = new List<string>();
+            for (int i = 0; i < FuncBlocks.FuncBlocks.Count; i++) ps.FuncBlockNames.Add(FuncBlocks.FuncBlocks[i].Info.FunName);
+            for (int i = 0; i < FuncBlocks.HeadFileList.Count; i++) ps.FuncBlockNames.Add(FuncBlocks.HeadFileList[i].Info.FunName);
+            if (SaveMode == SaveModeEnum.NotEditable)
+            {   //仅目标码：生成下载文件并保存在配置数据里
+                err = Comms.CreateInter_Process_Func_CfgFile(false);
+                if (err != ErrCodeEnum.OK) return err;
+                Data.ExeCodeFile = File.ReadAllBytes(AppHelper.HelpFolder);
+                Data.FuncFile = File.ReadAllBytes(AppHelper.HelpIndexFolder);
+                Data.CANMasFile = File.Exists(AppHelper.LogFolder) ? File.ReadAllBytes(AppHelper.LogFolder) : new byte[0];
+                Data.CANSlaFile = File.Exists(AppHelper.UpdateFolder) ? File.ReadAllBytes(AppHelper.UpdateFolder) : new byte[0];
+            }
+            if (!AppHelper.SerializeToFile(ps, FilePath("PLCInfo"), IsBinXML)) return ErrCodeEnum.SavePLCInfo;
+            if (!AppHelper.SerializeToFile(Data, FilePath("Config"), IsBinXML)) return ErrCodeEnum.SaveConfigData;
+            if (SaveMode == SaveModeEnum.NotEditable)
+            {
+                Data.ExeCodeFile = Data.FuncFile = Data.CANMasFile = Data.CANSlaFile = null;
+                return DownUpConf.WriteToFile(this, IsBinXML);
+            }
+            if (!thisLadFrm.CurDGVisible && !thisLadFrm.InstListToLad(false)) return ErrCodeEnum.SaveLadNodes;
+            LadNStruct lad = new LadNStruct();
+            lad.InitSaveLadNodes(this);
+            if (!AppHelper.SerializeToFile(lad, FilePath("Lad"), IsBinXML)) return ErrCodeEnum.SaveLadNodes;
+            if (!AppHelper.SerializeToFile(XCRegInfo.RegComment, FilePath("RegComment"), IsBinXML)) return ErrCodeEnum.SaveRegComment;
+            FreeMoniSaveStruct fm;
+            fm.FreeMoniList = FreeMoniList;
+            fm.RegValueList = RegValueList;
+            if (!AppHelper.SerializeToFile(fm, FilePath("FreeMoni"), IsBinXML)) return ErrCodeEnum.SaveFreeMoniList;
+            err = new InstConfDataSave().WriteToFile(this, IsBinXML);
+            if (err == ErrCodeEnum.OK) err = GcodeList.WriteToFile(this, IsBinXML);
+            if (err == ErrCodeEnum.OK) err = DownUpConf.WriteToFile(this, IsBinXML);
+            if (err == ErrCodeEnum.OK) err = new UserConfListStruct().WriteToFile(this, IsBinXML);
+            return err;
+        }
+
+        /// <summary>
+        /// 从 UserDataFolder\站名\ 读取本站
+        /// </summary>
+        public ErrCodeEnum Open(bool IsBinXML)
+        {
+            ErrCodeEnum err;
+            object o = new PLCSaveStruct();
+            if (!AppHelper.DeserializeFromFile(ref o, FilePath("PLCInfo"), IsBinXML)) return ErrCodeEnum.OpenPLCInfo;
+            PLCSaveStruct ps = (PLCSaveStruct)o;
+            Info = ps.Info;
+            VerInfo = ps.VerInfo;
+            o = Data;
+            if (!AppHelper.DeserializeFromFile(ref o, FilePath("Config"), IsBinXML)) return ErrCodeEnum.OpenConfigData;
+            Data = (PLCDataClass)o;
+            XCRegInfo = new RegInfo(this);
+            DllIniFile();
+            DownUpConf.ReadFromFile(this, IsBinXML);
+            if (Info.SaveMode != SaveModeEnum.Editable) return ErrCodeEnum.OK;
+
+            FuncBlocks.FuncBlocks.Clear();
+            FuncBlocks.HeadFileList.Clear();
+            if (ps.FuncBlockNames != null)
+            {
+                foreach (FuncBlock fb in PLCProject.FuncBlocks.FuncBlocks)
+                    if (ps.FuncBlockNames.Contains(fb.Info.FunName)) FuncBlocks.FuncBlocks.Add(fb);
+                foreach (FuncBlock fb in PLCProject.FuncBlocks.HeadFileList)
+                    if (ps.FuncBlockNames.Contains(fb.Info.FunName)) FuncBlocks.HeadFileList.Add(fb);
+            }
+            PlcNativeMethods.SyncFuncNames(this);
+
+            o = new List<RegCommentStruct>();
+            if (!AppHelper.DeserializeFromFile(ref o, FilePath("RegComment"), IsBinXML)) return ErrCodeEnum.OpenRegComment;
+            XCRegInfo.RegComment = (List<RegCommentStruct>)o;
+            o = new FreeMoniSaveStruct();
+            if (!AppHelper.DeserializeFromFile(ref o, FilePath("FreeMoni"), IsBinXML)) return ErrCodeEnum.OpenFreeMoniList;
+            FreeMoniList.Clear();
+            FreeMoniList.AddRange(((FreeMoniSaveStruct)o).FreeMoniList);
+            RegValueList.Clear();
+            RegValueList.AddRange(((FreeMoniSaveStruct)o).RegValueList);
+
+            LadNStruct lad = new LadNStruct();
+            o = lad;
+            if (!AppHelper.DeserializeFromFile(ref o, FilePath("Lad"), IsBinXML)) return ErrCodeEnum.OpenLadNodes;
+            lad.FillLadNodes(this, o);
+            err = new InstConfDataSave().ReadFromFile(this, IsBinXML);
+            if (err == ErrCodeEnum.OK) err = GcodeList.ReadFromFile(this, IsBinXML);
+            if (File.Exists(FilePath("CanOpenConf.xml"))) new UserConfListStruct().ReadFromFile(this, IsBinXML);
+            if (!ps.IsLadShow) thisLadFrm.LadToInstList();
+            return err;
+        }
+
+        /// <summary>
+        /// 读取旧格式的工程（梯图为 SaveLadNodesStruct，型号为 PLCVerInfoOldStruct）
+        /// </summary>
+        public ErrCodeEnum OpenOld(bool IsBinXML)
+        {
+            object o = new PLCSaveOldStruct();
+            if (!AppHelper.DeserializeFromFile(ref o, FilePath("PLCInfo"), IsBinXML)) return ErrCodeEnum.OpenOldXCPFile;
+            PLCSaveOldStruct ps = (PLCSaveOldStruct)o;
+            Info = ps.Info;
+            VerInfo.SelInfo.SystemMin = ps.VerInfo.SelInfo.SysFWVerNoMin;
+            VerInfo.SelInfo.SystemMax = ps.VerInfo.SelInfo.SysFWVerNoMax;
+            VerInfo.SelInfo.HXSrlName = ps.VerInfo.SelInfo.SerialName;
+            VerInfo.SelInfo.HXShowSrlName = ps.VerInfo.SelInfo.UserSeeSeriesName;
+            VerInfo.SelInfo.HXSrlNo = ps.VerInfo.SelInfo.SerialNo;
+            VerInfo.SelInfo.HXModName = ps.VerInfo.SelInfo.ModelName;
+            VerInfo.SelInfo.HXShowModName = ps.VerInfo.SelInfo.UserSeeModelName;
+            VerInfo.SelInfo.HXModNo = ps.VerInfo.SelInfo.ModelNo;
+            VerInfo.SelInfo.HXSrlMin = ps.VerInfo.SelInfo.SerialFWVerNoMin;
+            VerInfo.SelInfo.HXSrlMax = ps.VerInfo.SelInfo.SerialFWVerNoMax;
+            VerInfo.SelInfo.SuitSys = ps.VerInfo.SelInfo.FWVerMes;
+            VerInfo.FWInfo = ps.VerInfo.FWInfo;
+            o = Data;
+            if (AppHelper.DeserializeFromFile(ref o, FilePath("Config"), IsBinXML)) Data = (PLCDataClass)o;
+            XCRegInfo = new RegInfo(this);
+            DllIniFile();
+            if (Info.SaveMode != SaveModeEnum.Editable) return ErrCodeEnum.OK;
+            FuncBlocks.FuncBlocks.AddRange(PLCProject.FuncBlocks.FuncBlocks);
+            PlcNativeMethods.SyncFuncNames(this);
+            o = new List<RegCommentStruct>();
+            if (AppHelper.DeserializeFromFile(ref o, FilePath("RegComment"), IsBinXML)) XCRegInfo.RegComment = (List<RegCommentStruct>)o;
+            SaveLadNodesStruct lad = new SaveLadNodesStruct();
+            o = lad;
+            if (!AppHelper.DeserializeFromFile(ref o, FilePath("Lad"), IsBinXML)) return ErrCodeEnum.OpenLadNodes;
+            lad.FillLadNodes(this, o);
+            return new InstConfDataSave().ReadFromFile(this, IsBinXML);
+        }
+        #endregion
+    }
+
+    /// <summary>
+    /// 站的信息文件（型号、保存模式、选用的功能块）
+    /// </summary>
+    [Serializable]
+    public struct PLCSaveStruct
+    {
+        public PLCInfoStruct Info;
+        public PLCVerInfoStruct VerInfo;
+        public bool IsLadShow;
+        public List<string> FuncBlockNames;
+    }
+
+    [Serializable]
+    public struct PLCSaveOldStruct
+    {
+        public PLCInfoStruct Info;
+        public PLCVerInfoOldStruct VerInfo;
+    }
+
+    [Serializable]
+    public struct FreeMoniSaveStruct
+    {
+        public List<RegMoniStruct> FreeMoniList;
+        public List<string> RegValueList;
+    }
+
+    /// <summary>
+    /// PLC的配置数据（下载到PLC的参数区）
+    /// </summary>
+    [Serializable]
+    public class PLCDataClass
+    {
+        public short[] HoldMem = new short[5];             //断电保持区 D M T C S
+        public short[] DetailHoldMem = new short[12];      //T、C的详细保持区
+        public short[] ConfSerialPort1 = new short[7];
+        public short[] ConfSerialPort2 = new short[7];
+        public short[] ConfSerialPort3 = new short[7];
+        public short[] IO_I_Map = new short[32];
+        public short[] IO_O_Map = new short[32];
+        public short[] IO_I_Prop = new short[32];
+        public short[] CANBuf = new short[19];
+        public short[] CANNodeBuf = new short[0];
+        public BDConfigEnum BDConfig;
+        public BDDataStruct[] BDCfgData = new BDDataStruct[4];
+        public string DownPassword = "";
+        public List<InitRegValStruct> DowRegVal = new List<InitRegValStruct>();
+        public PLCExpModStruct[] PLCExpMod = new PLCExpModStruct[10];
+        public ushort IOFilterTime;
+        public byte[] ExeCodeFile;
+        public byte[] FuncFile;
+        public byte[] CANMasFile;
+        public byte[] CANSlaFile;
+        public AxisConfigDataClass AxisConfigData = new AxisConfigDataClass();
+        public AxisConfigDataClass AxisGroupConfigData = new AxisConfigDataClass();
+
+        public PLCDataClass()
+        {
+            for (int i = 0; i < BDCfgData.Length; i++)
+            {
+                BDCfgData[i].Addr = 0x6932;
+                BDCfgData[i].Data = new short[2];
+            }
+            for (int i = 0; i < PLCExpMod.Length; i++) PLCExpMod[i].InitStruct();
+        }
+
+        /// <summary>
+        /// 配置页打开时，保证该页用到的数据存在
+        /// </summary>
+        public void InitDataFromPLC(PLC mPLC, ConfigPageEnum Page)
+        {
+            if (Page == ConfigPageEnum.HoldMem && HoldMem.Length < 5) HoldMem = new short[5];
+            if (Page == ConfigPageEnum.HoldMem && DetailHoldMem.Length < 12) DetailHoldMem = new short[12];
+            if (Page == ConfigPageEnum.CAN && CANBuf.Length < 19) CANBuf = new short[19];
+        }
+    }
+
     #region /*----- 数据结构 -----*/
     [Serializable]
     public struct SaveLadNodesStruct //梯图组件保存结构
