@@ -309,7 +309,7 @@ namespace ELSAREL.LorsaTix.PLCforms
         }
 
         /// <summary>
-        /// 清除PLC里的断电保持区：从保持区起始地址到该寄存器的末尾写0
+        /// 清除PLC里的断电保持区：从保持区起始地址到该寄存器（T、C为当前值）的末尾写0
         /// </summary>
         public ErrCodeEnum ClearHoldMem(HoldMemEnum m)
         {
@@ -320,7 +320,7 @@ namespace ELSAREL.LorsaTix.PLCforms
                 return err;
             }
             int k = (int)m < 5 ? (int)m : ((int)m < 12 ? 2 : 3);
-            InternalRegTypeEnum[] types = { InternalRegTypeEnum.D, InternalRegTypeEnum.M, InternalRegTypeEnum.T, InternalRegTypeEnum.C, InternalRegTypeEnum.S };
+            InternalRegTypeEnum[] types = { InternalRegTypeEnum.D, InternalRegTypeEnum.M, InternalRegTypeEnum.TD, InternalRegTypeEnum.CD, InternalRegTypeEnum.S };
             InternalRegInfoStruct reg = RegInfo.InterRegInfo[(int)types[k] - 1];
             int first = (ushort)Data.HoldMem[k];
             int last = reg.NumMax;
@@ -330,7 +330,7 @@ namespace ELSAREL.LorsaTix.PLCforms
                 last = (int)m == 11 || (int)m == 16 ? reg.NumMax : (ushort)Data.DetailHoldMem[(int)m - 4] - 1;
             }
             if (first > last) return ErrCodeEnum.OK;
-            if (reg.Reg_Coil == 1)
+            if (reg.Bit_Word)
                 err = Comms.WritePLCCoil(reg.StartAddr + first, last - first + 1, new bool[last - first + 1]);
             else
                 err = Comms.WritePLCReg(reg.StartAddr + first, last - first + 1, new short[last - first + 1]);
