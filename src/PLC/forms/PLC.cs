@@ -110,6 +110,8 @@ namespace ELSAREL.LorsaTix.PLCforms
             DataDrawFrmList = new List<ELSAREL.LorsaTix.DataDrawing.DataDraw>();
 
             thisLadFrm = new LadForm(this);
+            thisLadFrm.ReUndo.NewChange();      //撤消的起点
+            RegCommentReUndo.NewChange(XCRegInfo.RegComment);
         }
 
         #region 编译器初始化
@@ -435,6 +437,7 @@ namespace ELSAREL.LorsaTix.PLCforms
             o = lad;
             if (!AppHelper.DeserializeFromFile(ref o, FilePath("Lad"), IsBinXML)) return ErrCodeEnum.OpenLadNodes;
             lad.FillLadNodes(this, o);
+            thisLadFrm.ReUndo.NewChange();
             err = new InstConfDataSave().ReadFromFile(this, IsBinXML);
             if (err == ErrCodeEnum.OK) err = GcodeList.ReadFromFile(this, IsBinXML);
             if (File.Exists(FilePath("CanOpenConf.xml"))) new UserConfListStruct().ReadFromFile(this, IsBinXML);
