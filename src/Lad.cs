@@ -517,7 +517,7 @@ namespace ELSAREL.LorsaTix.PLCforms
         public bool EditConnectLine(int mRowIndex, int mColIndex, bool IsHorizon, bool IsAdd)
         {
             bool Succeed = false;
-            LadHeadNode TmpLadHead = thisPLC.thisLadFrm.LadExp.GetHeadNode(mRowIndex);
+            LadExpand.ExpandNode TmpLadHead = thisPLC.thisLadFrm.LadExp.GetHeadNode(mRowIndex);
             if (TmpLadHead.Config.IsLock)       //区域锁定
                 return Succeed;
             if (LadNodes[mRowIndex, mColIndex].IsRightCompareLadNode())      //不能对右比较节点修改连接线

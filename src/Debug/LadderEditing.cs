@@ -176,7 +176,7 @@ namespace LadderEditing //2022.12.30-指令输入，指令文本响应
                     }
                }
 
-               lines.CopyTo(Editor.Lines, 0);
+               Editor.Lines = lines;
 
                Editor.SelectionStart = ss;
                Editor.Select(ss, 0);

@@ -1000,7 +1000,7 @@ namespace ELSAREL.LorsaTix.WinForms
 
             }
 
-            else if (thisLad.LadNodes[mRowIndex, mColIndex].NodeType != NodeTypeEnum.ND_NULL || thisLad.LadNodes[mRowIndex, mColIndex].ConnectLineType != ConnectLineTypeEnum.NONE)
+            else if (thisLad.LadNodes[mRowIndex, mColIndex].NodeType != NodeTypeEnum.ND_NONE || thisLad.LadNodes[mRowIndex, mColIndex].ConnectLineType != ConnectLineTypeEnum.NONE)
 
             {
 
@@ -2130,7 +2130,7 @@ namespace ELSAREL.LorsaTix.WinForms
 
             string str = "";
 
-            if (e.KeyCode == Keys.Return && thisLad [DG.CurrentCell.RowIndex, DG.CurrentCell.ColumnIndex].NodeType > NodeTypeEnum.ND_NULL + 1)
+            if (e.KeyCode == Keys.Return && thisLad [DG.CurrentCell.RowIndex, DG.CurrentCell.ColumnIndex].NodeType > NodeTypeEnum.ND_NONE + 1)
 
             {
 
@@ -2940,7 +2940,7 @@ namespace ELSAREL.LorsaTix.WinForms
 
             if (e.RowIndex > -1 && e.ColumnIndex > -1 
 
-                &&  !ELSAREL.LorsaTix.PLCforms.PLCProject.ActivePLC.XCLad.IsShowComment 
+                &&  !ELSAREL.LorsaTix.PLCProject.ActivePLC.XCLad.IsShowComment 
 
               && !txtInst.Visible)
 
@@ -3188,7 +3188,7 @@ namespace ELSAREL.LorsaTix.WinForms
 
                 thisPLC.XCRegMoni.ThreadPause();
 
-                if (RowCount > thisPLC.XCLad.LadNodes.GetLength(0) - 1) { return; }
+                if (RowCount > thisPLC.XCLad.LadNodes.GetLength(0) - 1) { RowCount = thisPLC.XCLad.LadNodes.GetLength(0) - 1; }
 
                 if (ColCount > 12) { ColCount = 12; }
 
@@ -3260,7 +3260,7 @@ namespace ELSAREL.LorsaTix.WinForms
 
         {
 
-            ELSAREL.LorsaTix.PLCforms.PLCProject.ActivePLC = thisPLC;
+            ELSAREL.LorsaTix.PLCProject.ActivePLC = thisPLC;
 
         }
 
@@ -3518,7 +3518,7 @@ namespace ELSAREL.LorsaTix.WinForms
 
 
 
-                        if (curNode.NodeInfo == NodeInfoEnum.NULL )
+                        if (curNode.NodeInfo == ErrCodeEnum.OK )
 
                         if (curNode.GetCommentOperandList().Count > 0)
 
@@ -4330,7 +4330,7 @@ namespace ELSAREL.LorsaTix.WinForms
 
         {
 
-            ELSAREL.LorsaTix.PLCforms.PLCProject.ActivePLC = thisPLC;
+            ELSAREL.LorsaTix.PLCProject.ActivePLC = thisPLC;
 
         }
 

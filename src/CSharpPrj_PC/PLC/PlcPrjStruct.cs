@@ -233,10 +233,10 @@ namespace ELSAREL.LorsaTix
                     OutPutForm.GetInstance().Hide();
                     ((MainForm)MainForm.GetInstance()).PrjTreeFormShow(true);
                     ClearNeedSave();
+                    ((MainForm)MainForm.GetInstance()).SetMenu_ToolBarEnable(true, ActivePLC.Info.SaveMode);
                 }
 
             }
-            ((MainForm)MainForm.GetInstance()).SetMenu_ToolBarEnable(true, ActivePLC.Info.SaveMode);
         }
 
         public static bool Save(string FilePath, SaveModeEnum SaveMode, bool IsBinXML, bool IsBackup)
@@ -606,7 +606,8 @@ namespace ELSAREL.LorsaTix
 
 
             MainForm.GetInstance().ShowProcessBar(100);
-            ((MainForm)MainForm.GetInstance()).SetMenu_ToolBarEnable(true, ActivePLC.Info.SaveMode);
+            if (ActivePLC != null)
+                ((MainForm)MainForm.GetInstance()).SetMenu_ToolBarEnable(true, ActivePLC.Info.SaveMode);
             GC.Collect();
             return true;
         }
@@ -678,7 +679,7 @@ namespace ELSAREL.LorsaTix
                 {
                 }
             }
-            return "PLC666";
+            return MultiPLC.Count == 0 ? "PLC1" : "PLC666";
         }
 
 
@@ -725,14 +726,14 @@ namespace ELSAREL.LorsaTix
 
         public static void DeletePLC(PLC mPLC)
         {
+            MultiPLC.Remove(mPLC);
             if (mPLC == ActivePLC)
             {
-                if (MultiPLC.Count > 1)
-                    ActivePLC = MultiPLC[MultiPLC.Count - 2];
+                if (MultiPLC.Count > 0)
+                    ActivePLC = MultiPLC[MultiPLC.Count - 1];
                 else
                     ActivePLC = null;
             }
-            MultiPLC.Remove(mPLC);
             mPLC.HideAllForm();
             ((MainForm)MainForm.GetInstance()).PrjTreeFormShow(true);
             mPLC = null;
@@ -887,7 +888,7 @@ namespace ELSAREL.LorsaTix
         {
             
 
-            if (BackupInfo.IsSuccessClose == false)
+            if (BackupInfo.IsSuccessClose == false && BackupInfo.FileList.Count > 0)
             {
                 if (AppHelper.ShowConfirm(LangPLCProject.NeedRestore, LangPLCProject.Ask)== DialogResult.OK)
                 {

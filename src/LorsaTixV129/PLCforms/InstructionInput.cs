@@ -156,7 +156,7 @@ namespace ELSAREL.LorsaTix.PLCforms
             System.Diagnostics.Debug.Write(global::Resources3.ActivationGuard.GetProtectedString(10790) + this.Text + global::Resources3.ActivationGuard.GetProtectedString(48316) + HelpEnable + isUpdatingText);
             if (HelpEnable)
             {
-                if (this.AutoCompleteMode != AutoCompleteMode.Suggest)
+                if (this.AutoCompleteMode != AutoCompleteMode.Suggest || instArray == null)
                     Init();
             }
             else
@@ -168,7 +168,7 @@ namespace ELSAREL.LorsaTix.PLCforms
             if (isUpdatingText) //指令补充输入会触发onTextChange,所以用此变量防止死循环
                 return;
 
-            if (this.Text.Substring(0) != "#")           //#为注解,不做处理
+            if (!this.Text.StartsWith("#"))           //#为注解,不做处理
             {
                 String instN = GetInstructionName();           //指令名部分
                 int instMNI2 = Array.IndexOf(instArray, this.Text);   //完整指令下标

@@ -200,7 +200,7 @@ namespace ELSAREL.LorsaTix.PLCforms
                     }
                 }
             }// end if added or deleted a line
-            OldInstList.CopyTo(txtInstList.Lines, 0);
+            txtInstList.Lines = OldInstList;
             txtInstList.SelectionStart = OldSelStart;
             return (ErrCodeEnum)Err;
         }
