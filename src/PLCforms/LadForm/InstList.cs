@@ -3,7 +3,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using ELSAREL.LorsaTix.Common;
-using ELSAREL.LorsaTix.DeviceManager;
 using App.Logging;
 using Firmware;
 

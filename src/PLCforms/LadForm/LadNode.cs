@@ -5,7 +5,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using ELSAREL.LorsaTix.Common;
-using ELSAREL.LorsaTix.DeviceManager;
 using Firmware;
 
 namespace ELSAREL.LorsaTix.PLCforms
