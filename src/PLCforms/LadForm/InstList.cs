@@ -3,7 +3,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using ELSAREL.LorsaTix.Common;
-using ELSAREL.LorsaTix.DeviceManager;
 using App.Logging;
 using Firmware;
 
@@ -200,7 +199,7 @@ namespace ELSAREL.LorsaTix.PLCforms
                     }
                 }
             }// end if added or deleted a line
-            OldInstList.CopyTo(txtInstList.Lines, 0);
+            txtInstList.Lines = OldInstList;
             txtInstList.SelectionStart = OldSelStart;
             return (ErrCodeEnum)Err;
         }
