@@ -220,6 +220,8 @@ namespace ELSAREL.LorsaTix.Communication.TCP
                 IP = Properties.Settings.Default.IP;        //设这次连接之前的IP为默认值
                 Port = Properties.Settings.Default.Port;    //设这次连接之前的端口为默认值
             }
+            textBox_IP.Text = IP;
+            numericUpDown_Port.Value = Port;
 
             if(ClientSocket.IsOpening()) {           //如果已经是开启的,则只需读取一次信息
                 bool IsConnect = this.ReadMessage();

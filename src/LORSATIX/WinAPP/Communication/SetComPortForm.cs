@@ -329,7 +329,7 @@ namespace ELSAREL.LorsaTix.WinForms
                     BaudrateValue = 9600;
                     break;
                 case 3:
-                    BaudrateValue = 4800;
+                    BaudrateValue = 57600;
                     break;
                 case 4:
                     BaudrateValue = 115200;
