@@ -1,7 +1,7 @@
 #pragma warning disable 1591
 using App.Logging;
 using ELSAREL.LorsaTix.Common;
-using ELSAREL.LorsaTix.Common.MultiLanguage;
+using static ELSAREL.LorsaTix.Common.MultiLanguage;
 using ELSAREL.LorsaTix.WinForms;
 using Firmware;
 using Resources2;

@@ -8,6 +8,7 @@ namespace ELSAREL.LorsaTix.Common
         #region "工程管理窗体文本"
         public partial struct LangPrjTreeFormStruct
         {
+            private string sxs6SCdain;
             public string AddPLC { get { if (addPlc == null) addPlc = MultiLanguage.iniReader.ReadLangStrValue("LangPrjTreeForm", "AddPLC"); return addPlc; } }
             public string EditPLCModel { get { if (editPlcModel == null) editPlcModel = MultiLanguage.iniReader.ReadLangStrValue("LangPrjTreeForm", "EditPLCModel"); return editPlcModel; } }
             public string EditPLCCommsMode { get { if (editPlcCommsMode == null) editPlcCommsMode = MultiLanguage.iniReader.ReadLangStrValue("LangPrjTreeForm", "EditPLCCommsMode"); return editPlcCommsMode; } }

@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 using ELSAREL.LorsaTix.PLCforms;
-using ELSAREL.LorsaTix.Common.MultiLanguage;
+using static ELSAREL.LorsaTix.Common.MultiLanguage;
 using Resources2;
 
 namespace ELSAREL.LorsaTix.WinForms

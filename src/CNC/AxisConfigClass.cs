@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using ELSAREL.LorsaTix.PLCforms;
 using ELSAREL.LorsaTix.WinForms;
 using ELSAREL.LorsaTix.Common;
-using ELSAREL.LorsaTix.Common.MultiLanguage;
+using static ELSAREL.LorsaTix.Common.MultiLanguage;
 using WeifenLuo.WinFormsUI;
 using LabelListUI;
 using GridHelpers;

@@ -66,6 +66,8 @@ public string Record { get { if (cachedRecord == null) cachedRecord = iniReader.
 		
         public  struct LangEditFreeMoniFormStruct
         {
+            private string cache50032;
+            public string _50032 { get { if (cache50032 == null) cache50032 = MultiLanguage.iniReader.ReadLangStrValue(ActivationGuard.GetProtectedString(7674), "_50032"); return cache50032; } }
             string cachedNum;
 			string cachedMonitorBit;
 			string cachedMonitorNumNeedNum;

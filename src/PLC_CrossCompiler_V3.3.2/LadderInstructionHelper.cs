@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using ELSAREL.LorsaTix.PLCforms;
-using ELSAREL.LorsaTix.Common.MultiLanguage;
+using static ELSAREL.LorsaTix.Common.MultiLanguage;
 namespace LadderInstructions
 {
     partial class LadderInstructionHelper

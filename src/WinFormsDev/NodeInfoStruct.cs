@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
 using ELSAREL.LorsaTix.PLCforms;
-using ELSAREL.LorsaTix.PLCforms.LadExpand;
+using static ELSAREL.LorsaTix.PLCforms.LadExpand;
 using ELSAREL.LorsaTix.PLCforms.FuncB;
 
 namespace ELSAREL.LorsaTix.WinForms

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using WeifenLuo.WinFormsUI.Docking;
 using System.Text;
 using ELSAREL.LorsaTix.Common;
-using ELSAREL.LorsaTix.Common.MultiLanguage;
+using static ELSAREL.LorsaTix.Common.MultiLanguage;
 using ELSAREL.LorsaTix.Communication;
 
 namespace ELSAREL.LorsaTix.PLCforms

@@ -4,6 +4,7 @@ namespace ELSAREL.LorsaTix.Common
 {
     public static partial class MultiLanguage
     {
+        private static string krIk5wbunt, tesk1gL0HM, ugR7pSMifh;
         public static string ErrModBus_ReadReg
         {
             get

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System;
 using ELSAREL.LorsaTix.PLCforms;
 using App.Logging;
-using ELSAREL.LorsaTix.Common.MultiLanguage;
+using static ELSAREL.LorsaTix.Common.MultiLanguage;
 
 namespace CanOpen
 {

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using System;
 using ELSAREL.LorsaTix.PLCforms;
 using App.Logging;
-using ELSAREL.LorsaTix.Common.MultiLanguage;
+using static ELSAREL.LorsaTix.Common.MultiLanguage;
 using ELSAREL.LorsaTix.Communication;
 
 namespace CanOpen

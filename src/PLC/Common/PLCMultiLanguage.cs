@@ -5,6 +5,7 @@ namespace ELSAREL.LorsaTix.Common
 {
     public static partial class MultiLanguage
     {
+        private static string A4KupaNbm5, SwhutL1QN4, aljuKHO3Wv, f5Tb9bNven;
         public static string ErrStrOpBanConstant
         {
             get

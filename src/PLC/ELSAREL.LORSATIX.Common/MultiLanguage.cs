@@ -43,6 +43,20 @@ namespace ELSAREL.LorsaTix.Common
         }
         public struct PLCSelfUpdataFormStruct
         {
+            private string selfUpdateTcPcStrCache;
+            private string getversiondigitCache;
+            private string getversionfailCache;
+            private string downloadfailCache;
+            private string versionnomatchCache;
+            private string modelMesCache;
+            private string not218EVersionCache;
+            public string SelfUpdateTcPcStr { get { if (selfUpdateTcPcStrCache == null) selfUpdateTcPcStrCache = MultiLanguage.iniReader.ReadLangStrValue("固件升级", "SelfUpdateTcPcStr"); return selfUpdateTcPcStrCache; } }
+            public string Getversiondigit { get { if (getversiondigitCache == null) getversiondigitCache = MultiLanguage.iniReader.ReadLangStrValue("固件升级", "Getversiondigit"); return getversiondigitCache; } }
+            public string Getversionfail { get { if (getversionfailCache == null) getversionfailCache = MultiLanguage.iniReader.ReadLangStrValue("固件升级", "Getversionfail"); return getversionfailCache; } }
+            public string Downloadfail { get { if (downloadfailCache == null) downloadfailCache = MultiLanguage.iniReader.ReadLangStrValue("固件升级", "Downloadfail"); return downloadfailCache; } }
+            public string Versionnomatch { get { if (versionnomatchCache == null) versionnomatchCache = MultiLanguage.iniReader.ReadLangStrValue("固件升级", "Versionnomatch"); return versionnomatchCache; } }
+            public string ModelMes { get { if (modelMesCache == null) modelMesCache = MultiLanguage.iniReader.ReadLangStrValue("固件升级", "ModelMes"); return modelMesCache; } }
+            public string Not218EVersion { get { if (not218EVersionCache == null) not218EVersionCache = MultiLanguage.iniReader.ReadLangStrValue("固件升级", "Not218EVersion"); return not218EVersionCache; } }
             private string connSuccessText;
             public string ConnSuccess
             {

@@ -1,5 +1,5 @@
 using ELSAREL.LorsaTix.Communication;
-using ELSAREL.LorsaTix.Common.MultiLanguage;
+using static ELSAREL.LorsaTix.Common.MultiLanguage;
 using ELSAREL.LorsaTix.WinForms;
 using System;
 using System.ComponentModel;

@@ -6,6 +6,7 @@ namespace ELSAREL.LorsaTix.Common
     {
         public partial struct LangPLSRConfigFormStruct
         {
+            private string DomqL3Cyj1;
             public string PWM
             {
                 get

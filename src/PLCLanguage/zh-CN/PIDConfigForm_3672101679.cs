@@ -1,7 +1,7 @@
 namespace ELSAREL.LorsaTix.WinForms {
     using App.Logging;
     using ELSAREL.LorsaTix.Common;
-    using ELSAREL.LorsaTix.Common.MultiLanguage;
+    using static ELSAREL.LorsaTix.Common.MultiLanguage;
     using ELSAREL.LorsaTix.PLCforms;
     using Resources2;
     using System;

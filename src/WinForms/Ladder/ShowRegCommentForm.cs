@@ -7,7 +7,7 @@ namespace ELSAREL.LorsaTix.WinForms
     using WeifenLuo.WinFormsUI;
 
     using ELSAREL.LorsaTix.Common;
-    using ELSAREL.LorsaTix.Common.MultiLanguage;
+    using static ELSAREL.LorsaTix.Common.MultiLanguage;
     using ELSAREL.LorsaTix.PLCforms;
     using App.Logging;
 

@@ -7,7 +7,7 @@ using System.Threading;
 using System.Windows.Forms;
 using App.Logging;
 using ELSAREL.LorsaTix.Common;
-using ELSAREL.LorsaTix.PLCProject;
+using static ELSAREL.LorsaTix.PLCProject;
 using ELSAREL.LorsaTix.WinForms;
 using RemoteFileSync;
 using Resources2;

@@ -2,6 +2,7 @@ namespace ELSAREL.LorsaTix.Common
 {
     public static partial class MultiLanguage
     {
+        private static string _strErrBeforeINeedFEND, _strErrBeforePNeedFEND, _strErrClipBoard, _strErrComPort_HasOpened, _strErrComPort_NotExist, _strErrComPort_NotOpen, _strErrCommFast, _strErrFileReadWrite, _strErrModBus_CRC, _strErrModBus_DeviceAddr, _strErrModBus_FlashWrite, _strErrModBus_FuncCode, _strErrModBus_RegAddr_RegQuantity, _strErrModBus_RegQuantity, _strErrStrAddrFileOpenFail, _strErrStrAddrGreatNum, _strErrStrApp_Copy, _strErrStrApp_Paste, _strErrStrCantOpenConfigFile, _strErrStrCantOpenInterFile, _strErrStrCantOpenInteruptFile, _strErrStrCantOpenProjFile, _strErrStrCantOpenTerFile, _strErrStrCantSupportInterVer, _strErrStrCantUseSpec, _strErrStrExtAddrGreatNum, _strErrStrForNextOverFlow, _strErrStrFunAddrGreat100, _strErrStrFunAddrGreatArrNum, _strErrStrInstTempl, _strErrStrInteruptSign, _strErrStrModelNoReg, _strErrStrModelNoSupportFunc, _strErrStrNoDirectAddr, _strErrStrNoFuncAddr, _strErrStrNoIndirectFuncAddr, _strErrStrNoInstTempl, _strErrStrNoMatchForNext, _strErrStrNoMatchI_IRET, _strErrStrNoMatchP_SRET, _strErrStrNoMatchSTL_STLE, _strErrStrNotExistLabel, _strErrStrParamGreatTotal, _strErrStrReadIniFile, _strErrStrSTLFollowEnd, _strErrStrSTL_STLEOverFlow, _strErrStrSpecFunc, _strErrStrTTableNoInstCode, _strErrStrUserCodeOverFlow, _strErrStrXYNotOctLetter, _strErr_App_File_Folder, _strErr_ComPort_Timeout;
 
         #region 错误提示
 

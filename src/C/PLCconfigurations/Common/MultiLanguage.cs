@@ -7,6 +7,11 @@ namespace ELSAREL.LorsaTix.Common
     {
         public partial struct LangMainFormStruct
         {
+            private string infoCache;
+            private string tempLadCache;
+            public string Info { get { if (infoCache == null) infoCache = MultiLanguage.iniReader.ReadLangStrValue(Resources2.ActivationGuard.GetProtectedString(41950), "Info"); return infoCache; } }
+            public string TempLad { get { if (tempLadCache == null) tempLadCache = MultiLanguage.iniReader.ReadLangStrValue(Resources2.ActivationGuard.GetProtectedString(41950), "TempLad"); return tempLadCache; } }
+            private string v7pUvSori4, VOKUZE3Hrj, cPwEMcREFH, UseETwT2OT;
             public string Station
             {
                 [MethodImpl(MethodImplOptions.NoInlining)]

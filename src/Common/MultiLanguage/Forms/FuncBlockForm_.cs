@@ -4,6 +4,9 @@ namespace ELSAREL.LorsaTix.Common
     {
         public partial struct LangFuncBlockFormStruct
         {
+            private string headFileCache;
+            public string HeadFile { get { if (headFileCache == null) headFileCache = MultiLanguage.iniReader.ReadLangStrValue(NameSpace.FuncBlockForm, "_HeadFile"); return headFileCache; } }
+            private string iJ7L0elyan;
             public string cFile { get { if (cFileCache == null) cFileCache = MultiLanguage.iniReader.ReadLangStrValue(NameSpace.FuncBlockForm, "_cFile");return cFileCache; } }
             public string hFile { get { if (iJ7L0elyan == null) iJ7L0elyan = MultiLanguage.iniReader.ReadLangStrValue(NameSpace.FuncBlockForm, "_hFile");return iJ7L0elyan; } }
         }

@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 using ELSAREL.LorsaTix.Common;
-using ELSAREL.LorsaTix.Common.MultiLanguage;
+using static ELSAREL.LorsaTix.Common.MultiLanguage;
 using ELSAREL.LorsaTix.WinForms;
   
 namespace ELSAREL.LorsaTix.NewFolder2

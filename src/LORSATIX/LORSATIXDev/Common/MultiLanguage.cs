@@ -346,6 +346,8 @@ namespace ELSAREL.LorsaTix.Common
         }
         public struct LangFreeMonitorFormStruct
         {
+            private string noDefineCache;
+            public string NoDefine { get { if (noDefineCache == null) noDefineCache = MultiLanguage.iniReader.ReadLangStrValue("LangFreeMonitorForm", "NoDefine"); return noDefineCache; } }
             private string freeMonitorCache;
             private string offlineCantFreeMonitorCache;
             private string noSelRowCache;

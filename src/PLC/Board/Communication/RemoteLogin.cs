@@ -9,7 +9,7 @@ using System.IO;
 using System.IO.Ports;
 using System.Net;
 using ELSAREL.LorsaTix.WinForms;
-using ELSAREL.LorsaTix.Common.MultiLanguage;
+using static ELSAREL.LorsaTix.Common.MultiLanguage;
 using ELSAREL.LorsaTix.Common;
 using ELSAREL.LorsaTix.Communication;
 using System.Runtime.CompilerServices;

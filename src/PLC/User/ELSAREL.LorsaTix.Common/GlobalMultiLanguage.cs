@@ -4,6 +4,7 @@ namespace ELSAREL.LorsaTix.Common
     {
         public partial struct LangStaticClassStruct
         {
+            public LangFreeMonitorFormStruct LangFreeMonitorForm;
             public string Col { get { if (columnTextCache == null) columnTextCache = iniReader.ReadLangStrValue("LangStaticClass", "Col"); return columnTextCache; } }
         }
         public struct LangModbusStruct
@@ -29,6 +30,22 @@ namespace ELSAREL.LorsaTix.Common
 
         public struct LangPLCCommsStruct
         {
+            private string startQueryingCache;
+            private string downloadCache;
+            private string downContinueAutoSelectPCache;
+            private string downloadPLCBitFileCache;
+            private string gFunCache;
+            private string gSTRCache;
+            private string cFunCache;
+            private string cSTRCache;
+            public string StartQuerying { get { if (startQueryingCache == null) startQueryingCache = MultiLanguage.iniReader.ReadLangStrValue("LangPLCComms", "StartQuerying"); return startQueryingCache; } }
+            public string Download { get { if (downloadCache == null) downloadCache = MultiLanguage.iniReader.ReadLangStrValue("LangPLCComms", "Download"); return downloadCache; } }
+            public string DownContinueAutoSelectP { get { if (downContinueAutoSelectPCache == null) downContinueAutoSelectPCache = MultiLanguage.iniReader.ReadLangStrValue("LangPLCComms", "DownContinueAutoSelectP"); return downContinueAutoSelectPCache; } }
+            public string DownloadPLCBitFile { get { if (downloadPLCBitFileCache == null) downloadPLCBitFileCache = MultiLanguage.iniReader.ReadLangStrValue("LangPLCComms", "DownloadPLCBitFile"); return downloadPLCBitFileCache; } }
+            public string GFun { get { if (gFunCache == null) gFunCache = MultiLanguage.iniReader.ReadLangStrValue("LangPLCComms", "GFun"); return gFunCache; } }
+            public string GSTR { get { if (gSTRCache == null) gSTRCache = MultiLanguage.iniReader.ReadLangStrValue("LangPLCComms", "GSTR"); return gSTRCache; } }
+            public string CFun { get { if (cFunCache == null) cFunCache = MultiLanguage.iniReader.ReadLangStrValue("LangPLCComms", "CFun"); return cFunCache; } }
+            public string CSTR { get { if (cSTRCache == null) cSTRCache = MultiLanguage.iniReader.ReadLangStrValue("LangPLCComms", "CSTR"); return cSTRCache; } }
             private string downloadDataNowCache;
             private string uploadDataNowCache;
             private string downloadNowCache;

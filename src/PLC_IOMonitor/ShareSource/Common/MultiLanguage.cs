@@ -5,6 +5,36 @@ namespace ELSAREL.LorsaTix.Common
     /// </summary>
     public static partial class MultiLanguage
     {
+        private const string SECTION_COMMON = "Common";
+        private const string SECTION_CAMDOWN = "CAMDown";
+        private const string KEY_ERROPENIPDEVICES = "ErrOpenIPDevices";
+        private const string KEY_ERROPENOLDXCPFILE = "ErrOpenOldXCPFile";
+        private const string KEY_ERRUDPTIMEOUT = "ErrUDPTimeout";
+        private const string KEY_ERRUDPBROADCAST = "ErrUDPBroadcast";
+        private const string KEY_ERRREMOTEHOSTCLOSE = "ErrRemoteHostClose";
+        private const string KEY_ERRLOGINSERVER1 = "ErrLoginServer1";
+        private const string KEY_ERRLOGINSERVER2 = "ErrLoginServer2";
+        private const string KEY_ERRREGISTERNETWORKTYPE = "ErrRegisterNetworkType";
+        private const string KEY_ERRGETDEVICEINFOFROMSERVER = "ErrGetDeviceInfoFromServer";
+        private const string KEY_ERRTRANSMITCMD = "ErrTransmitCmd";
+        private const string KEY_ERRHEARTCMDTOSERVER = "ErrHeartCmdToServer";
+        private const string KEY_ERRPUNCHHOLE = "ErrPunchHole";
+        private const string KEY_ERRNATTRAVERSING = "ErrNATTraversing";
+        private const string KEY_ERRCONNECTGPRS = "ErrConnectGPRS";
+        private const string KEY_ERRDISCONNECTGPRS = "ErrDisconnectGPRS";
+        private const string KEY_ERRGETNEXTSERVERINFO = "ErrGetNextServerInfo";
+        private const string KEY_ERRWAKEUP = "ErrWakeUp";
+        private const string KEY_ERRNOTSUPPORTFUNCB = "ErrNotSupportFuncB";
+        private const string KEY_ERRFUNCBCOMPILE = "ErrFuncBCompile";
+        private const string KEY_ERRFUNCBLINK = "ErrFuncBLink";
+        private const string KEY_ERREXPAND_COLLAPSE = "ErrExpand_Collapse";
+        private const string KEY_NOCAMFUN = "NoCAMFUN";
+        private const string KEY_ERRDOWNLOADFILEMISSING = "ErrDownloadFileMissing";
+        private const string KEY_ERRFUNCFILEMISSING = "ErrFuncFileMissing";
+        private const string KEY_ERRUSB_TIMEOUT = "USB_Timeout";
+        private const string KEY_ERRUSB_NOTOPEN = "USB_NotOpen";
+        private const string KEY_ERRCAMCONNECTOK = "CheckCoil";
+
         public static string ErrOpenIPDevices
         {
             get

@@ -5,6 +5,13 @@ namespace ELSAREL.LorsaTix.Common
         // LangConfigPLCSerialForm
         public partial struct LangConfigPLCSerialFormStruct
         {
+            private string modusCHGSCache;
+            private string timeouteCache;
+            private string quitCMCache;
+            public string ModusCHGS { get { if (modusCHGSCache == null) modusCHGSCache = MultiLanguage.iniReader.ReadLangStrValue(("ConfigPLCSerialForm"), "ModusCHGS"); return modusCHGSCache; } }
+            public string Timeoute { get { if (timeouteCache == null) timeouteCache = MultiLanguage.iniReader.ReadLangStrValue(("ConfigPLCSerialForm"), "Timeoute"); return timeouteCache; } }
+            public string QuitCM { get { if (quitCMCache == null) quitCMCache = MultiLanguage.iniReader.ReadLangStrValue(("ConfigPLCSerialForm"), "QuitCM"); return quitCMCache; } }
+            private string raiyIF8909;
             public string Master
             {
                 get
@@ -89,6 +96,12 @@ namespace ELSAREL.LorsaTix.Common
         // LangPLCConfigBaseForm
         public struct LangPLCConfigBaseFormStruct
         {
+            private string bDCache;
+            private string cANCache;
+            private string iOCache;
+            public string BD { get { if (bDCache == null) bDCache = MultiLanguage.iniReader.ReadLangStrValue(("LangPLCConfigBaseForm"), "BD"); return bDCache; } }
+            public string CAN { get { if (cANCache == null) cANCache = MultiLanguage.iniReader.ReadLangStrValue(("LangPLCConfigBaseForm"), "CAN"); return cANCache; } }
+            public string IO { get { if (iOCache == null) iOCache = MultiLanguage.iniReader.ReadLangStrValue(("LangPLCConfigBaseForm"), "IO"); return iOCache; } }
             private string readModuleErrCache;
             private string readIoErrCache;
             private string readHoldMemErrCache;

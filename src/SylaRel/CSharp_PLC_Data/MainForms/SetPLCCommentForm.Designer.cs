@@ -1,5 +1,5 @@
 using System.Windows.Forms;
-using ELSAREL.LorsaTix.Common.MultiLanguage;
+using static ELSAREL.LorsaTix.Common.MultiLanguage;
 namespace ELSAREL.LorsaTix.WinForms
 {
 	public partial class SetPLCCommentForm : WeifenLuo.WinFormsUI.DockContent

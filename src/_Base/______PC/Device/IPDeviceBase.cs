@@ -3,7 +3,7 @@ using System.Net;
 
 using ELSAREL.LorsaTix.Communication;
 using ELSAREL.LorsaTix.Common;
-using ELSAREL.LorsaTix.Common.MultiLanguage;
+using static ELSAREL.LorsaTix.Common.MultiLanguage;
 
 namespace ELSAREL.LorsaTix.PLCforms
 {

@@ -7,7 +7,7 @@ using ELSAREL.LorsaTix.Common;
 using ELSAREL.LorsaTix.PLCforms.CmdB;
 using ELSAREL.LorsaTix.PLCforms.CmdB.CmdArg;
 using ELSAREL.LorsaTix.SolidDatabase;
-using System.Windows.Forms.Ribbon;
+using static System.Windows.Forms.Ribbon;
 using ELSAREL.LorsaTix.WinForms;
 using ELSAREL.LorsaTix.WinForms.CmdUI;
 using ELSAREL.LorsaTix.WinForms.CtrForms;

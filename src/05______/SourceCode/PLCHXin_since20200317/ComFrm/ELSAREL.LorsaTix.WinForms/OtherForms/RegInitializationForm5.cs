@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using ELSAREL.LorsaTix.Common;
-using ELSAREL.LorsaTix.Common.MultiLanguage;
+using static ELSAREL.LorsaTix.Common.MultiLanguage;
 using ELSAREL.LorsaTix.PLCforms;
 using WeifenLuo.WinFormsUI;
 using System.Collections;
