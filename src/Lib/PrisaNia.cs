@@ -35,7 +35,7 @@ namespace App.Logging
         public static string ConfigPath = Application.StartupPath + "\\multilanguage.json";
         public static string BackupPath = Application.StartupPath + "\\PLCCommon.ini";
         public static string SettingsFolder = Application.StartupPath + "\\PLCSet.ini";
-        public static string NationFolder = Application.StartupPath + "\\" + MultiLanguage.Nation + "\\Company.ini";
+        public static string NationFolder => Application.StartupPath + "\\" + MultiLanguage.Nation + "\\Company.ini";
         public static string DataFolder = Application.StartupPath + "\\PLCRoot";
         public static string ProjectFolder = DataFolder + "\\PLCRoot.json";
         public static string ReportFolder = DataFolder + "\\PC.json";
@@ -221,7 +221,7 @@ namespace App.Logging
                 return mqttHostName;
             }
         }
-        static public IniClass LicenseIni = new IniClass(NationFolder, System.Text.Encoding.GetEncoding(936));
+        static public IniClass LicenseIni => new IniClass(NationFolder, System.Text.Encoding.GetEncoding(936));
 
         static public string CompanyName
         {

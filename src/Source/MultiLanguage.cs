@@ -291,8 +291,8 @@ namespace ELSAREL.LorsaTix.Common
             {
                 if (nationCache == null)
                 {
-                    var ini = new IniClass(AppHelper.SettingsFolder + "\\Setup.ini", IniClass.Coding);
-                    nationCache = ini.ReadValue("General", "Language", "");
+                    var ini = new IniClass(AppHelper.SettingsFolder + Resources2.ActivationGuard.GetProtectedString(22324), IniClass.Coding);
+                    nationCache = ini.ReadValue("Language", "Type", "");
                 }
                 return nationCache;
             }

@@ -148,7 +148,7 @@ namespace ELSAREL.LorsaTix.WinForms
                     short w = short.Parse(clockinfostuct.Week);
                     if(w < 0 || w >6)
                         lblTime.Text = timedata + "Unknow";
-                    else if (MultiLanguage.Nation == "CHS")
+                    else if (MultiLanguage.Nation == "en-US")
                         lblTime.Text = timedata + Week_EN[w];
                     else
                         lblTime.Text = timedata + Week_CHS[w];

@@ -443,6 +443,10 @@ namespace ELSAREL.LorsaTix.Common
 			try
 			{
 				text = iniClass.ReadValue("Language", "Type", "");
+				if (text == "")
+				{
+					text = Thread.CurrentThread.CurrentUICulture.Name.StartsWith("zh") ? "zh-CN" : "en-US";
+				}
 				if (text != "")
 				{
 					if (text.Substring(0, 2).ToLower() == "en")

@@ -167,7 +167,7 @@ namespace ELSAREL.LorsaTix.WinForms
         /// <summary>此窗口打开时候触发，先寻找打开串口</summary>
         private void Load_SetComPortForm(Object sender, EventArgs e)
         {
-            if (MultiLanguage.Nation == "cn") { LangShowingName = "串口"; LangHidingName = "隐藏"; }
+            if (MultiLanguage.Nation == "zh-CN") { LangShowingName = "串口"; LangHidingName = "隐藏"; }
             else { LangShowingName = "COM"; LangHidingName = "Hide"; }
 
             Modbus.LocalCommMode = CommModeEnum.Com;

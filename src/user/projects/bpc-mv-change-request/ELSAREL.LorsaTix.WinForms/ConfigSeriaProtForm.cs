@@ -63,7 +63,7 @@ public class ConfigSeriaProtForm : Form
 
     public void InitForm()
     {
-        if (MultiLanguage.Nation == "中国")
+        if (MultiLanguage.Nation == "zh-CN")
         {
             if (_plc.VerInfo.SelInfo.plcChip == "NK16") labelNote.Text = tpeizhiDaima;
             else labelNote.Text = tjianyanChange;
