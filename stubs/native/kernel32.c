@@ -146,12 +146,16 @@ static int NextLine(const Text *text, size_t pos, Line *line)
     return 1;
 }
 
-/* Names match ignoring the case of single-byte letters; a double-byte character must match as it is. */
+/* Names match ignoring the case of single-byte letters and the blanks around the asked name;
+   a double-byte character must match as it is. */
 static int SameName(const char *a, size_t aLen, const char *b)
 {
-    size_t i;
+    size_t i, bLen;
 
-    if (aLen != strlen(b)) return 0;
+    while (IsBlank(*b)) b++;
+    bLen = strlen(b);
+    while (bLen > 0 && IsBlank(b[bLen - 1])) bLen--;
+    if (aLen != bLen) return 0;
     for (i = 0; i < aLen; i++)
     {
         unsigned char x = a[i], y = b[i];
