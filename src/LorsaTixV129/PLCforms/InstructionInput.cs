@@ -5,7 +5,12 @@ using System.Drawing;
 using System.Diagnostics;
 using System.Windows.Forms;
 using System.Threading;
+<<<<<<< HEAD
 using ELSAREL.LorsaTix.Common.MultiLanguage;
+=======
+using UsbMotionController3rdParty;
+using static ELSAREL.LorsaTix.Common.MultiLanguage;
+>>>>>>> language
 
 namespace ELSAREL.LorsaTix.PLCforms
 {
