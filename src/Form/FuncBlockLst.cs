@@ -4,7 +4,6 @@ using System.IO;
 using App.Logging;
 using FileOps;
 using ELSAREL.LorsaTix.PLCforms.FuncB;
-using ELSAREL.LorsaTix.PLCforms.VarTable;
 
 namespace ELSAREL.LorsaTix.WinForms
 {

@@ -1,3 +1,4 @@
+using System;
 using App.Logging;
 
 namespace ELSAREL.LorsaTix.WinForms

@@ -1,7 +1,5 @@
 using App.Logging;
 using ELSAREL.LorsaTix.Common;
-using ELSAREL.LorsaTix.DataModel.Form;
-using ELSAREL.LorsaTix.DataModel.Project;
 using ICSharpCode.SharpZipLib.Zip;
 using System;
 using System.Collections.Generic;

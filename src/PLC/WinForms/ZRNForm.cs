@@ -1,5 +1,3 @@
-using ELSAREL.LorsaTix.LibCommon;
-using ELSAREL.LorsaTix.PLCdatas;
 using ELSAREL.LorsaTix.PLCforms;
 using System;
 using System.Windows.Forms;

@@ -2,8 +2,6 @@ using System;
 using WeifenLuo.WinFormsUI;
 using ELSAREL.LorsaTix.WinForms;
 using System.Windows.Forms;
-using ELSAREL.LorsaTix.TaskLogSpace;
-using ELSAREL.LorsaTix.LibCommLink;
 using Microsoft.Win32;
 using System.Xml.Serialization;
 using System.Text.RegularExpressions;

@@ -4,22 +4,8 @@ using System.IO;
 using ICSharpCode.TextEditor;
 using ELSAREL.LorsaTix.Common;
 
-using ELSAREL.LorsaTix.PLCforms.CmdB;
-using ELSAREL.LorsaTix.PLCforms.CmdB.CmdArg;
-using ELSAREL.LorsaTix.SolidDatabase;
 using ELSAREL.LorsaTix.WinForms;
-using ELSAREL.LorsaTix.WinForms.CmdUI;
-using ELSAREL.LorsaTix.WinForms.CtrForms;
-using ELSAREL.LorsaTix.WinForms.viewForms.Config;
-using ELSAREL.LorsaTix.WinForms.viewForms.BlockMsg;
-using ELSAREL.LorsaTix.WinForms.viewForms.DBView;
-using ELSAREL.LorsaTix.WinForms.viewForms.OPCMonitor;
-using ELSAREL.LorsaTix.WinForms.viewForms.MessageLog;
-using ELSAREL.HxControls.HXVisionCtrl;
-using ELSAREL.LorsaTix.WinForms.FormBase;
-using ELSAREL.LorsaTix.WinForms.CmdUI.Forms;
 
-using UsbMotionController3rdParty;
 using App.Logging;
 using Firmware;
 

@@ -7,9 +7,7 @@ using System.Windows.Forms;
 using WeifenLuo.WinFormsUI;
 
 using ELSAREL.LorsaTix.Common;
-using ELSAREL.LorsaTix.SolidDatabase;
 
-using UsbMotionController3rdParty;
 
 namespace ELSAREL.LorsaTix.NewFolder2
 {
