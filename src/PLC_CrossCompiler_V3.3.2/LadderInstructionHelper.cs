@@ -86,56 +86,56 @@ namespace LadderInstructions
             switch (compileData.Operator)
             {
                 case "PID":
-                    ELSAREL.LorsaTix.WinForms.PIDConfigForm.GetInstance(lad, row, col).ShowDialog();
+                    ELSAREL.LorsaTix.WinForms.PIDConfigForm.GetInstance(inst, lad, row, col).ShowDialog();
                     break;
                 case "PLSF":
                 case "PLSFS":
-                    ELSAREL.LorsaTix.WinForms.PLSRConfigForm.GetInstance(ELSAREL.LorsaTix.WinForms.PLSRConfigForm.ConfigPLSREnum.PLSF, lad, row, col).ShowDialog();
+                    ELSAREL.LorsaTix.WinForms.PLSRConfigForm.GetInstance(ELSAREL.LorsaTix.WinForms.PLSRConfigForm.ConfigPLSREnum.PLSF, inst, lad, row, col).ShowDialog();
                     break;
                 case "PLSY":
                 case "PLSYS":
-                    ELSAREL.LorsaTix.WinForms.PLSRConfigForm.GetInstance(ELSAREL.LorsaTix.WinForms.PLSRConfigForm.ConfigPLSREnum.PLSY, lad, row, col).ShowDialog();
+                    ELSAREL.LorsaTix.WinForms.PLSRConfigForm.GetInstance(ELSAREL.LorsaTix.WinForms.PLSRConfigForm.ConfigPLSREnum.PLSY, inst, lad, row, col).ShowDialog();
                     break;
                 case "PLSR":
                 case "PLSRS":
-                    ELSAREL.LorsaTix.WinForms.PLSRConfigForm.GetInstance(ELSAREL.LorsaTix.WinForms.PLSRConfigForm.ConfigPLSREnum.PLSR, lad, row, col).ShowDialog();
+                    ELSAREL.LorsaTix.WinForms.PLSRConfigForm.GetInstance(ELSAREL.LorsaTix.WinForms.PLSRConfigForm.ConfigPLSREnum.PLSR, inst, lad, row, col).ShowDialog();
                     break;
                 case "PWM":
                 case "PWMS":
-                    ELSAREL.LorsaTix.WinForms.PLSRConfigForm.GetInstance(ELSAREL.LorsaTix.WinForms.PLSRConfigForm.ConfigPLSREnum.PWM, lad, row, col).ShowDialog();
+                    ELSAREL.LorsaTix.WinForms.PLSRConfigForm.GetInstance(ELSAREL.LorsaTix.WinForms.PLSRConfigForm.ConfigPLSREnum.PWM, inst, lad, row, col).ShowDialog();
                     break;
                 case "HSCS":
-                    ELSAREL.LorsaTix.WinForms.HighSpeedCount24Form.GetInstance(lad, row, col).ShowDialog();
+                    ELSAREL.LorsaTix.WinForms.HighSpeedCount24Form.GetInstance(inst, lad, row, col).ShowDialog();
                     break;
                 case "PLSRD":
                 case "PLSRDS":
-                    ELSAREL.LorsaTix.WinForms.PLSRConfigForm.GetInstance(ELSAREL.LorsaTix.WinForms.PLSRConfigForm.ConfigPLSREnum.PLSRS, lad, row, col).ShowDialog();
+                    ELSAREL.LorsaTix.WinForms.PLSRConfigForm.GetInstance(ELSAREL.LorsaTix.WinForms.PLSRConfigForm.ConfigPLSREnum.PLSRS, inst, lad, row, col).ShowDialog();
                     break;
                 case "PLSRA":
                 case "PLSRAS":
-                    ELSAREL.LorsaTix.WinForms.PLSRConfigForm.GetInstance(ELSAREL.LorsaTix.WinForms.PLSRConfigForm.ConfigPLSREnum.PLSRC, lad, row, col).ShowDialog();
+                    ELSAREL.LorsaTix.WinForms.PLSRConfigForm.GetInstance(ELSAREL.LorsaTix.WinForms.PLSRConfigForm.ConfigPLSREnum.PLSRC, inst, lad, row, col).ShowDialog();
                     break;
                 case "CAM":
                     ELSAREL.LorsaTix.WinForms.CAMForm.GetInstance(lad, row, col).ShowDialog();
                     break;
                 case "DSZR":
                 case "DSZRS":
-                    ELSAREL.LorsaTix.WinForms.PLSRConfigForm.GetInstance(ELSAREL.LorsaTix.WinForms.PLSRConfigForm.ConfigPLSREnum.ZRN, lad, row, col).ShowDialog();
+                    ELSAREL.LorsaTix.WinForms.PLSRConfigForm.GetInstance(ELSAREL.LorsaTix.WinForms.PLSRConfigForm.ConfigPLSREnum.ZRN, inst, lad, row, col).ShowDialog();
                     break;
                 case "DVIT":
                 case "DVITS":
-                    ELSAREL.LorsaTix.WinForms.PLSRConfigForm.GetInstance(ELSAREL.LorsaTix.WinForms.PLSRConfigForm.ConfigPLSREnum.DRVI, lad, row, col).ShowDialog();
+                    ELSAREL.LorsaTix.WinForms.PLSRConfigForm.GetInstance(ELSAREL.LorsaTix.WinForms.PLSRConfigForm.ConfigPLSREnum.DRVI, inst, lad, row, col).ShowDialog();
                     break;
                 case "DDRVI":
                 case "DDRVIS":
-                    ELSAREL.LorsaTix.WinForms.PLSRConfigForm.GetInstance(ELSAREL.LorsaTix.WinForms.PLSRConfigForm.ConfigPLSREnum.DRVA, lad, row, col).ShowDialog();
+                    ELSAREL.LorsaTix.WinForms.PLSRConfigForm.GetInstance(ELSAREL.LorsaTix.WinForms.PLSRConfigForm.ConfigPLSREnum.DRVA, inst, lad, row, col).ShowDialog();
                     break;
 
                 case "LINE":
-                    ELSAREL.LorsaTix.WinForms.PLSRConfigForm.GetInstance(ELSAREL.LorsaTix.WinForms.PLSRConfigForm.ConfigPLSREnum.LINE, lad, row, col).ShowDialog();
+                    ELSAREL.LorsaTix.WinForms.PLSRConfigForm.GetInstance(ELSAREL.LorsaTix.WinForms.PLSRConfigForm.ConfigPLSREnum.LINE, inst, lad, row, col).ShowDialog();
                     break;
                 case "FOLLOW":
-                    ELSAREL.LorsaTix.WinForms.PLSRConfigForm.GetInstance(ELSAREL.LorsaTix.WinForms.PLSRConfigForm.ConfigPLSREnum.FOLLOW, lad, row, col).ShowDialog();
+                    ELSAREL.LorsaTix.WinForms.PLSRConfigForm.GetInstance(ELSAREL.LorsaTix.WinForms.PLSRConfigForm.ConfigPLSREnum.FOLLOW, inst, lad, row, col).ShowDialog();
                     break;
                 default:
                     return false;
