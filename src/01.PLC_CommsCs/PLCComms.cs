@@ -12,7 +12,6 @@ using ELSAREL.LorsaTix.PLCforms;
 using ELSAREL.LorsaTix.WinForms;
 using ELSAREL.LorsaTix.NewFolder2;
 using CanOpen;
-using PLCVerControl;
 using App.Logging;
 using Firmware;
 using FirmwareFiles;

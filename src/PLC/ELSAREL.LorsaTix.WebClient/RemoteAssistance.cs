@@ -9,7 +9,6 @@ using System.Runtime.CompilerServices;
 using System.Text;
 using System.Windows.Forms;
 using System.Diagnostics;
-using ELSAREL.LorsaTix.DataModel.Project;
 
 namespace ELSAREL.LorsaTix
 {
@@ -125,7 +124,7 @@ namespace ELSAREL.LorsaTix
             MqttClientHub.Link.SetMqttServerInfo(MqttClientHub.Link.CurrentToken, null);
 
             if (!MqttClientHub.Link.IsSocketOpen)
-                MqttClientHub.Link.MqttConnect("mqtt.remote-assist.example", 8883, PLCId, "", "", bMobile);
+                MqttClientHub.Link.MqttConnect(new Uri(App.Logging.AppHelper.GetMqttUser()).Host, 8883, PLCId, "", "", bMobile);
             else
                 MqttClientHub.Link.SendMqttEMail(bMobile);
 

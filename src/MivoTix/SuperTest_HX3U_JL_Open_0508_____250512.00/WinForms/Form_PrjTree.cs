@@ -9,9 +9,6 @@ namespace ELSAREL.LorsaTix.WinForms
   using System.Windows.Forms;
   using App.Logging;
   using ELSAREL.LorsaTix.Common;
-  using ELSAREL.LorsaTix.Common.File;
-  using ELSAREL.LorsaTix.Common.File.Json;
-  using ELSAREL.LorsaTix.Common.Version;
   using ELSAREL.LorsaTix.Communication;
   using ELSAREL.LorsaTix.PLCforms;
   using ELSAREL.LorsaTix.PLCforms.FuncB;

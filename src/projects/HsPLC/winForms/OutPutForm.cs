@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using WeifenLuo.WinFormsUI;
 using ELSAREL.LorsaTix.Common;
 using ELSAREL.LorsaTix.PLCforms;
-using ELSAREL.LorsaTix.HsFW;
 using App.Logging;
 
 namespace ELSAREL.LorsaTix.WinForms
