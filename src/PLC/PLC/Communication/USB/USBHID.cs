@@ -155,5 +155,13 @@ namespace ELSAREL.LorsaTix.Communication.USB
             }
             return count;
         }
+
+        /// <summary>
+        /// 发送一帧，收回 bufReceive.Length 字节的应答（Modbus 经 USB）
+        /// </summary>
+        public bool SendReceiveData(byte[] buf, ref byte[] bufReceive)
+        {
+            return Write(buf, buf.Length) && Read(bufReceive, bufReceive.Length) == bufReceive.Length;
+        }
     }
 }
