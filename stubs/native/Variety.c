@@ -235,7 +235,7 @@ static int check_node(const char *text, LadNode *nd)
     for (int i = 0; i < nops; i++) {                     /* operand texts, even when wrong, to show them again */
         int l = (int)strlen(tok[i + 1]); if (l > 32) l = 32;
         memcpy(nd->Operand + i * 33, tok[i + 1], l);
-        if (i < nops - 1) nd->Operand[i * 33 + l] = 0;
+        if (i < nops - 1) nd->Operand[i * 33 + l] = OPND_END;
     }
     if (n - 1 > MAXOPND) { nd->NodeInfo = E_UnwantedOp; return 0; }
     const DllInstInfo *in = find_inst(tok[0], nops, &err);
@@ -299,7 +299,7 @@ static void node_operands(const LadNode *nd, char *out)
     for (int i = 0; i < nd->OperandCodeNum; i++) {
         char op[64]; int l = 0; const char *p = nd->Operand + i * 33;
         operand_text(&nd->OperandCode[i].Code, op);
-        if (!op[0]) { while (l < 33 && p[l] && p[l] != '\t' && (i * 33 + l) < MAXOPND * 33) { op[l] = p[l]; l++; } op[l] = 0; }
+        if (!op[0]) { while (l < 33 && p[l] && p[l] != OPND_END && p[l] != '\t' && (i * 33 + l) < MAXOPND * 33) { op[l] = p[l]; l++; } op[l] = 0; }
         strcat(out, " "); strcat(out, op);
     }
 }

@@ -22,11 +22,15 @@ typedef struct {                /* OperandCodeType (PLCforms/LadForm/OperandCode
     int32_t WordNum;
 } OperandCode;
 
+/* Ends each operand of LadNode.Operand but the last: '\0' in Variety.dll, but Mono copies a char[] only up to its
+   first '\0', so the stand-in hands 1 and PlcNativeMethods puts the '\0' back */
+#define OPND_END 1
+
 typedef struct {                /* LadNode (PLCforms/LadForm/LadNode.cs) */
     uint8_t NodeType, ConnectLineType, Step;
     uint16_t NodeInfo;          /* ErrCodeEnum */
     char Operator[33];
-    char Operand[MAXOPND * 33]; /* operand i at i*33, '\0' after each but the last, rest '\t' */
+    char Operand[MAXOPND * 33]; /* operand i at i*33, OPND_END after each but the last, rest '\t' */
     int16_t InstCode;
     uint8_t OperandCodeNum;
     OperandCode OperandCode[MAXOPND];

@@ -15,7 +15,19 @@ namespace Firmware
         [DllImport("Variety.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "CheckList")]
         public static extern int CheckList([MarshalAs(UnmanagedType.VBByRefStr)] ref string list, out int errCount);
         [DllImport("Variety.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "CheckNode")]
-        public static extern int CheckNode(string ins, ref ELSAREL.LorsaTix.PLCforms.LadNode node);
+        private static extern int CheckNodeNative(string ins, ref ELSAREL.LorsaTix.PLCforms.LadNode node);
+        public static int CheckNode(string ins, ref ELSAREL.LorsaTix.PLCforms.LadNode node)
+        {
+            int ret = CheckNodeNative(ins, ref node);
+            EndOperands(ref node);
+            return ret;
+        }
+        // Mono copies a char[] only up to its first '\0': the stand-in ends each operand with 1, put the '\0' back
+        private static void EndOperands(ref ELSAREL.LorsaTix.PLCforms.LadNode node)
+        {
+            for (int i = 0; node.Operand != null && i < node.Operand.Length; i++)
+                if (node.Operand[i] == '\x01') node.Operand[i] = '\0';
+        }
         [DllImport("Variety.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "ListToLad")]
         private static extern int ListToLad(string list, [In, Out] ELSAREL.LorsaTix.PLCforms.LadNode[] ladNodes, ref int rowCount, out int colCount, out int errCount);
         // Mono copies a two-dimensional array back from native code no more: go through a one-dimensional copy
@@ -25,7 +37,7 @@ namespace Firmware
             int cols = ladNodes.GetLength(1), ret;
             for (int i = 0; i < nodes.Length; i++) nodes[i] = ladNodes[i / cols, i % cols];
             ret = ListToLad(list, nodes, ref rowCount, out colCount, out errCount);
-            for (int i = 0; i < nodes.Length; i++) ladNodes[i / cols, i % cols] = nodes[i];
+            for (int i = 0; i < nodes.Length; i++) { EndOperands(ref nodes[i]); ladNodes[i / cols, i % cols] = nodes[i]; }
             return ret;
         }
         [DllImport("Variety.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "ListToExe")]
