@@ -52,7 +52,11 @@ namespace ELSAREL.LorsaTix.PLCforms
         ND_DW_G_Right, // 32S大于等于：右端
         ND_DW_LE_Left, // 32S小于等于：左端
         ND_DW_LE_Right, // 32S小于等于：右端
-        ND_Inv //线圈上的非符号
+        ND_Inv, //线圈上的非符号
+        // [parts-config] members
+        //MoveOutNodeToEnd不移到末尾的节点类型范围；本枚举的顺序里，各类节点都和OUT一样留在输入的位置
+        ND_EQU = ND_NONE,
+        ND_GRE_D = ND_Inv
     }
 
     /// <summary>
@@ -111,7 +115,9 @@ namespace ELSAREL.LorsaTix.PLCforms
         LongWordReg,                 //----以下三种类型是2011新增的;
         LongShiftWordReg,
         BitofLongWordReg,
-        BitofLongShiftWordReg
+        BitofLongShiftWordReg,
+        // [parts-config] members
+        KValue = F32                 //最后一种常数类型，大于它的是寄存器
     }
 
     //操作数值的具体类型(3.1版)

@@ -267,6 +267,8 @@ namespace ELSAREL.LorsaTix.Common
     {
         Warn,
         CommonErr,
-        CompileErr
+        CompileErr,
+        // [parts-config] members
+        OK = Warn        //比它高的是错误
     }
 }

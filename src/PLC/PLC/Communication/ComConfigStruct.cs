@@ -12,6 +12,7 @@ namespace ELSAREL.LorsaTix.Communication
         Mqtt=10,
         MqttM = 11,
         MqttS = 12,        
-        
+        // [parts-config] members
+        RS232 = Com,
     }
 }

@@ -76,6 +76,32 @@ namespace ELSAREL.LorsaTix.PLCforms
 
         IO_O_Map = 0x684A,
         IO_I_Prop = 0x688A,
+        // [parts-config] members
+        //错误信息：SM为错误标志（线圈），SD为错误代码（寄存器），编号相同
+        ModuleCommsErr = 0x603D,            //SM61
+        ModuleCommsErrCode = 0x403D,        //SD61
+        CalcErr = 0x603E,
+        CalcErrCode = 0x403E,
+        ScanOverTime = 0x603F,
+        CurrScanTime = 0x403F,              //超时的扫描时间，ms
+        InterCodeCheckErr = 0x6040,
+        InterCodeCheckErrCode = 0x4040,
+        ExecCode_CfgTblCheckErr = 0x6041,
+        ExecCode_CfgTblCheckErrCode = 0x4041,
+        Write_ReadFlashErr = 0x6042,
+        Write_ReadFlashErrCode = 0x4042,
+        RegOffsetOverRange = 0x6043,
+        RegOffsetOverRangeErrCode = 0x4043,
+        RegOffsetOverflow = 0x6044,
+        RegOffsetOverflowErrCode = 0x4044,
+        ForNextLoop = 0x6045,
+        ForNextLoopErrCode = 0x4045,
+        WatchDogErr = 0x6046,
+        WatchDogErrCode = 0x4046,
+        SSFDCheckErr = 0x6047,
+        SSFDCheckErrCode = 0x4047,
+        CheckCfgItemErr = 0x60F1,           //SM241，紧接CAN自检错误SM240
+        CheckCfgItemErrCode = 0x40F1,
     }
 
     public struct SpecRegStruct

@@ -11,6 +11,12 @@ namespace ELSAREL.LorsaTix.WinForms
         CDPLC = 3,
         ZNPLC = 4,
         JLPLC = 5,
-        VAPE = 6
+        VAPE = 6,
+        // [parts-config] members
+        //同一版本的另一个名字（模块名前缀的字符串与上面的相同）
+        NorreLor = CZWorks,
+        LANTETOR = CDPLC,
+        EVLADEX = ZNPLC,
+        ZENVIRIX = JLPLC
     }
 }
