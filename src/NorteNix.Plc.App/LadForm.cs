@@ -1578,13 +1578,13 @@ namespace ELSAREL.LorsaTix.WinForms
 
                 this.txtInst.Text = "";
 
-                if (RegCommentForm.IsAutoPopup())
+                if (global::RegCommentForm.GetShowComments())
 
                 {
 
                     LadNode curNode = thisLad.LadNodes[DG.CurrentCell.RowIndex, DG.CurrentCell.ColumnIndex];
 
-                    using (RegCommentForm ladIIFrm = new RegCommentForm(thisPLC, curNode))
+                    using (global::RegCommentForm ladIIFrm = new global::RegCommentForm(thisPLC, curNode))
 
                     {
 
@@ -4062,7 +4062,7 @@ namespace ELSAREL.LorsaTix.WinForms
 
         {
 
-            using (RegCommentForm ladIIFrm = new RegCommentForm(thisPLC, (LadNode)((ToolStripItem)sender).Tag))
+            using (global::RegCommentForm ladIIFrm = new global::RegCommentForm(thisPLC, (LadNode)((ToolStripItem)sender).Tag))
 
             {
 

@@ -744,14 +744,14 @@ namespace ELSAREL.LorsaTix.PLCforms
 
         public bool GatherFreeMoni()
         {
-            if (plc.FreeMoniFrm.DG.GetCellCount(DataGridViewElementStates.Displayed) == 0)
+            if (plc.FreeMoniFrm.MoniGrid.GetCellCount(DataGridViewElementStates.Displayed) == 0)
             {
                 return true;
             }
-            if (plc.FreeMoniFrm.DG.FirstDisplayedCell == null) return true;
+            if (plc.FreeMoniFrm.MoniGrid.FirstDisplayedCell == null) return true;
 
-            int FirstDisplayedCell_RowIndex = plc.FreeMoniFrm.DG.FirstDisplayedCell.RowIndex;
-            int RowIndexEnd = FirstDisplayedCell_RowIndex + plc.FreeMoniFrm.DG.DisplayedRowCount(false) + 1;
+            int FirstDisplayedCell_RowIndex = plc.FreeMoniFrm.MoniGrid.FirstDisplayedCell.RowIndex;
+            int RowIndexEnd = FirstDisplayedCell_RowIndex + plc.FreeMoniFrm.MoniGrid.DisplayedRowCount(false) + 1;
             if(RowIndexEnd > plc.FreeMoniFrm.FreeMoniList.Count - 1) RowIndexEnd = plc.FreeMoniFrm.FreeMoniList.Count;
             for (int i = FirstDisplayedCell_RowIndex; i < RowIndexEnd; i++)
                 RegMoniComm.Add(plc.FreeMoniFrm.FreeMoniList[i].RegMoniInfo);

@@ -79,7 +79,7 @@ namespace ELSAREL.LorsaTix.WinForms
             if (m_RegComment.InternalRegType == InternalRegTypeEnum.X || m_RegComment.InternalRegType == InternalRegTypeEnum.Y)
             {
                 OperandCodeType ComOperandCode;
-                Firmware.FuncBlockRefresh.PlcNativeMethods.TryParseRegister(m_RegComment.ShowRegName, out ComOperandCode);
+                Firmware.PlcNativeMethods.TryParseRegister(m_RegComment.ShowRegName, out ComOperandCode);
                 m_RegComment.StartAddr = ComOperandCode.Code.RegNo;
             }
                       

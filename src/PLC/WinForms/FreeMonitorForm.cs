@@ -48,7 +48,7 @@ namespace ELSAREL.LorsaTix.WinForms
 
         static FreeMonitorForm()
         {
-            s_lang = LangStaticClass.LangFreeMonitorForm;
+            s_lang = MultiLanguage.LangFreeMonitorForm;
         }
 
         public FreeMonitorForm(PLC mPLC)
