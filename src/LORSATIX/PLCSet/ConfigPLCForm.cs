@@ -8,7 +8,6 @@ using ELSAREL.LorsaTix;
 using ELSAREL.LorsaTix.Common;
 using ELSAREL.LorsaTix.PLCforms;
 using ELSAREL.LorsaTix.WinForms;
-using ELSAREL.Utils;
 using HoldMemConfig;
 
 namespace Controls

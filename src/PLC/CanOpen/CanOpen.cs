@@ -71,6 +71,44 @@ namespace CanOpen
             InitForm();   
         }
 
+        /// <summary>
+        /// 下载前检查用的构造函数：配置取该PLC的UserConfList
+        /// </summary>
+        public CanOpen(PLC pPLC)
+            : this()
+        {
+            _PLC = pPLC;
+            _UserConfListStruct = pPLC.UserConfList;
+        }
+
+        /// <summary>
+        /// 检查方案的合理性：每个从站有EDS、站号不重复且不是主站号、PDO数量不超限。
+        /// 不合理时PLC.CANopenList/CANListItem指向出错的从站，返回false
+        /// </summary>
+        public bool Check()
+        {
+            _PLC.CANopenList = _UserConfListStruct._NodeList;
+            _PLC.CANListItem = -1;
+            if (_UserConfListStruct._NodeList == null || _UserConfListStruct._NodeList.Count == 0) return true;
+            Timer1Tick(null, null);            //绑定EDS，生成PDO对象
+            for (int i = 0; i < _UserConfListStruct._NodeList.Count; i++)
+            {
+                NodeList node = _UserConfListStruct._NodeList[i];
+                if (node.CanOInfo == null || node.NodeID < 1 || node.NodeID > 127 || node.NodeID == _UserConfListStruct.NodeID
+                    || _UserConfListStruct._NodeList.FindIndex(delegate(NodeList x) { return x.NodeID == node.NodeID; }) != i)
+                {
+                    _PLC.CANListItem = i;
+                    return false;
+                }
+            }
+            if (!_UserConfListStruct.GetOutPutList(out OutPutList) || !_UserConfListStruct.GetInPutList(out InPutList))
+            {
+                _PLC.CANListItem = _UserConfListStruct._NodeList.Count - 1;
+                return false;
+            }
+            return true;
+        }
+
 
         /// <summary>
         /// 生成配置文件
@@ -798,7 +836,7 @@ namespace CanOpen
                 ImportEDSList.EDSList nTmp;
                 nTmp.CanOInfo = null;
                 nTmp.DefNodeInfo = null;
-                nTmp.ProductName = CanOpenInfo.IniCAN.ReadLangStrValue("Device", "ProductName");
+                nTmp.ProductName = CanOpenInfo.IniCAN.ReadLangStrValue("DeviceInfo", "ProductName");
                 nTmp.Path = nTmp.ProductName + ".EDS";
                 if (_ImportEDSList.ImpList.Exists(delegate(ImportEDSList.EDSList x) { return x.ProductName == nTmp.ProductName; }))
                 {

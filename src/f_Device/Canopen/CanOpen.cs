@@ -14,7 +14,6 @@ using App.Logging;
 
 
 
-using UsbMotionController;
 
 using System.IO;
 

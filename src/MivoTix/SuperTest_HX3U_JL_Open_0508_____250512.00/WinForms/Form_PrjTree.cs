@@ -318,6 +318,24 @@ namespace ELSAREL.LorsaTix.WinForms
       ClockInfo = 26,
     }
 
+    // [parts-config] members
+    /// <summary>
+    /// PLC信息树（PLCInfoBaseForm）的16x16图标
+    /// </summary>
+    public enum Pic16Index
+    {
+      Pic16Index_PRJ = ImageKeyEnum.Project,
+      Pic16Index_PLCSelf = ImageKeyEnum.SelfInfo,
+      Pic16Index_ModuleInfo = ImageKeyEnum.ModuleInfo,
+      Pic16Index_ScanCyc = ImageKeyEnum.ScanCycle,
+      Pic16Index_ClockInfo = ImageKeyEnum.ClockInfo,
+    }
+
+    public static string GetImageKey(Pic16Index index)
+    {
+      return ((ImageKeyEnum)index).ToString();
+    }
+
     [MethodImplAttribute(MethodImplOptions.NoInlining)]
     public static PrjTreeForm GetInstance(bool New)
     {
