@@ -198,7 +198,7 @@ namespace ELSAREL.LorsaTix.PLCforms
                 case TreeNodeEnum.RemoteConfig:
                 case TreeNodeEnum.Wifi:
                 case TreeNodeEnum.TCP:
-                    PlcConfigForm.Open(this, (ConfigPageEnum)(int)NodeType).ShowDialog();
+                    global::Controls.PlcConfigForm.Open(this, (ConfigPageEnum)(int)NodeType).ShowDialog();
                     break;
                 default:
                     break;
