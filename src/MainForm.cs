@@ -224,7 +224,7 @@ namespace ELSAREL.LorsaTix.WinForms
             resources.ApplyResources(statusLabelPlc, ActivationGuard.GetProtectedString(76680));
             statusLabelPlc.DoubleClickEnabled = true;
             statusLabelPlc.Name = ActivationGuard.GetProtectedString(76680);
-            statusLabelPlc.DoubleClick += new EventHandler(OnStatusPlcDoubleClick);
+            statusLabelPlc.DoubleClick += new EventHandler(RefreshVersionStatus);
             // 
             // plcStatusLabel
             // 
@@ -356,7 +356,7 @@ namespace ELSAREL.LorsaTix.WinForms
             resources.ApplyResources(saveFileMenuItem, ActivationGuard.GetProtectedString(77758));
             saveFileMenuItem.ToolTipImage = null;
             saveFileMenuItem.ToolTipTitle = null;
-            saveFileMenuItem.Click += new EventHandler(OnSaveFileClick);
+            saveFileMenuItem.Click += new EventHandler(btnClosePLC_Click);
             // 
             // saveAsMenuItem
             // 
@@ -1144,7 +1144,7 @@ namespace ELSAREL.LorsaTix.WinForms
             resources.ApplyResources(supportButton, ActivationGuard.GetProtectedString(83788));
             supportButton.ToolTipImage = null;
             supportButton.ToolTipTitle = null;
-            supportButton.Click += new EventHandler(OnSupportClick);
+            supportButton.Click += new EventHandler(convertLadInstToolStripMenuItem_Click);
             // 
             // languageButton
             // 
@@ -1159,7 +1159,7 @@ namespace ELSAREL.LorsaTix.WinForms
             resources.ApplyResources(languageButton, ActivationGuard.GetProtectedString(83918));
             languageButton.ToolTipImage = null;
             languageButton.ToolTipTitle = null;
-            languageButton.Click += new EventHandler(OnLanguageClick);
+            languageButton.Click += new EventHandler(toolStripButtonDownUploadConfig_Click);
             // 
             // websiteButton
             // 
@@ -1174,7 +1174,7 @@ namespace ELSAREL.LorsaTix.WinForms
             resources.ApplyResources(websiteButton, ActivationGuard.GetProtectedString(84048));
             websiteButton.ToolTipImage = null;
             websiteButton.ToolTipTitle = null;
-            websiteButton.Click += new EventHandler(OnWebsiteClick);
+            websiteButton.Click += new EventHandler(downEncryptCodeMenuItem_Click);
             // 
             // sendLogButton
             // 
@@ -1204,7 +1204,7 @@ namespace ELSAREL.LorsaTix.WinForms
             resources.ApplyResources(feedbackButton, ActivationGuard.GetProtectedString(84308));
             feedbackButton.ToolTipImage = null;
             feedbackButton.ToolTipTitle = null;
-            feedbackButton.Click += new EventHandler(OnFeedbackClick);
+            feedbackButton.Click += new EventHandler(buttonRun_Click);
             // 
             // checkUpdateButton
             // 
@@ -1219,7 +1219,7 @@ namespace ELSAREL.LorsaTix.WinForms
             resources.ApplyResources(checkUpdateButton, ActivationGuard.GetProtectedString(84438));
             checkUpdateButton.ToolTipImage = null;
             checkUpdateButton.ToolTipTitle = null;
-            checkUpdateButton.Click += new EventHandler(OnCheckUpdateButtonClick);
+            checkUpdateButton.Click += new EventHandler(buttonStop_Click);
             // 
             // trialButton
             // 
@@ -1234,7 +1234,7 @@ namespace ELSAREL.LorsaTix.WinForms
             resources.ApplyResources(trialButton, ActivationGuard.GetProtectedString(84568));
             trialButton.ToolTipImage = null;
             trialButton.ToolTipTitle = null;
-            trialButton.Click += new EventHandler(OnTrialClick);
+            trialButton.Click += new EventHandler(ribbonButtonLadDialogShow_Click);
             // 
             // registerButton
             // 
@@ -1249,7 +1249,7 @@ namespace ELSAREL.LorsaTix.WinForms
             resources.ApplyResources(registerButton, ActivationGuard.GetProtectedString(84698));
             registerButton.ToolTipImage = null;
             registerButton.ToolTipTitle = null;
-            registerButton.Click += new EventHandler(OnRegisterClick);
+            registerButton.Click += new EventHandler(ribbonButtonRegDialogShow_Click);
             // 
             // clearLogButton
             // 
@@ -1327,7 +1327,7 @@ namespace ELSAREL.LorsaTix.WinForms
             resources.ApplyResources(logoutButton, ActivationGuard.GetProtectedString(85270));
             logoutButton.ToolTipImage = null;
             logoutButton.ToolTipTitle = null;
-            logoutButton.Click += new EventHandler(OnLogoutClick);
+            logoutButton.Click += new EventHandler(setComToolStripMenuItem_Click);
             // 
             // comPortButton
             // 
@@ -1487,7 +1487,7 @@ namespace ELSAREL.LorsaTix.WinForms
             resources.ApplyResources(variablesButton, ActivationGuard.GetProtectedString(86518));
             variablesButton.ToolTipImage = null;
             variablesButton.ToolTipTitle = null;
-            variablesButton.Click += new EventHandler(OnVariablesClick);
+            variablesButton.Click += new EventHandler(OnShowOutputClick);
             // 
             // traceButton
             // 
@@ -1602,7 +1602,7 @@ namespace ELSAREL.LorsaTix.WinForms
             resources.ApplyResources(downloadButton, ActivationGuard.GetProtectedString(87456));
             downloadButton.ToolTipImage = null;
             downloadButton.ToolTipTitle = null;
-            downloadButton.Click += new EventHandler(OnDownloadClick);
+            downloadButton.Click += new EventHandler(btnOpenWebHelp);
             // 
             // styleButton
             // 
@@ -1617,7 +1617,7 @@ namespace ELSAREL.LorsaTix.WinForms
             resources.ApplyResources(styleButton, ActivationGuard.GetProtectedString(87586));
             styleButton.ToolTipImage = null;
             styleButton.ToolTipTitle = null;
-            styleButton.Click += new EventHandler(OnStyleClick);
+            styleButton.Click += new EventHandler(OnToggleFormClick);
             // 
             // toolsPanel
             // 
@@ -1705,7 +1705,7 @@ namespace ELSAREL.LorsaTix.WinForms
             resources.ApplyResources(plcButton, ActivationGuard.GetProtectedString(88296));
             plcButton.ToolTipImage = null;
             plcButton.ToolTipTitle = null;
-            plcButton.Click += new EventHandler(OnPlcButtonClick);
+            plcButton.Click += new EventHandler(menuConfigSerialPort_Click);
             // 
             // ioPanel
             // 
@@ -1846,7 +1846,7 @@ namespace ELSAREL.LorsaTix.WinForms
             resources.ApplyResources(disconnectButton, ActivationGuard.GetProtectedString(89334));
             disconnectButton.ToolTipImage = null;
             disconnectButton.ToolTipTitle = null;
-            disconnectButton.Click += new EventHandler(OnDisconnectClick);
+            disconnectButton.Click += new EventHandler(HelpContentMenuItem_Click);
             // 
             // scanButton
             // 
@@ -1860,7 +1860,7 @@ namespace ELSAREL.LorsaTix.WinForms
             resources.ApplyResources(scanButton, ActivationGuard.GetProtectedString(89464));
             scanButton.ToolTipImage = null;
             scanButton.ToolTipTitle = null;
-            scanButton.Click += new EventHandler(OnScanClick);
+            scanButton.Click += new EventHandler(aboutToolStripMenuItem_Click);
             // 
             // onlineButton
             // 
@@ -1969,7 +1969,7 @@ namespace ELSAREL.LorsaTix.WinForms
             Name = ActivationGuard.GetProtectedString(41950);
             TransparencyKey = Color.White;
             WindowState = FormWindowState.Maximized;
-            FormClosing += new FormClosingEventHandler(OnFormClosing);
+            FormClosing += new FormClosingEventHandler(OnMainFormClosing);
             Load += new EventHandler(ConfigureRibbonForVersion);
             Shown += new EventHandler(OnBackgroundLoginClick);
             KeyDown += new KeyEventHandler(OnFormKeyDown);

@@ -76,7 +76,7 @@ namespace ELSAREL.LorsaTix.WinForms
         {
             if (AppHelper.NoRemote)
             {
-                homeTab.Panels.Remove(remotePanel);
+                homeTab.Panels.Remove(commModePanel);
                 windowPanel.Items.Remove(offlineModeButton);
                 windowPanel.Items.Remove(fontButton);
             }
@@ -119,7 +119,7 @@ namespace ELSAREL.LorsaTix.WinForms
             {
                 devPanel.Items.Remove(disconnectButton);
                 devPanel.Items.Remove(onlineButton);
-                homeTab.Panels.Remove(remotePanel);
+                homeTab.Panels.Remove(commModePanel);
                 windowPanel.Items.Remove(offlineModeButton);
                 windowPanel.Items.Remove(fontButton);
             }

@@ -501,7 +501,7 @@ namespace ELSAREL.LorsaTix.WinForms
             plcPanel.Enabled = flag;
             ioPanel.Enabled = flag;
             reportPanel.Enabled = flag;
-            helpPanel.Enabled = flag;
+            devPanel.Enabled = flag;
 
             supportButton.Enabled = flag;
             websiteButton.Enabled = flag;

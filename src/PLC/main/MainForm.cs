@@ -9,12 +9,9 @@ using System.Threading;
 using System.Diagnostics;
 using ELSAREL.LorsaTix.Communication;
 using ELSAREL.LorsaTix.Communication.TCP;
-using UsbMotionController3rdParty;
 using ELSAREL.LorsaTix.PLCforms;
 using WeifenLuo.WinFormsUI;
-using ELSAREL.LorsaTix.Task;
 using ELSAREL.LorsaTix.DataDrawing;
-using ELSAREL.LorsaTix.CanOpen;
 using ELSAREL.LorsaTix;
 using App.Logging;
 using Resources2;
@@ -528,6 +525,5 @@ namespace ELSAREL.LorsaTix.WinForms
 
         delegate void ButtonCheckedDelegate(int code);
         delegate void PauseMonitorDelegate(bool t);
-        delegate void StatusTextDelegate(string str, Color c);
   }
 }

@@ -42,6 +42,7 @@ namespace ELSAREL.LorsaTix.WinForms
         private System.Windows.Forms.RibbonOrbMenuItem printPreviewMenuItem;
         private System.Windows.Forms.RibbonOrbMenuItem exitMenuItem;
         private System.Windows.Forms.RibbonSeparator recentSeparator;
+        private System.Windows.Forms.RibbonSeparator printSeparator;
         private System.Windows.Forms.RibbonOrbMenuItem recentFilesMenuItem;
         private System.Windows.Forms.RibbonOrbMenuItem closeMenuItem;
         private System.Windows.Forms.RibbonSeparator optionsSeparator;
@@ -54,6 +55,7 @@ namespace ELSAREL.LorsaTix.WinForms
         private System.Windows.Forms.RibbonButton redoButton;
         private System.Windows.Forms.RibbonPanel editPanel;
         private System.Windows.Forms.RibbonPanel searchPanel;
+        private System.Windows.Forms.RibbonButton autoSizeButton;
         private System.Windows.Forms.RibbonButton findButton;
         private System.Windows.Forms.RibbonButton replaceButton;
         private System.Windows.Forms.RibbonButton selectAllButton;
@@ -63,11 +65,14 @@ namespace ELSAREL.LorsaTix.WinForms
         private System.Windows.Forms.RibbonPanel viewPanel;
         private System.Windows.Forms.RibbonPanel toolbarPanel;
         private System.Windows.Forms.RibbonPanel windowPanel;
+        private System.Windows.Forms.RibbonPanel commModePanel;
         private System.Windows.Forms.RibbonButton newWindowButton;
         private System.Windows.Forms.RibbonButton cascadeButton;
+        private System.Windows.Forms.RibbonButton addLineButton;
         private System.Windows.Forms.RibbonButton tileButton;
         private System.Windows.Forms.RibbonButton arrangeIconsButton;
         private System.Windows.Forms.RibbonButton showLogButton;
+        private System.Windows.Forms.RibbonButton disconnectLinesButton;
         private System.Windows.Forms.RibbonButton toggleToolbarButton;
         private System.Windows.Forms.RibbonButton toggleStatusBarButton;
         private System.Windows.Forms.RibbonButton helpTab;
@@ -92,6 +97,7 @@ namespace ELSAREL.LorsaTix.WinForms
         private System.Windows.Forms.RibbonButton buildButton;
         private System.Windows.Forms.RibbonButton rebuildButton;
         private System.Windows.Forms.RibbonPanel toolsPanel;
+        private System.Windows.Forms.RibbonButton searchStepsButton;
         private System.Windows.Forms.RibbonButton compileButton;
         private System.Windows.Forms.RibbonButton downloadButton;
         private System.Windows.Forms.RibbonButton uploadButton;
@@ -101,6 +107,7 @@ namespace ELSAREL.LorsaTix.WinForms
         private System.Windows.Forms.RibbonButton simulateButton;
         private System.Windows.Forms.RibbonButton debugButton;
         private System.Windows.Forms.RibbonPanel plcPanel;
+        private System.Windows.Forms.RibbonButton plcButton;
         private System.Windows.Forms.RibbonButton connectButton;
         private System.Windows.Forms.RibbonButton disconnectButton;
         private System.Windows.Forms.RibbonButton scanButton;

@@ -297,8 +297,8 @@ namespace ELSAREL.LorsaTix.WinForms
         public void AddLine(object sender, EventArgs e)
         {
             if (PLCProject.ActivePLC == null) return;
-            S3PMFAxtcaE.Checked = !S3PMFAxtcaE.Checked;
-            if (S3PMFAxtcaE.Checked)
+            addLineButton.Checked = !addLineButton.Checked;
+            if (addLineButton.Checked)
             {
                 PLCProject.ActivePLC.thisLadFrm.EditLad = EditLadEnum.EditLine;
                 deleteButton.Checked = false;
@@ -318,7 +318,7 @@ namespace ELSAREL.LorsaTix.WinForms
             if (deleteButton.Checked)
             {
                 PLCProject.ActivePLC.thisLadFrm.EditLad = EditLadEnum.DeleteLine;
-                S3PMFAxtcaE.Checked = false;
+                addLineButton.Checked = false;
             }
             else
             {
