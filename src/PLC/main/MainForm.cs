@@ -525,6 +525,5 @@ namespace ELSAREL.LorsaTix.WinForms
 
         delegate void ButtonCheckedDelegate(int code);
         delegate void PauseMonitorDelegate(bool t);
-        delegate void StatusTextDelegate(string str, Color c);
   }
 }
