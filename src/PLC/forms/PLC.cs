@@ -77,6 +77,7 @@ namespace ELSAREL.LorsaTix.PLCforms
 
         private void InitPLC()
         {
+            Comms = new PLCComms(this);
             SerialSelForm.SelectPLCVerInfo(this);
             CommMode.InitComMode();
             DownUpConf.Init();
@@ -85,7 +86,6 @@ namespace ELSAREL.LorsaTix.PLCforms
             tmpPath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
             Directory.CreateDirectory(tmpPath);
 
-            Comms = new PLCComms(this);
             XCRegInfo = new RegInfo(this);
             XCRegMoni = new RegMoni(this);
             XCLad = new Ladder(1);
