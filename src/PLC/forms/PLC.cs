@@ -77,16 +77,16 @@ namespace ELSAREL.LorsaTix.PLCforms
 
         private void InitPLC()
         {
-            SerialSelForm.SelectPLCVerInfo(this);
             CommMode.InitComMode();
-            DownUpConf.Init();
-            DownUpConf.InitRegInitArr();
             Data = new PLCDataClass();
             tmpPath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
             Directory.CreateDirectory(tmpPath);
 
             Comms = new PLCComms(this);
+            SerialSelForm.SelectPLCVerInfo(this);
             XCRegInfo = new RegInfo(this);
+            DownUpConf.Init();
+            DownUpConf.InitRegInitArr();
             XCRegMoni = new RegMoni(this);
             XCLad = new Ladder(1);
             XCList = new InstList(this);
