@@ -177,7 +177,7 @@ namespace ELSAREL.LorsaTix.PLCforms.FuncB
                 for (int i = 0; i < curSeradata.CHeadFileName.Count; i++)
                 {
                     curFunBlock = new FuncBlock(true);
-                    curFunBlock.Info.FunName = curSeradata.CHeadFileName[i].ToString();
+                    curFunBlock.Info.FunName = System.IO.Path.GetFileNameWithoutExtension(curSeradata.CHeadFileName[i]);
                     if (saveFunBlock.ReadFromFile(curFunBlock, IsBinXML) == ErrCodeEnum.OK)
                     {
                         mHeadFileLst.Add(curFunBlock);

@@ -148,7 +148,7 @@ namespace ELSAREL.LorsaTix.PLCforms.FuncB
             IsHeadFile = mFuncBlock.IsHeadFile;
             if (!FuncMess.IsEdit)
             {
-                CCodeFile = mFuncBlock.SourceCode;
+                CCodeFile = mFuncBlock.SourceCode.Replace("\r\n", "[Return]");   //XML 读时把 \r\n 变成 \n，读回时换回
                 ACodeFile = null;
             }
             else
@@ -171,7 +171,7 @@ namespace ELSAREL.LorsaTix.PLCforms.FuncB
             bool IsOpen;
             SaveCFunFile mSaveCFunFile;
             object objs = this;
-            IsOpen = AppHelper.DeserializeFromFile(ref objs, FileName + ".xf", IsBinXML);
+            IsOpen = AppHelper.DeserializeFromFile(ref objs, FileName + (mFuncBlock.IsHeadFile ? ".xfi" : ".xf"), IsBinXML);
             if (IsOpen)
             {
                 mSaveCFunFile = (SaveCFunFile)objs;
