@@ -43,8 +43,8 @@ namespace ELSAREL.LorsaTix.PLCforms
             {
                 this.thisPLC = mPLC;
                 this.DG = mDG;
-                DG.RowCount = _RowCount;
                 DG.ColumnCount = DefaultColCount;
+                DG.RowCount = _RowCount;
                 ResizeDGHeight(_RowCount);
             }
         }
