@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
@@ -35,16 +36,19 @@ namespace LorsaTix.Tests
             Modbus.CommMode = CommModeEnum.Com;
             Modbus.LocalCommMode = CommModeEnum.TCP;
             Assert.True(TCPForm.ClientSocket.Conn("127.0.0.1", port));
-            PLCProject.Config.InitConfigStruct();                   // as the program starts (Bootstrap.Main, InitPLCProject)
+            PLCProject.Config.InitConfigStruct();                   // as the program starts (Bootstrap.Main)
             MultiLanguage.SetNationFromRegedit();
-            RegInfo.InitRegInfo();
-            plc = new PLC("TCP.PLC_T0");
+            RegInfo.InitRegInfo();                                  // as PLCProject.InitPLCProject, AddPLC
+            PLCProject.MultiPLC = new List<PLC>();
+            plc = new PLC("PLC1");
+            PLCProject.MultiPLC.Add(plc);
         }
 
         public void Dispose()
         {
             TCPForm.ClientSocket.SocketClose();
-            sim.Kill();
+            plc.ClosePLC();
+            if (!sim.HasExited) sim.Kill();
             sim.WaitForExit();
         }
 
@@ -57,6 +61,72 @@ namespace LorsaTix.Tests
             Assert.Equal(1, plc.VerInfo.FWInfo.CurFWSerialNo);
             Assert.Equal(2, plc.VerInfo.FWInfo.CurSysFWVerNo);
             Assert.Contains("HX3U-32MT", plc.VerInfo.FWInfo.CurFWVerMes);
+        }
+    
+        // The monitor and the config pages: registers and coils written and read back; a block longer than one frame
+        // (120 registers) goes in several frames, the 32-bit value low word first.
+        [Fact]
+        public void RegistersAndCoilsWrittenComeBack()
+        {
+            short[] d = new short[200];
+            for (int i = 0; i < d.Length; i++) d[i] = (short)(i * 300 - 7);
+            Assert.Equal(ErrCodeEnum.OK, plc.Comms.WritePLCReg(100, d.Length, d));
+            Assert.Equal(ErrCodeEnum.OK, plc.Comms.WritePLCReg(400, 0x12345678));
+            bool[] m = new bool[20];
+            m[0] = m[9] = m[19] = true;
+            Assert.Equal(ErrCodeEnum.OK, plc.Comms.WritePLCCoil(10, m.Length, m));
+            Assert.Equal(ErrCodeEnum.OK, plc.Comms.WritePLCCoil(40, true));
+
+            short[] back;
+            Assert.Equal(ErrCodeEnum.OK, plc.Comms.ReadPLCReg(100, d.Length, out back));
+            Assert.Equal(d, back);
+            int dw;
+            Assert.Equal(ErrCodeEnum.OK, plc.Comms.ReadPLCReg(400, out dw));
+            Assert.Equal(0x12345678, dw);
+            short low;
+            Assert.Equal(ErrCodeEnum.OK, plc.Comms.ReadPLCReg(400, out low));
+            Assert.Equal(0x5678, low);
+            bool[] mb;
+            Assert.Equal(ErrCodeEnum.OK, plc.Comms.ReadPLCCoil(10, m.Length, out mb));
+            Assert.Equal(m, mb);
+            bool one;
+            Assert.Equal(ErrCodeEnum.OK, plc.Comms.ReadPLCCoil(40, out one));
+            Assert.True(one);
+        }
+
+        // MainForm buttonStop_Click / buttonRun_Click: the run coil is written and the state read back.
+        [Fact]
+        public void StopAndRunReachTheirState()
+        {
+            bool running;
+            Assert.Equal(ErrCodeEnum.OK, plc.Comms.RunPLC());
+            Assert.Equal(PLCStatusEnum.Run, plc.Comms.SpecReg.PLCStatus);
+            Assert.Equal(ErrCodeEnum.OK, plc.CheckIsOnLine(out running));
+            Assert.True(running);
+
+            Assert.Equal(ErrCodeEnum.OK, plc.Comms.StopPLC());
+            Assert.Equal(PLCStatusEnum.Stop, plc.Comms.SpecReg.PLCStatus);
+            Assert.Equal(ErrCodeEnum.OK, plc.CheckIsOnLine(out running));
+            Assert.False(running);
+        }
+
+        // CheckPLC with the type check (download): a project made for another model is refused.
+        [Fact]
+        public void CheckPLCRefusesOtherModel()
+        {
+            plc.VerInfo.SelInfo.HXModNo = 1;
+            Assert.Equal(ErrCodeEnum.Model_Serial, plc.Comms.CheckPLC(true, false));
+        }
+
+        // The status poll with the device gone: an error and the state OffLine.
+        [Fact]
+        public void StatusIsOffLineWhenDeviceIsGone()
+        {
+            Assert.Equal(ErrCodeEnum.OK, plc.Comms.GetPLCStatus());
+            sim.Kill();
+            sim.WaitForExit();
+            Assert.NotEqual(ErrCodeEnum.OK, plc.Comms.GetPLCStatus());
+            Assert.Equal(PLCStatusEnum.OffLine, plc.Comms.SpecReg.PLCStatus);
         }
     }
 }
