@@ -32,16 +32,23 @@ namespace LorsaTix.Tests
                 { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
             while (!sim.StandardOutput.ReadLine().Contains("TCP 127.0.0.1:")) { }
             sim.BeginErrorReadLine();
-
-            Modbus.CommMode = CommModeEnum.Com;
-            Modbus.LocalCommMode = CommModeEnum.TCP;
-            Assert.True(TCPForm.ClientSocket.Conn("127.0.0.1", port));
-            PLCProject.Config.InitConfigStruct();                   // as the program starts (Bootstrap.Main)
-            MultiLanguage.SetNationFromRegedit();
-            RegInfo.InitRegInfo();                                  // as PLCProject.InitPLCProject, AddPLC
-            PLCProject.MultiPLC = new List<PLC>();
-            plc = new PLC("PLC1");
-            PLCProject.MultiPLC.Add(plc);
+            try
+            {
+                Modbus.CommMode = CommModeEnum.Com;
+                Modbus.LocalCommMode = CommModeEnum.TCP;
+                Assert.True(TCPForm.ClientSocket.Conn("127.0.0.1", port));
+                PLCProject.Config.InitConfigStruct();               // as the program starts (Bootstrap.Main)
+                MultiLanguage.SetNationFromRegedit();
+                RegInfo.InitRegInfo();                              // as PLCProject.InitPLCProject, AddPLC
+                PLCProject.MultiPLC = new List<PLC>();
+                plc = new PLC("PLC1");
+                PLCProject.MultiPLC.Add(plc);
+            }
+            catch
+            {
+                sim.Kill();
+                throw;
+            }
         }
 
         public void Dispose()

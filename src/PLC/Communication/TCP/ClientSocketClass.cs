@@ -142,8 +142,8 @@ namespace ELSAREL.LorsaTix.Communication.TCP
                 pktSend[4] = (byte)(len >> 8);
                 pktSend[5] = (byte)len;
 
-                mClientSocket.Send(pktSend);
                 ReceiveOK = false;
+                mClientSocket.Send(pktSend);
 
                 DebugWatch.Restart();
                 while (!ReceiveOK && DebugWatch.ElapsedMilliseconds < ReadTimeout)
