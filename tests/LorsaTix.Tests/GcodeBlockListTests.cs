@@ -1,0 +1,66 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using App.Logging;
+using ELSAREL.LorsaTix;
+using ELSAREL.LorsaTix.Common;
+using ELSAREL.LorsaTix.PLCforms;
+using Xunit;
+
+namespace LorsaTix.Tests
+{
+    // A station's G-code blocks, added as the project tree adds them (GcodeBlockList.AddOneGcodeBlock), saved with the
+    // station as PLC.Save does (GcodeList.WriteToFile) and reopened as PLC.Open does (GcodeList.ReadFromFile).
+    public class GcodeBlockListTests : IDisposable
+    {
+        readonly PLC plc;
+
+        public GcodeBlockListTests()
+        {
+            MultiLanguage.SetNationFromRegedit();
+            RegInfo.InitRegInfo();     // as PLCProject.InitPLCProject does at start
+            PLCProject.MultiPLC = new List<PLC>();
+            plc = new PLC("GcodePLC");
+            PLCProject.MultiPLC.Add(plc);
+            Directory.CreateDirectory(AppHelper.UserDataFolder + plc.Info.Name);
+        }
+
+        public void Dispose()
+        {
+            plc.ClosePLC();
+        }
+
+        [Fact]
+        public void BlocksSavedReopenWithNamesAndSource()
+        {
+            plc.GcodeList.AddOneGcodeBlock();
+            plc.GcodeList.AddOneGcodeBlock();
+            plc.GcodeList.DelOneGcodeBlock(plc.GcodeList.GList[0].GcodeName);
+            plc.GcodeList.AddOneGcodeBlock();      // takes the freed name again
+            plc.GcodeList.GList[0].SourceCode = "G01 X10 Y20 F100";
+            plc.GcodeList.GList[1].SourceCode = "G00 X0 Y0\nM02";
+            string[] names = { plc.GcodeList.GList[0].GcodeName, plc.GcodeList.GList[1].GcodeName };
+
+            Assert.Equal(ErrCodeEnum.OK, plc.GcodeList.WriteToFile(plc, false));
+            plc.GcodeList = new GcodeBlockList();
+            PLCProject.HXVerPro.HXpVer = PLCProject.HXVersion.HXVer;     // a project of this version
+            Assert.Equal(ErrCodeEnum.OK, plc.GcodeList.ReadFromFile(plc, false));
+
+            Assert.Equal(new[] { (names[0], "G01 X10 Y20 F100"), (names[1], "G00 X0 Y0\nM02") },
+                plc.GcodeList.GList.ConvertAll(g => (g.GcodeName, g.SourceCode)));
+            Assert.NotEqual(names[0], names[1]);
+        }
+
+        // A project older than 2.0 has no G-code file: nothing is read; from 2.0 on, a missing file is an error.
+        [Fact]
+        public void OlderProjectSkipsTheFileNewerOneNeedsIt()
+        {
+            File.Delete(AppHelper.UserDataFolder + plc.Info.Name + Resources2.ActivationGuard.GetProtectedString(75458));
+            PLCProject.HXVerPro.HXpVer = 1.5;
+            Assert.Equal(ErrCodeEnum.OK, plc.GcodeList.ReadFromFile(plc, false));
+            Assert.Empty(plc.GcodeList.GList);
+            PLCProject.HXVerPro.HXpVer = 2.0;
+            Assert.Equal(ErrCodeEnum.Common, plc.GcodeList.ReadFromFile(plc, false));
+        }
+    }
+}
