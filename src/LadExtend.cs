@@ -18,6 +18,10 @@ namespace ELSAREL.LorsaTix.PLCforms
                 {
                     CommandIndex = ConfigInstruction.IndexOf('\t');
                 }
+                if (CommandIndex < 0)
+                {
+                    CommandIndex = ConfigInstruction.IndexOf(',');
+                }
                 if (CommandIndex > -1)
                     return ConfigInstruction.Substring(0, CommandIndex); //取得运算功能部分 如：SET
                 else

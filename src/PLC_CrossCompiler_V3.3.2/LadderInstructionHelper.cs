@@ -22,44 +22,34 @@ namespace LadderInstructions
 
         static InstructionEntry[] instructionTable = new InstructionEntry[]
         {
-            new InstructionEntry("PID", "D_100_24" ,InstructionKind.PIDV1_2),
-			new InstructionEntry("PID", "D_100_20" ,InstructionKind.PIDV1_2),
+            new InstructionEntry("PID", "1111" ,InstructionKind.PIDV1_2),
 
-			new InstructionEntry("PLSY", "D_15_1" ,InstructionKind.PLSY	),
-			new InstructionEntry("PLSY", "D_15_2" ,InstructionKind.PLSYS	),
+			new InstructionEntry("PLSY", "110" ,InstructionKind.PLSY	),
+			new InstructionEntry("DPLSY", "110" ,InstructionKind.PLSYS2	),
 
-			new InstructionEntry("PLSY", "D_19_1" ,InstructionKind.PLSY	),
-			new InstructionEntry("PLSY", "D_15_1" ,InstructionKind.PLSYS	),
+			new InstructionEntry("PWM", "110" ,InstructionKind.PWM),
 
-			new InstructionEntry("PWM", "D_10_1" ,InstructionKind.PLSY),
-			new InstructionEntry("PWM", "D_15_1" ,InstructionKind.PLSY),
+			new InstructionEntry("PLSF", "10" ,InstructionKind.PLSF),
+			new InstructionEntry("DPLSF", "10" ,InstructionKind.PLSFS),
 
-			new InstructionEntry("CAM", "D_60_3" ,InstructionKind.CAM),
+			//PLSR单段：频率、脉冲数、加减速时间
+			new InstructionEntry("PLSR", "1110" ,InstructionKind.PLSY),
+			new InstructionEntry("DPLSR", "1110" ,InstructionKind.PLSYS2),
 
-			new InstructionEntry("DRVI", "D_64_1" ,InstructionKind.DRVI),
-			new InstructionEntry("DRVI", "D_64_2" ,InstructionKind.DRVI),
+			new InstructionEntry("CAM", "111" ,InstructionKind.CAM),
 
-			new InstructionEntry("DRVA", "D_63_1" ,InstructionKind.DRVA),
-			new InstructionEntry("DRVA", "D_63_2" ,InstructionKind.DRVA),
+			new InstructionEntry("DRVI", "1100" ,InstructionKind.DRVI),
+			new InstructionEntry("DDRVI", "1100" ,InstructionKind.DRVIS),
+			new InstructionEntry("DRVA", "1100" ,InstructionKind.DRVI),
+			new InstructionEntry("DDRVA", "1100" ,InstructionKind.DRVIS),
 
-			new InstructionEntry("CAM", "D_60_1" ,InstructionKind.CAM),
-			new InstructionEntry("CAM", "D_60_2" ,InstructionKind.CAM),
-
-			new InstructionEntry("CAM", "D_63_4" ,InstructionKind.DRVA),
-			new InstructionEntry("CAM", "D_63_5" ,InstructionKind.DRVA),
-
-			new InstructionEntry("CAM", "D_64_4" ,InstructionKind.DRVI),
-			new InstructionEntry("CAM", "D_64_50" ,InstructionKind.DRVI),
-
-			new InstructionEntry("ZRN", "D_62_1" ,InstructionKind.ZRN),
-			new InstructionEntry("DVIT", "D_62_1" ,InstructionKind.DVIT),
-
-
-			new InstructionEntry("F30", "D_69_2" ,InstructionKind.PLSY),
+			new InstructionEntry("ZRN", "1100" ,InstructionKind.DSZR),
+			new InstructionEntry("DZRN", "1100" ,InstructionKind.DSZRS),
+			new InstructionEntry("DVIT", "1100" ,InstructionKind.DVITS),
 
 			//LINE/FOLLOW配置
-			new InstructionEntry("LINE", "D_92_2" ,InstructionKind.LINE),
-			new InstructionEntry("FOLLOW", "D_87_3" ,InstructionKind.FOLLOW)
+			new InstructionEntry("LINE", "110" ,InstructionKind.LINE),
+			new InstructionEntry("FOLLOW", "110" ,InstructionKind.FOLLOW)
         };
 
         /// <summary>
@@ -89,14 +79,17 @@ namespace LadderInstructions
                     ELSAREL.LorsaTix.WinForms.PIDConfigForm.GetInstance(inst, lad, row, col).ShowDialog();
                     break;
                 case "PLSF":
+                case "DPLSF":
                 case "PLSFS":
                     ELSAREL.LorsaTix.WinForms.PLSRConfigForm.GetInstance(ELSAREL.LorsaTix.WinForms.PLSRConfigForm.ConfigPLSREnum.PLSF, inst, lad, row, col).ShowDialog();
                     break;
                 case "PLSY":
+                case "DPLSY":
                 case "PLSYS":
                     ELSAREL.LorsaTix.WinForms.PLSRConfigForm.GetInstance(ELSAREL.LorsaTix.WinForms.PLSRConfigForm.ConfigPLSREnum.PLSY, inst, lad, row, col).ShowDialog();
                     break;
                 case "PLSR":
+                case "DPLSR":
                 case "PLSRS":
                     ELSAREL.LorsaTix.WinForms.PLSRConfigForm.GetInstance(ELSAREL.LorsaTix.WinForms.PLSRConfigForm.ConfigPLSREnum.PLSR, inst, lad, row, col).ShowDialog();
                     break;
@@ -118,15 +111,20 @@ namespace LadderInstructions
                 case "CAM":
                     ELSAREL.LorsaTix.WinForms.CAMForm.GetInstance(lad, row, col).ShowDialog();
                     break;
+                case "ZRN":
+                case "DZRN":
                 case "DSZR":
                 case "DSZRS":
                     ELSAREL.LorsaTix.WinForms.PLSRConfigForm.GetInstance(ELSAREL.LorsaTix.WinForms.PLSRConfigForm.ConfigPLSREnum.ZRN, inst, lad, row, col).ShowDialog();
                     break;
+                case "DRVI":
+                case "DDRVI":
                 case "DVIT":
                 case "DVITS":
                     ELSAREL.LorsaTix.WinForms.PLSRConfigForm.GetInstance(ELSAREL.LorsaTix.WinForms.PLSRConfigForm.ConfigPLSREnum.DRVI, inst, lad, row, col).ShowDialog();
                     break;
-                case "DDRVI":
+                case "DRVA":
+                case "DDRVA":
                 case "DDRVIS":
                     ELSAREL.LorsaTix.WinForms.PLSRConfigForm.GetInstance(ELSAREL.LorsaTix.WinForms.PLSRConfigForm.ConfigPLSREnum.DRVA, inst, lad, row, col).ShowDialog();
                     break;
@@ -155,12 +153,15 @@ namespace LadderInstructions
                 case "PID":
                     break;
                 case "PLSF":
+                case "DPLSF":
                 case "PLSFS":
                     break;
                 case "PLSY":
+                case "DPLSY":
                 case "PLSYS":
                     break;
                 case "PLSR":
+                case "DPLSR":
                 case "PLSRS":
                     break;
                 case "PWM":
@@ -181,13 +182,18 @@ namespace LadderInstructions
                     }
 
                     break;
+                case "ZRN":
+                case "DZRN":
                 case "DSZR":
                 case "DSZRS":
                     break;
+                case "DRVI":
+                case "DDRVI":
                 case "DVIT":
                 case "DVITS":
                     break;
-                case "DDRVI":
+                case "DRVA":
+                case "DDRVA":
                 case "DDRVIS":
                     break;
 

@@ -223,6 +223,14 @@ static int node_type(const DllInstInfo *in)
     return ND_BOX;
 }
 
+/* length of s cut to max bytes without splitting a multi-byte character (Mono reads the node's texts as UTF-8) */
+static int cut_len(const char *s, int max)
+{
+    int l = (int)strlen(s); if (l <= max) return l;
+    while (max > 0 && ((unsigned char)s[max] & 0xC0) == 0x80) max--;
+    return max;
+}
+
 /* text into node; returns the steps (0 on error, NodeInfo holds the error) */
 static int check_node(const char *text, LadNode *nd)
 {
@@ -239,10 +247,10 @@ static int check_node(const char *text, LadNode *nd)
     for (char *c = buf; *c; c++) *c = toupper(*c);
     int n = split(buf, tok, 16);
     if (n == 0) { nd->NodeInfo = E_NoInst; return 0; }
-    snprintf(nd->Operator, sizeof nd->Operator, "%s", tok[0]);
+    snprintf(nd->Operator, sizeof nd->Operator, "%.*s", cut_len(tok[0], 32), tok[0]);
     int nops = n - 1 > MAXOPND ? MAXOPND : n - 1;
     for (int i = 0; i < nops; i++) {                     /* operand texts, even when wrong, to show them again */
-        int l = (int)strlen(tok[i + 1]); if (l > 32) l = 32;
+        int l = cut_len(tok[i + 1], 32);
         memcpy(nd->Operand + i * 33, tok[i + 1], l);
         if (i < nops - 1) nd->Operand[i * 33 + l] = OPND_END;
     }
