@@ -16,11 +16,20 @@ static Reg regs[64]; static int nreg;
 static char funcs[64][21]; static int funcaddr[64]; static int nfunc;
 static char gcodes[32][21]; static int gaddr[32]; static int ngcode;
 
+/* Windows takes a backslash as well as '/' in a path, and the program builds its paths with backslashes */
+static FILE *open_path(const char *path, const char *mode)
+{
+    char p[1024]; snprintf(p, sizeof p, "%s", path);
+    for (char *c = p; *c; c++) if (*c == '\\') *c = '/';
+    return fopen(p, mode);
+}
+
 static char *read_file(const char *path, long *len)
 {
-    FILE *f = fopen(path, "rb"); if (!f) return NULL;
+    FILE *f = open_path(path, "rb"); if (!f) return NULL;
     fseek(f, 0, SEEK_END); long n = ftell(f); fseek(f, 0, SEEK_SET);
     char *b = malloc(n + 1); n = (long)fread(b, 1, n, f); b[n] = 0; fclose(f);
+    if (n >= 3 && !memcmp(b, "\xEF\xBB\xBF", 3)) memmove(b, b + 3, n -= 3), b[n] = 0;  /* Mono's Encoding.Default writes a BOM */
     if (len) *len = n;
     return b;
 }
@@ -214,6 +223,14 @@ static int node_type(const DllInstInfo *in)
     return ND_BOX;
 }
 
+/* length of s cut to max bytes without splitting a multi-byte character (Mono reads the node's texts as UTF-8) */
+static int cut_len(const char *s, int max)
+{
+    int l = (int)strlen(s); if (l <= max) return l;
+    while (max > 0 && ((unsigned char)s[max] & 0xC0) == 0x80) max--;
+    return max;
+}
+
 /* text into node; returns the steps (0 on error, NodeInfo holds the error) */
 static int check_node(const char *text, LadNode *nd)
 {
@@ -230,10 +247,10 @@ static int check_node(const char *text, LadNode *nd)
     for (char *c = buf; *c; c++) *c = toupper(*c);
     int n = split(buf, tok, 16);
     if (n == 0) { nd->NodeInfo = E_NoInst; return 0; }
-    snprintf(nd->Operator, sizeof nd->Operator, "%s", tok[0]);
+    snprintf(nd->Operator, sizeof nd->Operator, "%.*s", cut_len(tok[0], 32), tok[0]);
     int nops = n - 1 > MAXOPND ? MAXOPND : n - 1;
     for (int i = 0; i < nops; i++) {                     /* operand texts, even when wrong, to show them again */
-        int l = (int)strlen(tok[i + 1]); if (l > 32) l = 32;
+        int l = cut_len(tok[i + 1], 32);
         memcpy(nd->Operand + i * 33, tok[i + 1], l);
         if (i < nops - 1) nd->Operand[i * 33 + l] = OPND_END;
     }
@@ -502,7 +519,7 @@ static int lad_to_text(const LadNode *g, int rows, Str *out, int *err, int *er, 
 
 static int write_text(const char *path, const char *t)
 {
-    FILE *f = fopen(path, "wb"); if (!f) return 0;
+    FILE *f = open_path(path, "wb"); if (!f) return 0;
     fputs(t, f); fclose(f); return 1;
 }
 
@@ -807,7 +824,7 @@ static int bytes_inte(const uint8_t *b, long n)
 }
 static int write_bytes(const char *path, const void *b, long n)
 {
-    FILE *f = fopen(path, "wb"); if (!f) return 0;
+    FILE *f = open_path(path, "wb"); if (!f) return 0;
     fwrite(b, 1, n, f); fclose(f); return 1;
 }
 
