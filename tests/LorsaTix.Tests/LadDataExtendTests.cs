@@ -34,11 +34,10 @@ namespace LorsaTix.Tests
         public void ZoneSavedWithTheStationReadsBackAndOrphanIsDropped()
         {
             plc.XCLad.LadNodes[0, 0].EditLadNode("PLSR D0 D10 D20 Y0");
-            var zone = new InstConfigData("PLSR D0 D10 D20 Y0");
-            zone.OperandExpandList.Add(new LadNodeOpdExpandData(0, 4, 0));     // as PLSRForm lays it out (single segment)
-            zone.OperandExpandList.Add(new LadNodeOpdExpandData(1, 1, 0));
-            zone.OperandExpandList[0].CnfRegVal[3] = 1000;
-            zone.OperandExpandList[1].CnfRegVal[0] = 20;
+            var zone = new InstConfigData("PLSR D0 D10 D20 Y0");     // laid out by LadderInstructionHelper.ApplyDefaultOperands
+            Assert.NotEmpty(zone.OperandExpandList);
+            for (int i = 0; i < zone.OperandExpandList.Count; i++)
+                zone.OperandExpandList[i].CnfRegVal[0] = (short)(1000 + i);
             plc.XCLad.DataExtend.SetInstDataZone(zone);
             plc.XCLad.DataExtend.SetInstDataZone(new InstConfigData("PLSR D30 D40 D50 Y1"));
             Directory.CreateDirectory(AppHelper.UserDataFolder + plc.Info.Name);
@@ -48,8 +47,9 @@ namespace LorsaTix.Tests
             Assert.Equal(ErrCodeEnum.OK, new InstConfDataSave().ReadFromFile(plc, false));
 
             InstConfigData back = plc.XCLad.DataExtend.GetInstDataZone("PLSR  D0  D10 D20 Y0");
-            Assert.Equal(new short[] { 0, 0, 0, 1000 }, back.OperandExpandList[0].CnfRegVal);
-            Assert.Equal(new short[] { 20 }, back.OperandExpandList[1].CnfRegVal);
+            Assert.Equal(zone.OperandExpandList.Count, back.OperandExpandList.Count);
+            for (int i = 0; i < zone.OperandExpandList.Count; i++)
+                Assert.Equal(zone.OperandExpandList[i].CnfRegVal, back.OperandExpandList[i].CnfRegVal);
             Assert.Null(plc.XCLad.DataExtend.GetInstDataZone("PLSR D30 D40 D50 Y1"));
         }
     }
