@@ -1300,6 +1300,8 @@ namespace ELSAREL.LorsaTix.WinForms
 
                 txtInst.Visible = false;
 
+                DG.Focus();
+
             }
 
             else if (e.KeyCode == Keys.Escape)
@@ -2472,7 +2474,7 @@ namespace ELSAREL.LorsaTix.WinForms
 
             txtInst.Focus();
 
-            if (s.Length == 1)
+            if (s.Length == 1 && Form.ActiveForm != null)
 
             {
 
