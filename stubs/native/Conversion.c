@@ -91,6 +91,10 @@ int RoolcutFun(CAMDATA cam, ROOLCUT in, int dataCount, float runR, float *pointR
     return 1;
 }
 
+/* the program hands over Windows paths ('\\' separators) */
+static FILE *open_path(const char *path, const char *mode)
+{ char p[1024]; snprintf(p, sizeof p, "%s", path); for (char *c = p; *c; c++) if (*c == '\\') *c = '/'; return fopen(p, mode); }
+
 /* ---------- G code: one point per line with G/X/Y/Z/F words ---------- */
 typedef struct { int g; float x, y, z, f; } GPt;
 static GPt *gpts; static int ngpts, curline;
@@ -128,7 +132,7 @@ void GetXYZ(float *xyz)
 }
 int Test01(int *count) { *count = ngpts; return ngpts > 0; }
 static int write_all(const char *path, const void *b, long n)
-{ FILE *f = fopen(path, "wb"); if (!f) return 0; fwrite(b, 1, n, f); fclose(f); return 1; }
+{ FILE *f = open_path(path, "wb"); if (!f) return 0; fwrite(b, 1, n, f); fclose(f); return 1; }
 int gCodeExe(const char *gcode, const char *filePath)
 {
     parse_gcode(gcode);
@@ -138,7 +142,7 @@ int gCodeExe(const char *gcode, const char *filePath)
 static char gnames[32][21]; static int ngnames, gfaddr[64];
 int GreateGCodeExe(const char *filePath, const char *list, int funNum, const int *nameLength)
 {
-    FILE *f = fopen(filePath, "wb"); if (!f) return 0;
+    FILE *f = open_path(filePath, "wb"); if (!f) return 0;
     if (list) for (int i = 0; i < funNum && i < 32; i++) snprintf(gnames[i], 21, "%.20s", list + i * 256);
     if (list) ngnames = funNum < 32 ? funNum : 32;
     fwrite(&ngnames, 4, 1, f);
@@ -152,7 +156,7 @@ void G_C_FuncAddrEdit(const FuncEntry *e, int count) { for (int i = 0; i < count
 /* ---------- system files ---------- */
 int EncryptSysFile(const char *sysFilePath, const char *customFilePath, const uint8_t *passwordList, int *size)
 {
-    FILE *f = fopen(sysFilePath, "rb"); if (!f) { *size = 0; return 0; }
+    FILE *f = open_path(sysFilePath, "rb"); if (!f) { *size = 0; return 0; }
     fseek(f, 0, SEEK_END); long n = ftell(f); fseek(f, 0, SEEK_SET);
     uint8_t *b = malloc(n + 2); n = (long)fread(b, 1, n, f); fclose(f);
     for (long i = 0; i < n; i++) b[i] ^= passwordList[i % 8];
