@@ -1190,6 +1190,8 @@ namespace ELSAREL.LorsaTix
             public bool InitConfigStruct()
             {
                 settings = Properties.Settings.Default;
+                foreach (System.Configuration.SettingsProperty p in settings.Properties)
+                    settings[p.Name] = settings[p.Name];
                 if (settings.FilePath == null)
                     settings.FilePath = new ArrayList(20);
                 return Ini.InitConfigFile();

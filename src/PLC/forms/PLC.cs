@@ -238,6 +238,7 @@ namespace ELSAREL.LorsaTix.PLCforms
             RegShowCommentFrm.Close();
             SetPLCCommentFrm.Close();
             InitRegValFrm.Close();
+            InitRegValFrm.Dispose();
             RegInitFrm.Close();
             foreach (ELSAREL.LorsaTix.DataDrawing.DataDraw f in DataDrawFrmList) f.Close();
             for (int i = 0; i < FuncBlocks.Count; i++) FuncBlocks[i].CloseForm();
