@@ -43,8 +43,8 @@ namespace ELSAREL.LorsaTix.PLCforms
             {
                 this.thisPLC = mPLC;
                 this.DG = mDG;
+                DG.ColumnCount = DefaultColCount;   //Mono: 没有列时不能加行
                 DG.RowCount = _RowCount;
-                DG.ColumnCount = DefaultColCount;
                 ResizeDGHeight(_RowCount);
             }
         }

@@ -77,7 +77,6 @@ namespace ELSAREL.LorsaTix.PLCforms
 
         private void InitPLC()
         {
-            SerialSelForm.SelectPLCVerInfo(this);
             CommMode.InitComMode();
             DownUpConf.Init();
             DownUpConf.InitRegInitArr();
@@ -86,6 +85,7 @@ namespace ELSAREL.LorsaTix.PLCforms
             Directory.CreateDirectory(tmpPath);
 
             Comms = new PLCComms(this);
+            SerialSelForm.SelectPLCVerInfo(this);
             XCRegInfo = new RegInfo(this);
             XCRegMoni = new RegMoni(this);
             XCLad = new Ladder(1);
