@@ -29,6 +29,7 @@ static char *read_file(const char *path, long *len)
     FILE *f = open_path(path, "rb"); if (!f) return NULL;
     fseek(f, 0, SEEK_END); long n = ftell(f); fseek(f, 0, SEEK_SET);
     char *b = malloc(n + 1); n = (long)fread(b, 1, n, f); b[n] = 0; fclose(f);
+    if (n >= 3 && !memcmp(b, "\xEF\xBB\xBF", 3)) memmove(b, b + 3, n -= 3), b[n] = 0;  /* Mono's Encoding.Default writes a BOM */
     if (len) *len = n;
     return b;
 }

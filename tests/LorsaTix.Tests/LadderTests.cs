@@ -1,0 +1,99 @@
+using System.Collections.Generic;
+using ELSAREL.LorsaTix.Common;
+using ELSAREL.LorsaTix.PLCforms;
+using ELSAREL.LorsaTix.WinForms;
+using Xunit;
+
+namespace LorsaTix.Tests
+{
+    // A cell typed in the ladder is parsed by the compiler (Variety.dll) into operator, operand codes and steps
+    // (Ladder.EditLadNode -> LadNode.EditLadNode -> PlcNativeMethods.CheckNode); the ladder and the instruction list
+    // convert into each other through it (LadForm.LadToInstList / InstListToLad), and it finds duplicate coils.
+    public class LadderTests
+    {
+        [Fact]
+        public void ContactAndCoilRungParsesToOperandCodesAndSteps()
+        {
+            PLC plc = Station.New();
+            Ladder lad = plc.XCLad;
+
+            Assert.Equal(ErrCodeEnum.OK, lad.EditLadNode(0, 0, "LD X1"));
+            Assert.Equal(ErrCodeEnum.OK, lad.EditLadNode(0, lad.ColCount - 1, "OUT Y2"));
+
+            LadNode contact = lad.LadNodes[0, 0], coil = lad.LadNodes[0, lad.ColCount - 1];
+            Assert.Equal(InternalRegTypeEnum.X, contact.OperandCode[0].Code.RegType);
+            Assert.Equal(1, contact.OperandCode[0].Code.RegNo);
+            Assert.Equal(InternalRegTypeEnum.Y, coil.OperandCode[0].Code.RegType);
+            Assert.Equal(2, coil.OperandCode[0].Code.RegNo);
+            Assert.Equal(1, contact.Step);
+            Assert.Equal(1, coil.Step);
+        }
+
+        // Operands are '\0'-separated in LadNode.Operand; the node's text is what saving, checking and the data
+        // zones re-parse, so both operands must survive it
+        [Fact]
+        public void TwoOperandInstructionKeepsBothOperandsInItsText()
+        {
+            PLC plc = Station.New();
+            Ladder lad = plc.XCLad;
+
+            Assert.Equal(ErrCodeEnum.OK, lad.EditLadNode(0, lad.ColCount - 1, "MOV D10 D20"));
+            LadNode mov = lad.LadNodes[0, lad.ColCount - 1];
+            Assert.Equal("D10", mov.GetStrOperand(0));
+            Assert.Equal("D20", mov.GetStrOperand(1));
+
+            Assert.Equal(ErrCodeEnum.OK, lad.EditLadNode(1, lad.ColCount - 1, mov.GetStrInstList()));
+            LadNode again = lad.LadNodes[1, lad.ColCount - 1];
+            Assert.Equal("MOV", again.Operator);
+            Assert.Equal("D20", again.GetStrOperand(1));
+            Assert.Equal(mov.Step, again.Step);
+        }
+
+        [Fact]
+        public void BadOperandGivesItsErrorCodeAndAnErrorBox()
+        {
+            PLC plc = Station.New();
+            Ladder lad = plc.XCLad;
+
+            Assert.Equal(ErrCodeEnum.EleNotExist, lad.EditLadNode(0, 0, "LD Q0"));
+            Assert.Equal(NodeTypeEnum.ND_BOX, lad.LadNodes[0, 0].NodeType);
+            Assert.NotEqual(ErrCodeEnum.OK, lad.EditLadNode(0, 1, "AND X9"));   // X is octal
+            Assert.Equal(ErrCodeEnum.AllLadNodesCheck, lad.CheckAllNodesErr(new List<ErrLadNodeInfo>()));
+        }
+
+        [Fact]
+        public void TwoRungLadderGoesToListAndBackToTheSameGrid()
+        {
+            PLC plc = Station.New();
+            Assert.True(Station.Type(plc, "LD X0", "OR Y0", "ANI X1", "OUT Y0", "LD M0", "MOV K5 D0"));
+            string[,] grid = Cells(plc.XCLad);
+
+            Assert.True(plc.thisLadFrm.LadToInstList());
+            Assert.Equal(new[] { "LD X0", "OR Y0", "ANI X1", "OUT Y0", "LD M0", "MOV K5 D0" },
+                plc.thisLadFrm.txtInstList.Text.Trim().Replace("\r", "").Split('\n'));
+            Assert.True(plc.thisLadFrm.InstListToLad(true));
+            Assert.Equal(grid, Cells(plc.XCLad));
+        }
+
+        [Fact]
+        public void DuplicateCoilIsReported()
+        {
+            PLC plc = Station.New();
+            Assert.True(Station.Type(plc, "LD X0", "OUT Y3", "LD X1", "OUT Y4"));
+            Assert.Equal(ErrCodeEnum.OK, plc.thisLadFrm.CheckCoil());
+
+            Assert.True(Station.Type(plc, "LD X0", "OUT Y3", "LD X1", "OUT Y3"));
+            Assert.Equal(ErrCodeEnum.CheckCoil, plc.thisLadFrm.CheckCoil());
+            Assert.Contains(OutPutForm.FindMsgArr, m => m.Info.Contains("Y3"));
+        }
+
+        internal static string[,] Cells(Ladder lad)
+        {
+            string[,] c = new string[lad.RowCount, lad.ColCount];
+            for (int i = 0; i < lad.RowCount; i++)
+                for (int j = 0; j < lad.ColCount; j++)
+                    c[i, j] = lad.LadNodes[i, j].NodeType + " " + lad.LadNodes[i, j].ConnectLineType + " " + lad.LadNodes[i, j].GetStrInstList();
+            return c;
+        }
+    }
+}
