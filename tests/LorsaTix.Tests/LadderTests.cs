@@ -87,10 +87,10 @@ namespace LorsaTix.Tests
             Assert.Contains(OutPutForm.FindMsgArr, m => m.Info.Contains("Y3"));
         }
 
-        internal static string[,] Cells(Ladder lad)
+        internal static string[,] Cells(Ladder lad, int rows = -1)
         {
-            string[,] c = new string[lad.RowCount, lad.ColCount];
-            for (int i = 0; i < lad.RowCount; i++)
+            string[,] c = new string[rows < 0 ? lad.RowCount : rows, lad.ColCount];
+            for (int i = 0; i < c.GetLength(0); i++)
                 for (int j = 0; j < lad.ColCount; j++)
                     c[i, j] = lad.LadNodes[i, j].NodeType + " " + lad.LadNodes[i, j].ConnectLineType + " " + lad.LadNodes[i, j].GetStrInstList();
             return c;

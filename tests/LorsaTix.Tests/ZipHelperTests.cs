@@ -26,6 +26,7 @@ namespace LorsaTix.Tests
             Assert.Equal("ladder", File.ReadAllText(AppHelper.UserDataFolder + "PLC1"));
             Assert.Equal("version", File.ReadAllText(AppHelper.UserDataFolder + "CDLL"));
             Assert.Equal("block", File.ReadAllText(AppHelper.DriverBackupFolder + "Blink.xml"));
+            Directory.Delete(AppHelper.UserDataFolder, true);   // a file PLC1 there would stand in the way of station PLC1's folder
         }
     }
 }
