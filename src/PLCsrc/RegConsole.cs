@@ -629,13 +629,13 @@ namespace ELSAREL.LorsaTix.PLCforms
             RegMonitorForm.GridShowStruct GridShow = plc.MoniFrm.GridShow[(int)plc.MoniFrm.ActiveReg];
             bool is16bitQuote = ((plc.MoniFrm.ActiveReg == ShowRegEnum.T) || (plc.MoniFrm.ActiveReg == ShowRegEnum.C)) ? true : false;
 
-            if (GridShow.DataGrid.GetCellCount(DataGridViewElementStates.Displayed) == 0)
+            if (GridShow.DataGrid.DisplayedRowCount(true) == 0)
             {
                 return true;
             }
-            if (GridShow.DataGrid.FirstDisplayedCell == null) return true;
+            if (GridShow.DataGrid.FirstDisplayedScrollingRowIndex < 0) return true;
 
-            int FirstDisplayedCell_RowIndex = GridShow.DataGrid.FirstDisplayedCell.RowIndex;
+            int FirstDisplayedCell_RowIndex = GridShow.DataGrid.FirstDisplayedScrollingRowIndex;
             if (plc.MoniFrm.ActiveReg == ShowRegEnum.D) FirstDisplayedCell_RowIndex = FirstDisplayedCell_RowIndex + plc.MoniFrm.ShowRegFirstNum[6] / 10;
             else if (plc.MoniFrm.ActiveReg == ShowRegEnum.D8000) FirstDisplayedCell_RowIndex = FirstDisplayedCell_RowIndex + (plc.MoniFrm.ShowRegFirstNum[9] - 8000) / 10;
             if (FirstDisplayedCell_RowIndex % 2 != 0) FirstDisplayedCell_RowIndex--;
@@ -744,13 +744,13 @@ namespace ELSAREL.LorsaTix.PLCforms
 
         public bool GatherFreeMoni()
         {
-            if (plc.FreeMoniFrm.MoniGrid.GetCellCount(DataGridViewElementStates.Displayed) == 0)
+            if (plc.FreeMoniFrm.MoniGrid.DisplayedRowCount(true) == 0)
             {
                 return true;
             }
-            if (plc.FreeMoniFrm.MoniGrid.FirstDisplayedCell == null) return true;
+            if (plc.FreeMoniFrm.MoniGrid.FirstDisplayedScrollingRowIndex < 0) return true;
 
-            int FirstDisplayedCell_RowIndex = plc.FreeMoniFrm.MoniGrid.FirstDisplayedCell.RowIndex;
+            int FirstDisplayedCell_RowIndex = plc.FreeMoniFrm.MoniGrid.FirstDisplayedScrollingRowIndex;
             int RowIndexEnd = FirstDisplayedCell_RowIndex + plc.FreeMoniFrm.MoniGrid.DisplayedRowCount(false) + 1;
             if(RowIndexEnd > plc.FreeMoniFrm.FreeMoniList.Count - 1) RowIndexEnd = plc.FreeMoniFrm.FreeMoniList.Count;
             for (int i = FirstDisplayedCell_RowIndex; i < RowIndexEnd; i++)

@@ -111,12 +111,14 @@ namespace ELSAREL.LorsaTix.WinForms
             ValueErrStyle.SelectionForeColor = Color.Red;
             ValueErrStyle.SelectionBackColor = Color.LightBlue;
             ValueErrStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+            ValueErrStyle.Font = this.Font;
 
             NorStyle.ForeColor = Color.Black;
             NorStyle.BackColor = Color.White;
             NorStyle.SelectionForeColor = Color.Black;
             NorStyle.SelectionBackColor = Color.LightBlue;
             NorStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+            NorStyle.Font = this.Font;
 
             gridInit();
 
@@ -612,10 +614,10 @@ namespace ELSAREL.LorsaTix.WinForms
             //T/C在位状态行的下一行显示当前值
             bool isTimerCounter = (this.ActiveReg == ShowRegEnum.T || this.ActiveReg == ShowRegEnum.C);
 
-            if (regForm.DataGrid.FirstDisplayedCell == null)
+            if (regForm.DataGrid.FirstDisplayedScrollingRowIndex < 0)
                 return;
 
-            int displayedStartCellRowIndex = regForm.DataGrid.FirstDisplayedCell.RowIndex;
+            int displayedStartCellRowIndex = regForm.DataGrid.FirstDisplayedScrollingRowIndex;
 
             if (displayedStartCellRowIndex % 2 != 0)
                 displayedStartCellRowIndex -= 1;
@@ -756,9 +758,9 @@ namespace ELSAREL.LorsaTix.WinForms
             else 
             {
                 InTemp = PLC.XCRegMoni.GetPLCWordMemBuf(regForm.RegType);
-                if (regForm.DataGrid.FirstDisplayedCell == null)
+                if (regForm.DataGrid.FirstDisplayedScrollingRowIndex < 0)
                     return;
-                int displayedStartCellRowIndex = regForm.DataGrid.FirstDisplayedCell.RowIndex;
+                int displayedStartCellRowIndex = regForm.DataGrid.FirstDisplayedScrollingRowIndex;
                 int displayedEndCellRowIndex = displayedStartCellRowIndex + regForm.DataGrid.DisplayedRowCount(false);
 
                 if (displayedEndCellRowIndex == regForm.DataGrid.RowCount)

@@ -431,10 +431,10 @@ namespace ELSAREL.LorsaTix.WinForms
 
         private void ChangeRegMoni(Color mColor)
         {
-            if (theActivePLC.FreeMoniFrm.MoniGrid.FirstDisplayedCell == null)
+            if (theActivePLC.FreeMoniFrm.MoniGrid.FirstDisplayedScrollingRowIndex < 0)
                 return;
             long val;
-            int first = theActivePLC.FreeMoniFrm.MoniGrid.FirstDisplayedCell.RowIndex;
+            int first = theActivePLC.FreeMoniFrm.MoniGrid.FirstDisplayedScrollingRowIndex;
             int last = first + theActivePLC.FreeMoniFrm.MoniGrid.DisplayedRowCount(false) + 1;
             if (last > theActivePLC.FreeMoniFrm.FreeMoniList.Count - 1)
                 last = theActivePLC.FreeMoniFrm.FreeMoniList.Count;
