@@ -431,7 +431,7 @@ namespace ELSAREL.LorsaTix.WinForms
 
         private void ChangeRegMoni(Color mColor)
         {
-            if (theActivePLC.FreeMoniFrm.MoniGrid.FirstDisplayedScrollingRowIndex < 0)
+            if (FreeMoniList == null || theActivePLC.FreeMoniFrm.MoniGrid.FirstDisplayedScrollingRowIndex < 0)
                 return;
             long val;
             int first = theActivePLC.FreeMoniFrm.MoniGrid.FirstDisplayedScrollingRowIndex;
