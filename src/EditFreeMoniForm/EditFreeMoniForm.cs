@@ -239,6 +239,7 @@ namespace ELSAREL.LorsaTix.WinForms
             if (!InitFreeMoniStruct())
                 return;
             IsOpenError = false;
+            DialogResult = DialogResult.OK;
         }
 
         private void EditFreeMoniForm_FormClosing(object sender, FormClosingEventArgs e)

@@ -348,6 +348,8 @@ namespace Firmware
                         break;
                 }
             }
+            if (code.Code.RegType != ELSAREL.LorsaTix.PLCforms.InternalRegTypeEnum.None)
+                code.Code.OperandType = ELSAREL.LorsaTix.PLCforms.RegInfo.InterRegInfo[(byte)code.Code.RegType - 1].Bit_Word ? ELSAREL.LorsaTix.PLCforms.NodeOperandTypeEnum.BitReg : ELSAREL.LorsaTix.PLCforms.NodeOperandTypeEnum.WordReg;
 
             return true;
         }
