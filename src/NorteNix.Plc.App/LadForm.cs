@@ -3176,13 +3176,13 @@ namespace ELSAREL.LorsaTix.WinForms
 
             {
 
-                if (DG.FirstDisplayedCell == null) return;
+                if (DG.FirstDisplayedScrollingRowIndex < 0) return;
 
                 int ColCount, RowCount;
 
-                int FstColIndex = DG.FirstDisplayedCell.ColumnIndex;
+                int FstColIndex = DG.FirstDisplayedScrollingColumnIndex;
 
-                int FstRowIndex = DG.FirstDisplayedCell.RowIndex;
+                int FstRowIndex = DG.FirstDisplayedScrollingRowIndex;
 
                 ColCount = FstColIndex + DG.DisplayedColumnCount(false);
 

@@ -589,12 +589,12 @@ namespace ELSAREL.LorsaTix.PLCforms
         {
             int i, j;
             int MoniCount;
-            if (DG.GetCellCount(DataGridViewElementStates.Displayed) == 0)
+            if (DG.DisplayedRowCount(true) == 0)
             {
                 return;
             }
-            int FirstDisplayedCell_ColumnIndex = DG.FirstDisplayedCell.ColumnIndex;
-            int FirstDisplayedCell_RowIndex = DG.FirstDisplayedCell.RowIndex;
+            int FirstDisplayedCell_ColumnIndex = DG.FirstDisplayedScrollingColumnIndex;
+            int FirstDisplayedCell_RowIndex = DG.FirstDisplayedScrollingRowIndex;
             int ColumnIndexEnd = DG.DisplayedColumnCount(false);
             int RowIndexEnd = DG.DisplayedRowCount(false) + FirstDisplayedCell_RowIndex;
             if (RowIndexEnd == DG.RowCount) RowIndexEnd--;
