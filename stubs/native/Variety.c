@@ -16,11 +16,20 @@ static Reg regs[64]; static int nreg;
 static char funcs[64][21]; static int funcaddr[64]; static int nfunc;
 static char gcodes[32][21]; static int gaddr[32]; static int ngcode;
 
+/* Windows takes a backslash as well as '/' in a path, and the program builds its paths with backslashes */
+static FILE *open_path(const char *path, const char *mode)
+{
+    char p[1024]; snprintf(p, sizeof p, "%s", path);
+    for (char *c = p; *c; c++) if (*c == '\\') *c = '/';
+    return fopen(p, mode);
+}
+
 static char *read_file(const char *path, long *len)
 {
-    FILE *f = fopen(path, "rb"); if (!f) return NULL;
+    FILE *f = open_path(path, "rb"); if (!f) return NULL;
     fseek(f, 0, SEEK_END); long n = ftell(f); fseek(f, 0, SEEK_SET);
     char *b = malloc(n + 1); n = (long)fread(b, 1, n, f); b[n] = 0; fclose(f);
+    if (n >= 3 && !memcmp(b, "\xEF\xBB\xBF", 3)) memmove(b, b + 3, n -= 3), b[n] = 0;  /* Mono's Encoding.Default writes a BOM */
     if (len) *len = n;
     return b;
 }
@@ -502,7 +511,7 @@ static int lad_to_text(const LadNode *g, int rows, Str *out, int *err, int *er, 
 
 static int write_text(const char *path, const char *t)
 {
-    FILE *f = fopen(path, "wb"); if (!f) return 0;
+    FILE *f = open_path(path, "wb"); if (!f) return 0;
     fputs(t, f); fclose(f); return 1;
 }
 
@@ -807,7 +816,7 @@ static int bytes_inte(const uint8_t *b, long n)
 }
 static int write_bytes(const char *path, const void *b, long n)
 {
-    FILE *f = fopen(path, "wb"); if (!f) return 0;
+    FILE *f = open_path(path, "wb"); if (!f) return 0;
     fwrite(b, 1, n, f); fclose(f); return 1;
 }
 

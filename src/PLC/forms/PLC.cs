@@ -78,6 +78,8 @@ namespace ELSAREL.LorsaTix.PLCforms
         private void InitPLC()
         {
             CommMode.InitComMode();
+            DownUpConf.Init();
+            DownUpConf.InitRegInitArr();
             Data = new PLCDataClass();
             tmpPath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
             Directory.CreateDirectory(tmpPath);
@@ -85,8 +87,6 @@ namespace ELSAREL.LorsaTix.PLCforms
             Comms = new PLCComms(this);
             SerialSelForm.SelectPLCVerInfo(this);
             XCRegInfo = new RegInfo(this);
-            DownUpConf.Init();
-            DownUpConf.InitRegInitArr();
             XCRegMoni = new RegMoni(this);
             XCLad = new Ladder(1);
             XCList = new InstList(this);
