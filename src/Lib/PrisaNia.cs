@@ -193,7 +193,7 @@ namespace App.Logging
         }
         static public void SetAutoUpdate(bool value)
         {
-            autoUpdateValue = value.ToString();
+            autoUpdateValue = value ? "1" : "0";
             MainIni.WriteValue("Common", "FastLoad", autoUpdateValue);
         }
         #endregion
