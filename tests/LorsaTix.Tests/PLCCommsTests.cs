@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using App.Logging;
 using ELSAREL.LorsaTix;
 using ELSAREL.LorsaTix.Common;
 using ELSAREL.LorsaTix.Communication;
@@ -115,6 +116,30 @@ namespace LorsaTix.Tests
             Assert.Equal(PLCStatusEnum.Stop, plc.Comms.SpecReg.PLCStatus);
             Assert.Equal(ErrCodeEnum.OK, plc.CheckIsOnLine(out running));
             Assert.False(running);
+        }
+
+        // MainForm's download and upload buttons (ProgressForm modes DownloadCode, UploadCode) with the project file
+        // ticked: the rung typed in the ladder goes down with the program and comes back in the uploaded project.
+        [Fact]
+        public void DownloadedRungComesBackInUploadedProject()
+        {
+            ELSAREL.LorsaTix.WinForms.MainForm.GetInstance().InitBeforeLoad();   // as the program starts: one PLC
+            PLC prj = PLCProject.ActivePLC;
+            prj.XCList.txtInstList.Text = "LD X0\r\nOUT Y0";    // the rung typed in the list, shown as ladder
+            prj.XCList.ArrInst.Clear();
+            Assert.Equal(ErrCodeEnum.OK, prj.XCList.EditInstList(1));
+            Assert.True(prj.thisLadFrm.InstListToLad(true));
+            prj.DownUpConf.DownloadProFile = true;
+            AppHelper.SetAutoUpdate(false);                         // no report box after the download
+            try { Assert.Equal(ErrCodeEnum.OK, prj.Comms.DownLoad()); }
+            finally { AppHelper.SetAutoUpdate(true); }
+            Assert.Equal(PLCStatusEnum.Run, prj.Comms.SpecReg.PLCStatus);
+
+            ELSAREL.LorsaTix.WinForms.MainForm.GetInstance().InitBeforeLoad();   // a new empty project to upload into
+            Assert.Equal(ErrCodeEnum.OK, PLCProject.ActivePLC.Comms.UpLoadFile());
+            Ladder lad = PLCProject.ActivePLC.XCLad;
+            Assert.Equal("LD,X0", lad.LadNodes[0, 0].GetStrInstList());
+            Assert.Equal("OUT,Y0", lad.LadNodes[0, lad.ColCount - 1].GetStrInstList());
         }
 
         // CheckPLC with the type check (download): a project made for another model is refused.
