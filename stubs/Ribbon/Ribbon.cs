@@ -81,12 +81,22 @@ namespace System.Windows.Forms
         public RibbonItemCollection MenuItems { get; }
     }
 
+    // The drop-down of a minimized ribbon's tab. Mono's Close leaves a shown drop-down holding the keyboard, so a
+    // dialog opened from one of its buttons gets no keys; Escape dismisses it wholly, on Mono as on .NET.
+    internal class RibbonPopup : ToolStripDropDown
+    {
+        public void Dismiss()
+        {
+            ProcessDialogKey(Keys.Escape);
+        }
+    }
+
     public class Ribbon : Control
     {
         private readonly ToolStrip header = new ToolStrip();
         private readonly ToolStripButton orb = new ToolStripButton("File");
         private readonly FlowLayoutPanel body = new FlowLayoutPanel();
-        private readonly ToolStripDropDown popup = new ToolStripDropDown();
+        private readonly RibbonPopup popup = new RibbonPopup();
         private RibbonTab selected;
         private bool minimized;
         private bool dirty;
@@ -212,7 +222,7 @@ namespace System.Windows.Forms
             strip.CanOverflow = false;
             strip.Location = new Point(3, 16);
             foreach (RibbonItem item in panel.Items) strip.Items.Add(item.CreateView(false));
-            strip.ItemClicked += delegate { if (minimized) popup.Close(); };
+            strip.ItemClicked += delegate { if (minimized) popup.Dismiss(); };
             group.Controls.Add(strip);
             group.Size = group.PreferredSize;
             panel.View = group;
