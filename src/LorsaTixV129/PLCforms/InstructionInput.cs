@@ -61,7 +61,7 @@ namespace ELSAREL.LorsaTix.PLCforms
             e.Graphics.FillRectangle(backgroundBrush, e.Bounds);
             e.Graphics.DrawRectangle(Pens.Black, e.Bounds.Left, e.Bounds.Top, e.Bounds.Width - 1, e.Bounds.Height - 1);
             //name part
-            string[] instArray = toolTipIIN.ToolTipTitle.Split(' ');
+            string[] instArray = toolTipIIN.ToolTipTitle.Split('#');
             string instName = "";
             for (int i = 0; i < opSno; i++)
                 instName += instArray[i] + global::Resources3.ActivationGuard.GetProtectedString(706);

@@ -15,7 +15,7 @@ namespace ELSAREL.LorsaTix.WinForms
         #region 属性
 
         protected static Ladder thisLad;   // 梯形图
-        protected static bool LoadErr_Null = false;
+        protected bool LoadErr_Null = false;
 
         private static int LadRowIndex;
         private static int LadColIndex;
@@ -228,7 +228,7 @@ namespace ELSAREL.LorsaTix.WinForms
         {
             AdjustFormPosition();
             
-            if (InstCfgBaseForm.LoadErr_Null)
+            if (this.LoadErr_Null)
             {
                 this.SetTxtErr_None();
 
