@@ -180,6 +180,7 @@ namespace ELSAREL.LorsaTix.PLCforms
                         InstIndex = instMNI;
                     if (InstIndex < 0)  //没有找到指令.
                     {
+                        HideHelp();
                         return;
                     }
                 }
