@@ -61,12 +61,10 @@ namespace Controls
 			this.trvConf_Type.NodeMouseClick += this.trvConf_Type_NodeMouseClick;
 			resources.ApplyResources(this.pnlCAN, "pnlCAN");
 			this.pnlCAN.Name = "pnlCAN";
-			this.btnCancel.DialogResult = DialogResult.Cancel;
 			resources.ApplyResources(this.btnCancel, "btnCancel");
 			this.btnCancel.Name = "btnCancel";
 			this.btnCancel.UseVisualStyleBackColor = true;
 			this.btnCancel.Click += this.btnCancel_Click;
-			this.btnOK.DialogResult = DialogResult.OK;
 			resources.ApplyResources(this.btnOK, "btnOK");
 			this.btnOK.Name = "btnOK";
 			this.btnOK.UseVisualStyleBackColor = true;

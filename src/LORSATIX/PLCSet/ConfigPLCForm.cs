@@ -339,6 +339,7 @@ namespace Controls
         private void btnCancel_Click(object sender, EventArgs e)
         {
             closeFormFlag = false;
+            DialogResult = DialogResult.Cancel;
         }
 
         /// <summary>
@@ -660,6 +661,7 @@ namespace Controls
             {
                 // 配置已经修改
                 PLCProject.SetNeedSave_Backup(PrjChangeEnum.ConfModMessB, true);
+                DialogResult = DialogResult.OK;
             }
         }
     }
