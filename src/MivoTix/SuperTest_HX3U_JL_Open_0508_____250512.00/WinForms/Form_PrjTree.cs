@@ -982,6 +982,7 @@ namespace ELSAREL.LorsaTix.WinForms
       if (e.Button == MouseButtons.Right)
       {
         BuildContextMenu(e.Node, nodeInfo.thisPLC);
+        if (treeContextMenu.Visible) { treeContextMenu.Show(Cursor.Position); return; }
         if (nodeInfo.NodeType == TreeNodeEnum.RemoteFileInfo) return;
       }
 
