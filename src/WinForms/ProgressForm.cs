@@ -361,6 +361,7 @@ namespace ELSAREL.LorsaTix.WinForms
             }
             catch { }
             this.Close();
+            _ProgressForm = null;//Mono raises Shown only at a form's first showing: the next download/upload gets a new form
             #endregion
         }
 
