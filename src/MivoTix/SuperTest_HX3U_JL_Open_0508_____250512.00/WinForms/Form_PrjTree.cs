@@ -944,6 +944,14 @@ namespace ELSAREL.LorsaTix.WinForms
       }
 
       nodeInfo.thisFuncBlock = null;
+      nodeInfo.Name = lang.Record;
+      nodeInfo.NodeType = TreeNodeEnum.PLCInfo;
+      codeNode = new TreeNode(nodeInfo.Name);
+      nodeInfo.TreeNode = codeNode;
+      codeNode.Tag = nodeInfo;
+      codeNode.ImageKey = ImageKeyEnum.Record.ToString();
+      codeNode.SelectedImageKey = codeNode.ImageKey;
+      rootNodes[0].Nodes.Add(codeNode);
       nodeInfo.Name = plc.Info.Name + ActivationGuard.GetProtectedString(12924) + lang.DataMonitor2;
       nodeInfo.NodeType = TreeNodeEnum.FreeMoni;
       codeNode = new TreeNode(nodeInfo.Name);
