@@ -142,7 +142,6 @@ namespace RegisterRangeEditor
             this.uOKButton.AccessibleName = null;
             resources.ApplyResources(this.uOKButton, ActivationGuard.GetProtectedString(126));
             this.uOKButton.BackgroundImage = null;
-            this.uOKButton.DialogResult = DialogResult.OK;
             this.uOKButton.Font = null;
             this.uOKButton.Name = ActivationGuard.GetProtectedString(126);
             this.uOKButton.UseVisualStyleBackColor = true;
@@ -154,7 +153,6 @@ namespace RegisterRangeEditor
             this.uCancelButton.AccessibleName = null;
             resources.ApplyResources(this.uCancelButton, ActivationGuard.GetProtectedString(104));
             this.uCancelButton.BackgroundImage = null;
-            this.uCancelButton.DialogResult = DialogResult.Cancel;
             this.uCancelButton.Font = null;
             this.uCancelButton.Name = ActivationGuard.GetProtectedString(104);
             this.uCancelButton.UseVisualStyleBackColor = true;
@@ -340,6 +338,7 @@ namespace RegisterRangeEditor
         private void CancelButton_Click(object sender, EventArgs e)
         {
             MightClosingFormFlag = false;
+            DialogResult = DialogResult.Cancel;
         }
 
         /// <summary>
@@ -403,6 +402,7 @@ namespace RegisterRangeEditor
             editedRange.InitRegVal(begin, num, UserRegType);
 
             MightClosingFormFlag = false;
+            DialogResult = DialogResult.OK;
         }
 
         /// <summary>
