@@ -4485,6 +4485,7 @@ namespace ELSAREL.LorsaTix.WinForms
         private void DG_MouseDown(object sender, MouseEventArgs e)
 
         {
+            DG.Focus();     // Mono focuses a clicked control only while its window holds focus, lost after a dialog without a window manager
 
 
 
