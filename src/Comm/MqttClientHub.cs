@@ -1,9 +1,8 @@
 using System;
-using System.IO;
-using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using App.Logging;
+using MqttLite;
 using Newtonsoft.Json.Linq;
 
 namespace ELSAREL.LorsaTix
@@ -17,7 +16,7 @@ namespace ELSAREL.LorsaTix
     }
 
     /// <summary>
-    /// MQTT 3.1.1 客户端（TCP，QoS 0，不发心跳）。
+    /// 云端链接，MQTT 报文由 MqttLite.MqttClient（stubs/Mqtt）收发。
     /// 发出的消息发往主题 PhoneNumber（云端PLC的SN或远程协助对方），订阅主题 CurrentToken（登录令牌、手机号）。
     /// 消息体为 JSON：{"type":MessageType,"token":令牌,"from":CurrentToken,"cmd":命令,"data":Base64数据}。
     /// 命令：0x0000 Modbus帧，0x0003/0x0004 请求短信/微信远程协助，0x4444 断开，SetMqttIP 的命令号按 0x%04X 写。
@@ -44,19 +43,21 @@ namespace ELSAREL.LorsaTix
         public bool ScanPLC = true;
 
         private string serverHost = "";
-        private TcpClient client;
-        private Stream stream;
-        private bool socketOpen;
-        private ushort packetId;
-        private readonly object writeLock = new object();
+        private readonly MqttClient link = new MqttClient();
         private readonly object requestLock = new object();
         private readonly AutoResetEvent replyEvent = new AutoResetEvent(false);
         private bool waitReply;
         private byte[] reply;
 
+        public MqttLink()
+        {
+            link.Received += OnPublish;
+            link.Closed += OnClosed;
+        }
+
         public bool IsSocketOpen
         {
-            get { return socketOpen; }
+            get { return link.IsConnected; }
         }
 
         /// <summary>
@@ -65,7 +66,7 @@ namespace ELSAREL.LorsaTix
         public bool Connect(string token, string server)
         {
             SetMqttServerInfo(token, server);
-            if (socketOpen)
+            if (link.IsConnected)
                 return true;
             return Connect(serverHost, Port, Guid.NewGuid().ToString(), "", "", true);
         }
@@ -75,52 +76,16 @@ namespace ELSAREL.LorsaTix
         /// </summary>
         public bool Connect(string host, int port, string clientId, string user, string password, bool cleanSession)
         {
-            Close();
-            try
+            if (!link.Connect(host, port, clientId, user, password, cleanSession))
             {
-                client = new TcpClient();
-                IAsyncResult ar = client.BeginConnect(host, port, null, null);
-                if (!ar.AsyncWaitHandle.WaitOne(ReplyTimeout))
-                    throw new IOException(host + ":" + port + " no answer");
-                client.EndConnect(ar);
-                stream = client.GetStream();
-
-                MemoryStream body = new MemoryStream();
-                WriteString(body, "MQTT");
-                body.WriteByte(4);
-                byte flags = (byte)(cleanSession ? 0x02 : 0);
-                if (!string.IsNullOrEmpty(user)) flags |= 0x80;
-                if (!string.IsNullOrEmpty(password)) flags |= 0x40;
-                body.WriteByte(flags);
-                body.WriteByte(0);
-                body.WriteByte(0);
-                WriteString(body, clientId);
-                if (!string.IsNullOrEmpty(user)) WriteString(body, user);
-                if (!string.IsNullOrEmpty(password)) WriteString(body, password);
-                Send(0x10, body.ToArray());
-
-                stream.ReadTimeout = ReplyTimeout;
-                byte type;
-                byte[] ack = ReadPacket(stream, out type);
-                if ((type >> 4) != 2 || ack.Length < 2 || ack[1] != 0)
-                    throw new IOException("CONNACK " + (ack.Length < 2 ? "-" : ack[1].ToString()));
-                stream.ReadTimeout = Timeout.Infinite;
-                socketOpen = true;
-                Thread thread = new Thread(ReceiveLoop);
-                thread.IsBackground = true;
-                thread.Start(stream);
-                if (!string.IsNullOrEmpty(CurrentToken))
-                    Subscribe(CurrentToken);
-                LastStatus = "已连接";
-                return true;
-            }
-            catch (Exception ex)
-            {
-                Close();
-                LastStatus = "连接失败: " + ex.Message;
+                LastStatus = "连接失败: " + link.Status;
                 AppHelper.ErrorLog.AppendLine("MqttClientHub: " + LastStatus);
                 return false;
             }
+            if (!string.IsNullOrEmpty(CurrentToken))
+                link.Subscribe(CurrentToken);
+            LastStatus = "已连接";
+            return true;
         }
 
         /// <summary>
@@ -143,8 +108,8 @@ namespace ELSAREL.LorsaTix
             else if (Uri.TryCreate(AppHelper.GetMqttUser(), UriKind.Absolute, out uri))
                 serverHost = uri.Host;
             CurrentToken = token;
-            if (socketOpen && !string.IsNullOrEmpty(token))
-                Subscribe(token);
+            if (link.IsConnected && !string.IsNullOrEmpty(token))
+                link.Subscribe(token);
         }
 
         public void SetPhoneNumber(string phoneNumber)
@@ -191,33 +156,19 @@ namespace ELSAREL.LorsaTix
 
         public void Unsubscribe(string topic)
         {
-            if (!socketOpen || string.IsNullOrEmpty(topic))
+            if (!link.IsConnected || string.IsNullOrEmpty(topic))
                 return;
-            MemoryStream body = new MemoryStream();
-            WritePacketId(body);
-            WriteString(body, topic);
-            Send(0xA2, body.ToArray());
+            link.Unsubscribe(topic);
         }
 
         public void Disconnect()
         {
-            if (socketOpen)
-                Send(0xE0, new byte[0]);
-            Close();
-        }
-
-        private void Subscribe(string topic)
-        {
-            MemoryStream body = new MemoryStream();
-            WritePacketId(body);
-            WriteString(body, topic);
-            body.WriteByte(0);
-            Send(0x82, body.ToArray());
+            link.Disconnect();
         }
 
         private bool Request(string topic, string cmd, byte[] data, string token, int messageType, ref byte[] rec)
         {
-            if (!socketOpen)
+            if (!link.IsConnected)
                 return false;
             lock (requestLock)
             {
@@ -235,60 +186,37 @@ namespace ELSAREL.LorsaTix
 
         private bool Publish(string topic, string cmd, byte[] data, string token, int messageType)
         {
-            if (!socketOpen)
-                return false;
             JObject message = new JObject();
             message["type"] = messageType;
             message["token"] = token;
             message["from"] = CurrentToken;
             message["cmd"] = cmd;
             message["data"] = Convert.ToBase64String(data);
-            MemoryStream body = new MemoryStream();
-            WriteString(body, topic);
             byte[] payload = Encoding.UTF8.GetBytes(message.ToString(Newtonsoft.Json.Formatting.None));
-            body.Write(payload, 0, payload.Length);
-            return Send(0x30, body.ToArray());
+            return link.Publish(topic, payload);
         }
 
-        private void ReceiveLoop(object link)
+        private void OnClosed()
         {
-            Stream s = (Stream)link;
-            while (stream == s)
+            if (IsConnected)
+                ConnectState = 2;
+        }
+
+        private void OnPublish(string topic, byte[] payload)
+        {
+            try
             {
-                byte type;
-                byte[] packet;
-                try
-                {
-                    packet = ReadPacket(s, out type);
-                }
-                catch (Exception)
-                {
-                    if (stream == s)
-                    {
-                        if (IsConnected)
-                            ConnectState = 2;
-                        Close();
-                    }
-                    return;
-                }
-                try
-                {
-                    if ((type >> 4) == 3)
-                        OnPublish(type, packet);
-                }
-                catch (Exception ex)
-                {
-                    AppHelper.ErrorLog.AppendLine("MqttClientHub: message ignored: " + ex.Message);
-                }
+                OnMessage(payload);
+            }
+            catch (Exception ex)
+            {
+                AppHelper.ErrorLog.AppendLine("MqttClientHub: message ignored: " + ex.Message);
             }
         }
 
-        private void OnPublish(byte type, byte[] packet)
+        private void OnMessage(byte[] payload)
         {
-            int index = 2 + ((packet[0] << 8) | packet[1]);
-            if (((type >> 1) & 3) != 0)
-                index += 2;
-            JObject message = JObject.Parse(Encoding.UTF8.GetString(packet, index, packet.Length - index));
+            JObject message = JObject.Parse(Encoding.UTF8.GetString(payload));
             string cmd = (string)message["cmd"];
             byte[] data = Convert.FromBase64String((string)message["data"] ?? "");
             if (waitReply)
@@ -307,83 +235,6 @@ namespace ELSAREL.LorsaTix
                 ConnectState = 1;
                 LastStatus = "已连接";
             }
-        }
-
-        private bool Send(byte type, byte[] body)
-        {
-            MemoryStream packet = new MemoryStream();
-            packet.WriteByte(type);
-            int length = body.Length;
-            do
-            {
-                byte b = (byte)(length % 128);
-                length /= 128;
-                packet.WriteByte(length > 0 ? (byte)(b | 0x80) : b);
-            } while (length > 0);
-            packet.Write(body, 0, body.Length);
-            try
-            {
-                lock (writeLock)
-                    stream.Write(packet.ToArray(), 0, (int)packet.Length);
-                return true;
-            }
-            catch (Exception)
-            {
-                return false;
-            }
-        }
-
-        private static byte[] ReadPacket(Stream stream, out byte type)
-        {
-            int b = stream.ReadByte();
-            if (b < 0)
-                throw new IOException("closed");
-            type = (byte)b;
-            int length = 0;
-            int shift = 0;
-            do
-            {
-                b = stream.ReadByte();
-                if (b < 0)
-                    throw new IOException("closed");
-                length |= (b & 0x7F) << shift;
-                shift += 7;
-            } while ((b & 0x80) != 0);
-            byte[] packet = new byte[length];
-            for (int read = 0; read < length; )
-            {
-                int n = stream.Read(packet, read, length - read);
-                if (n <= 0)
-                    throw new IOException("closed");
-                read += n;
-            }
-            return packet;
-        }
-
-        private void WritePacketId(MemoryStream body)
-        {
-            packetId = (ushort)(packetId % 0xFFFF + 1);
-            body.WriteByte((byte)(packetId >> 8));
-            body.WriteByte((byte)packetId);
-        }
-
-        private static void WriteString(MemoryStream body, string text)
-        {
-            byte[] bytes = Encoding.UTF8.GetBytes(text);
-            body.WriteByte((byte)(bytes.Length >> 8));
-            body.WriteByte((byte)bytes.Length);
-            body.Write(bytes, 0, bytes.Length);
-        }
-
-        private void Close()
-        {
-            socketOpen = false;
-            if (stream != null)
-                stream.Close();
-            if (client != null)
-                client.Close();
-            stream = null;
-            client = null;
         }
     }
 }
