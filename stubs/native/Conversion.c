@@ -91,10 +91,6 @@ int RoolcutFun(CAMDATA cam, ROOLCUT in, int dataCount, float runR, float *pointR
     return 1;
 }
 
-/* the program hands over Windows paths ('\\' separators) */
-static FILE *open_path(const char *path, const char *mode)
-{ char p[1024]; snprintf(p, sizeof p, "%s", path); for (char *c = p; *c; c++) if (*c == '\\') *c = '/'; return fopen(p, mode); }
-
 /* ---------- G code: one point per line with G/X/Y/Z/F words ---------- */
 typedef struct { int g; float x, y, z, f; } GPt;
 static GPt *gpts; static int ngpts, curline;

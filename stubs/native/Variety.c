@@ -16,14 +16,6 @@ static Reg regs[64]; static int nreg;
 static char funcs[64][21]; static int funcaddr[64]; static int nfunc;
 static char gcodes[32][21]; static int gaddr[32]; static int ngcode;
 
-/* Windows takes a backslash as well as '/' in a path, and the program builds its paths with backslashes */
-static FILE *open_path(const char *path, const char *mode)
-{
-    char p[1024]; snprintf(p, sizeof p, "%s", path);
-    for (char *c = p; *c; c++) if (*c == '\\') *c = '/';
-    return fopen(p, mode);
-}
-
 static char *read_file(const char *path, long *len)
 {
     FILE *f = open_path(path, "rb"); if (!f) return NULL;

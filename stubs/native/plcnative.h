@@ -4,6 +4,7 @@
 #ifndef PLCNATIVE_H
 #define PLCNATIVE_H
 #include <stdint.h>
+#include <stdio.h>
 
 #define NCOL 12                 /* Ladder.DefaultColCount; column 11 holds the outputs */
 #define MAXOPND 6               /* LadNode.MaxOperandCount */
@@ -104,4 +105,13 @@ static inline uint16_t crc16(const uint8_t *p, long n)   /* Modbus CRC16 */
     }
     return c;
 }
+
+/* Windows takes a backslash as well as '/' in a path, and the program builds its paths with backslashes */
+static FILE *open_path(const char *path, const char *mode)
+{
+    char p[1024]; snprintf(p, sizeof p, "%s", path);
+    for (char *c = p; *c; c++) if (*c == '\\') *c = '/';
+    return fopen(p, mode);
+}
+
 #endif
