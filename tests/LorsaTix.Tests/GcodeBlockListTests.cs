@@ -17,11 +17,7 @@ namespace LorsaTix.Tests
 
         public GcodeBlockListTests()
         {
-            MultiLanguage.SetNationFromRegedit();
-            RegInfo.InitRegInfo();     // as PLCProject.InitPLCProject does at start
-            PLCProject.MultiPLC = new List<PLC>();
-            plc = new PLC("GcodePLC");
-            PLCProject.MultiPLC.Add(plc);
+            plc = Station.Alone("GcodePLC");
             Directory.CreateDirectory(AppHelper.UserDataFolder + plc.Info.Name);
         }
 

@@ -17,11 +17,7 @@ namespace LorsaTix.Tests
 
         public LadDataExtendTests()
         {
-            MultiLanguage.SetNationFromRegedit();
-            RegInfo.InitRegInfo();     // as PLCProject.InitPLCProject does at start
-            PLCProject.MultiPLC = new List<PLC>();
-            plc = new PLC("ZonePLC");
-            PLCProject.MultiPLC.Add(plc);
+            plc = Station.Alone("ZonePLC");
             plc.DllIniFile();
         }
 

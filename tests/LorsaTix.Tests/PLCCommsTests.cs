@@ -39,11 +39,7 @@ namespace LorsaTix.Tests
                 Modbus.LocalCommMode = CommModeEnum.TCP;
                 Assert.True(TCPForm.ClientSocket.Conn("127.0.0.1", port));
                 PLCProject.Config.InitConfigStruct();               // as the program starts (Bootstrap.Main)
-                MultiLanguage.SetNationFromRegedit();
-                RegInfo.InitRegInfo();                              // as PLCProject.InitPLCProject, AddPLC
-                PLCProject.MultiPLC = new List<PLC>();
-                plc = new PLC("PLC1");
-                PLCProject.MultiPLC.Add(plc);
+                plc = Station.Alone("PLC1");
             }
             catch
             {

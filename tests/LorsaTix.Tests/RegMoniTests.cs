@@ -31,11 +31,7 @@ namespace LorsaTix.Tests
             Modbus.LocalCommMode = CommModeEnum.TCP;
             Assert.True(TCPForm.ClientSocket.Conn("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port));
             PLCProject.Config.InitConfigStruct();
-            MultiLanguage.SetNationFromRegedit();
-            RegInfo.InitRegInfo();     // as PLCProject.InitPLCProject does at start
-            PLCProject.MultiPLC = new List<PLC>();
-            plc = new PLC("MoniPLC");
-            PLCProject.MultiPLC.Add(plc);
+            plc = Station.Alone("MoniPLC");
             lock (reads) reads.Clear();     // the model asked at creation
         }
 

@@ -17,6 +17,17 @@ namespace LorsaTix.Tests
             return PLCProject.ActivePLC;
         }
 
+        // A station alone in the project's list (ClosePLC needs it there), made as InitPLCProject and AddPLC make one
+        public static PLC Alone(string name)
+        {
+            MultiLanguage.SetNationFromRegedit();
+            RegInfo.InitRegInfo();
+            PLCProject.MultiPLC = new System.Collections.Generic.List<PLC>();
+            PLC plc = new PLC(name);
+            PLCProject.MultiPLC.Add(plc);
+            return plc;
+        }
+
         // An instruction list put in the list editor as the upload puts it (PLCComms: Text, ArrInst cleared,
         // EditInstList of the last line), then shown as ladder (LadForm.InstListToLad)
         public static bool Type(PLC plc, params string[] lines)
