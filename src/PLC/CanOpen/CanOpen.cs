@@ -586,7 +586,7 @@ namespace CanOpen
                 lvi.SubItems.Add(lvsi);
                 listView2.Items.Add(lvi);
                 if(Add && i == _UserConfListStruct._NodeList.Count - 1)
-                    listView2.TopItem = lvi;
+                    lvi.EnsureVisible();
             }
         }
 
@@ -614,7 +614,7 @@ namespace CanOpen
             lvsi.Tag = i;
             lvi.SubItems.Add(lvsi);
             listView2.Items.Add(lvi);
-            listView2.TopItem = lvi;
+            lvi.EnsureVisible();
         }
         /// <summary>
         /// 从站列表，根据EDS文件重新检查是否存在EDS文件
@@ -793,7 +793,7 @@ namespace CanOpen
                 {
                     if (_flag)
                     {
-                        listView4.TopItem = Temp;
+                        Temp.EnsureVisible();
                         _flag = false;
                     }
                     Temp.BackColor = System.Drawing.Color.LightSteelBlue;
@@ -809,7 +809,7 @@ namespace CanOpen
                 {
                     if (_flag)
                     {
-                        listView3.TopItem = Temp;
+                        Temp.EnsureVisible();
                         _flag = false;
                     }
                     Temp.BackColor = System.Drawing.Color.LightSteelBlue;
@@ -1126,6 +1126,7 @@ namespace CanOpen
             _NodeConfig.InitDataShow();
             _NodeConfig.ShowDialog();
 
+            ShowListView2(false);
             ShowListView_C();
         }
 
