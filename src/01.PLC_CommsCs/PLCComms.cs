@@ -2059,7 +2059,7 @@ namespace ELSAREL.LorsaTix.Communication
             int[] canModelIds = { 60776, 60786, 60796, 60730, 60740, 60750, 63370, 63380, 63390, 63400, 63412, 51934, 51962, 63424 };
             foreach (int id in canModelIds)
             {
-                if (parts[0] == ActivationGuard.GetProtectedString(id)) return true;
+                if (thisPLC.VerInfo.SelInfo.HXSrlName == ActivationGuard.GetProtectedString(id)) return true;
             }
             return false;
         }

@@ -10,6 +10,7 @@ using ELSAREL.LorsaTix.Common;
 using ELSAREL.LorsaTix.Communication;
 using ELSAREL.LorsaTix.Communication.TCP;
 using ELSAREL.LorsaTix.PLCforms;
+using ELSAREL.LorsaTix.WinForms;
 using Xunit;
 
 namespace LorsaTix.Tests
@@ -144,6 +145,23 @@ namespace LorsaTix.Tests
         {
             plc.VerInfo.SelInfo.HXModNo = 1;
             Assert.Equal(ErrCodeEnum.Model_Serial, plc.Comms.CheckPLC(true, false));
+        }
+
+        // CreateDownloadFiles: a CANopen configuration (the master file CanOpen.GenerateCANopenFile writes) goes only
+        // to a CANopen series, here the catalog's 3SA model (Check_CANopen); an HX3U with one is refused.
+        [Fact]
+        public void CanopenConfigurationNeedsCanopenSeries()
+        {
+            Assert.Equal(ErrCodeEnum.OK, plc.Comms.CheckPLC(false, false));
+            File.WriteAllBytes(AppHelper.LogFolder, new byte[] { 1, 0 });
+            try
+            {
+                plc.VerInfo.SelInfo = SerialSelForm.GetSerialModelInfo(3, 512);
+                Assert.True(plc.Comms.Check_CANopen());
+                plc.VerInfo.SelInfo = SerialSelForm.GetSerialModelInfo(1, 2);
+                Assert.False(plc.Comms.Check_CANopen());
+            }
+            finally { File.WriteAllBytes(AppHelper.LogFolder, new byte[0]); }
         }
 
         // The status poll with the device gone: an error and the state OffLine.

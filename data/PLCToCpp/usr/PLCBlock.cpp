@@ -1,5 +1,5 @@
 [serial_cnt]
-cnt=2
+cnt=3
 PLCSystemMin=1
 PLCSystemMax=2
 
@@ -46,3 +46,19 @@ name=HX2N-24MR
 ShowName=HX2N-24MR
 HXModNo=2
 PLCName=HX2N-24MR
+
+[HXSrl3]
+name=3SA
+ShowName=3SA
+HXSrlNo=3
+Chip=HXM2F1616TDRH
+HXSrlMin=1
+HXSrlMax=2
+SuitSys=1
+cnt=1
+
+[3SA_model1]
+name=3SA-32MT
+ShowName=3SA-32MT
+HXModNo=512
+PLCName=3SA-32MT
