@@ -17,7 +17,7 @@ namespace ProcessLauncher
                 throw new Exception("File does not exist: " + FileName);
             mStartInfo = new ProcessStartInfo(FileName);
             mStartInfo.WorkingDirectory=Path.GetDirectoryName(FileName);
-            mStartInfo.Arguments = Args;
+            mStartInfo.Arguments = Type.GetType("Mono.Runtime") == null ? Args : Args.Replace("\\", "\\\\");   // Mono parses \ in arguments as an escape, Windows passes it as is
             mStartInfo.WindowStyle = ProcessWindowStyle.Hidden;
             mStartInfo.CreateNoWindow = true;
             mStartInfo.RedirectStandardError = true;

@@ -66,6 +66,9 @@ namespace WeifenLuo.WinFormsUI
 
         public DockState DockState { get; internal set; }
 
+        // The area the content was last shown in.
+        internal DockState ShownState { get; set; }
+
         public bool HideOnClose { get; set; }
 
         public bool IsHidden
@@ -93,6 +96,13 @@ namespace WeifenLuo.WinFormsUI
         public void Show(DockPanel dockPanel, DockState dockState)
         {
             dockPanel.Place(this, dockState);
+        }
+
+        // Shows the content again where it was last shown; a content not in a panel is shown as a form.
+        public new void Show()
+        {
+            if (DockPanel != null) DockPanel.Place(this, ShownState);
+            else base.Show();
         }
 
         public new void Hide()

@@ -1,0 +1,4 @@
+@PATCH1@
+#define function
+extern unsigned char X[], Y[], M[], S[], T[], C[];
+extern short D[];
