@@ -179,7 +179,7 @@ namespace ELSAREL.LorsaTix.WinForms
                     string projDir, targetDir ;
                     if (radioButton1.Checked && !isEdit)
                     {
-                        targetDir = AppHelper.DriverFolder +ELSAREL.LorsaTix.Common.MultiLanguage.Lang.ProjectOutput+ RtnFuncBlock.Info.FunName ;
+                        targetDir = AppHelper.DriverFolder + Resources2.ActivationGuard.GetProtectedString(68696) + RtnFuncBlock.Info.FunName ;
                         PlcBlockExporter.ExportFunctionBlocks(PLCProject.ActivePLC,out projDir);
                         if (!PlcBlockExporter.CompileFunctionBlock(RtnFuncBlock, out projDir, true))
                         {
@@ -196,8 +196,8 @@ namespace ELSAREL.LorsaTix.WinForms
                             }
                         }
 
-                        if (File.Exists(targetDir + @"\obj.o"))
-                            RtnFuncBlock.ObjCode = File.ReadAllBytes(targetDir + @"\obj.o");
+                        if (File.Exists(targetDir + ".o"))
+                            RtnFuncBlock.ObjCode = File.ReadAllBytes(targetDir + ".o");
                         
                         if (!PlcBlockExporter.CompileFunctionBlock(RtnFuncBlock, out projDir, false))
                         {
@@ -213,8 +213,8 @@ namespace ELSAREL.LorsaTix.WinForms
                                 AppHelper.LogMessageEx(projDir,true);
                             }
                         }
-                        if (File.Exists(targetDir + @"\obj.o"))
-                            RtnFuncBlock.ObjCode407 = File.ReadAllBytes(targetDir + @"\obj.o");
+                        if (File.Exists(targetDir + ".o"))
+                            RtnFuncBlock.ObjCode407 = File.ReadAllBytes(targetDir + ".o");
 
                         RtnFuncBlock.Info.IsEdit =true;
                     }

@@ -180,7 +180,7 @@ namespace ELSAREL.LorsaTix.PLCforms.FuncB
             if (File.Exists(FuncBPath))
             {                
                 mFuncB.Info.FunName = Path.GetFileNameWithoutExtension(FuncBPath);
-                s1 = AppHelper.DriverBackupFolder + mFuncB.Info.FunName + ".xml";//首先存在根目录下的功能库目录下            
+                s1 = AppHelper.DriverBackupFolder + mFuncB.Info.FunName + ".xf";//首先存在根目录下的功能库目录下            
                 if (FuncBPath != s1)
                 {
                     File.Copy(FuncBPath, s1, true);
