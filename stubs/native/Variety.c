@@ -788,7 +788,8 @@ static int inte_to_text(Str *s)
 static long inte_bytes(uint8_t **out)
 {
     long n = 8; for (int i = 0; i < ninte; i++) n += 3 + 7 * inte[i].n;
-    uint8_t *b = malloc(n), *p = b + 8; memcpy(b, "LTIC", 4); memcpy(b + 4, &ninte, 4);
+    n += n & 1;                                           /* whole words: the program sums the code by words */
+    uint8_t *b = calloc(1, n), *p = b + 8; memcpy(b, "LTIC", 4); memcpy(b + 4, &ninte, 4);
     for (int i = 0; i < ninte; i++) {
         memcpy(p, &inte[i].code, 2); p[2] = inte[i].n; p += 3;
         for (int k = 0; k < inte[i].n; k++) {

@@ -37,7 +37,7 @@ namespace PlcFirmwareExport
                         }
                     }
 
-                    string strFile = AppHelper.DriverFolder + "PLC\\" + block.Info.FunName + ".func";
+                    string strFile = AppHelper.DriverFolder + "\\PLC\\" + block.Info.FunName + ".func";
                     File.WriteAllBytes(strFile, objBl);
                     aB = aB + "\r\n" + block.Info.FunName;
                 }
@@ -49,16 +49,16 @@ namespace PlcFirmwareExport
 
             if (curPlc.VerInfo.FWInfo.CurSysFWVerNo < 100)
             {
-                ProcessRunner.Start(AppHelper.DriverFolder + "PLC\\fb_KTController.ini", "[fb_KTController]\r\ncommand=" + aA + "compile&download&Delete,\r\n" + aB + ",\r\nexit,");
+                File.WriteAllText(AppHelper.DriverFolder + "\\PLC\\fb_KTController.ini", "[fb_KTController]\r\ncommand=" + aA + "compile&download&Delete,\r\n" + aB + ",\r\nexit,");
             }
             else
             {
-                ProcessRunner.Start(AppHelper.DriverFolder + "PLC\\fb_KTController.ini", "[fb_KTController]\r\ncommand=" + aA + "compile&download&DeletePack,\r\nfunc=" + aB + ",\r\nexit,");
+                File.WriteAllText(AppHelper.DriverFolder + "\\PLC\\fb_KTController.ini", "[fb_KTController]\r\ncommand=" + aA + "compile&download&DeletePack,\r\nfunc=" + aB + ",\r\nexit,");
             }
 
 
-            aEText = ProcessRunner.PeekErrorOutput();
-            ProcessRunner.Start(AppHelper.DriverFolder + "PLC\\KTController.exe", "fb_KTController.ini");
+            aEText = "";
+            ProcessRunner.Start(AppHelper.DriverFolder + "\\PLC\\KTController.exe", "fb_KTController.ini");
             aEText = aEText + ProcessRunner.PeekErrorOutput();
             File.Delete(FirmwarePatcher.BasePath + "PLC\\fb_KTController.ini");
             if (aEText != "")
