@@ -614,7 +614,7 @@ namespace ELSAREL.LorsaTix.WinForms
             //T/C在位状态行的下一行显示当前值
             bool isTimerCounter = (this.ActiveReg == ShowRegEnum.T || this.ActiveReg == ShowRegEnum.C);
 
-            if (regForm.DataGrid.FirstDisplayedScrollingRowIndex < 0)
+            if (regForm.DataGrid.RowCount == 0 || regForm.DataGrid.FirstDisplayedScrollingRowIndex < 0)
                 return;
 
             int displayedStartCellRowIndex = regForm.DataGrid.FirstDisplayedScrollingRowIndex;
@@ -758,7 +758,7 @@ namespace ELSAREL.LorsaTix.WinForms
             else 
             {
                 InTemp = PLC.XCRegMoni.GetPLCWordMemBuf(regForm.RegType);
-                if (regForm.DataGrid.FirstDisplayedScrollingRowIndex < 0)
+                if (regForm.DataGrid.RowCount == 0 || regForm.DataGrid.FirstDisplayedScrollingRowIndex < 0)
                     return;
                 int displayedStartCellRowIndex = regForm.DataGrid.FirstDisplayedScrollingRowIndex;
                 int displayedEndCellRowIndex = displayedStartCellRowIndex + regForm.DataGrid.DisplayedRowCount(false);
@@ -1515,7 +1515,7 @@ namespace ELSAREL.LorsaTix.WinForms
             // 
             resources.ApplyResources(this.UD, ActivationGuard.GetProtectedString(5130));
             this.UD.Name = ActivationGuard.GetProtectedString(5130);
-            this.UD.Tag = ActivationGuard.GetProtectedString(16038);
+            this.UD.Tag = int.Parse(ActivationGuard.GetProtectedString(16038));
             this.UD.KeyDown += new System.Windows.Forms.KeyEventHandler(this.UD_KeyDown);
             // 
             // dataWidth_Label
