@@ -673,6 +673,7 @@ namespace ELSAREL.LorsaTix.WinForms
                 for (pos = rowIndexList.Count - 1; pos >= 0; pos--)
                 {
                     FreeMoniList.RemoveAt(rowIndexList[pos]);
+                    if (rowIndexList[pos] < RegValueList.Count) RegValueList.RemoveAt(rowIndexList[pos]);
                 }
 
                 for (pos = 0; pos < FreeMoniList.Count; pos++)
