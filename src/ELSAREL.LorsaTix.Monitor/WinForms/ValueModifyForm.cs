@@ -412,6 +412,27 @@ namespace ELSAREL.LorsaTix.PLCforms
                 ShowRegInfo[15].InternalRegType = InternalRegTypeEnum.V;
                 ShowRegInfo[15].InternalRegStartNum = 0;
 
+                //SM、SD的说明，取自语言文件的[SM]、[SD]段（键为M8000、D8000…）
+                IniClass langFile = new IniClass(MultiLanguage.IniFilePath, System.Text.Encoding.GetEncoding(936));
+                langFile.BufferLen = 32767;
+                WinForms.ShowRegCommentForm.RegComment.Clear();
+                foreach (InternalRegTypeEnum type in new InternalRegTypeEnum[] { InternalRegTypeEnum.SM, InternalRegTypeEnum.SD })
+                {
+                    Array keys = null;
+                    langFile.ReadValues(type.ToString(), ref keys);
+                    foreach (string key in keys)
+                    {
+                        if (key == "") continue;
+                        RegCommentStruct comment;
+                        comment.InternalRegType = type;
+                        comment.StartAddr = int.Parse(key.Substring(1)) - 8000;
+                        comment.ShowRegName = key;
+                        comment.Comment = langFile.ReadLangStrValue(type.ToString(), key);
+                        comment.ShowDataType = -1;
+                        WinForms.ShowRegCommentForm.RegComment.Add(comment);
+                    }
+                }
+
                 return ErrCodeEnum.OK;
             }
             catch (Exception) { return ErrCodeEnum.RegInit; }
