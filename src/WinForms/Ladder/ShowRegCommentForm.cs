@@ -732,7 +732,7 @@ namespace ELSAREL.LorsaTix.WinForms
 
             for (int i = 0; i < RegInfo.ShowRegInfo.Length; i++)
             {
-                if (fU == RegInfo.ShowRegInfo[i].RegName)
+                if (fU + "软元件" == RegInfo.ShowRegInfo[i].RegName)
                 {
                     RegKind = RegInfo.ShowRegInfo[i].InternalRegType;
                     try
