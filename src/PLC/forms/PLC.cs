@@ -439,6 +439,7 @@ namespace ELSAREL.LorsaTix.PLCforms
             if (!AppHelper.DeserializeFromFile(ref o, FilePath("Lad"), IsBinXML)) return ErrCodeEnum.OpenLadNodes;
             lad.FillLadNodes(this, o);
             thisLadFrm.ReUndo.NewChange();
+            RegCommentReUndo.NewChange(XCRegInfo.RegComment);
             err = new InstConfDataSave().ReadFromFile(this, IsBinXML);
             if (err == ErrCodeEnum.OK) err = GcodeList.ReadFromFile(this, IsBinXML);
             if (File.Exists(FilePath("CanOpenConf.xml"))) new UserConfListStruct().ReadFromFile(this, IsBinXML);

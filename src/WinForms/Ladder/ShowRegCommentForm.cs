@@ -238,7 +238,7 @@ namespace ELSAREL.LorsaTix.WinForms
                 dd = plc.XCRegInfo.RegComment.BinarySearch(rc, commentComparer);
                 if (dd >= 0) { plc.XCRegInfo.RegComment.RemoveAt(dd); }
 
-                if (recordChange)
+                if (recordChange && dd >= 0)
                 {
                     plc.RegCommentReUndo.NewChange();
                     PLCProject.SetNeedSave_Backup(PrjChangeEnum.RegComment, true);
@@ -254,6 +254,7 @@ namespace ELSAREL.LorsaTix.WinForms
 
                 //搜索元件注释
                 dd = plc.XCRegInfo.RegComment.BinarySearch(rc, commentComparer);
+                if (dd >= 0 && plc.XCRegInfo.RegComment[dd].Comment == rc.Comment) return;   //未改（Mono按键即开始编辑，结束时不记成修改）
                 if (dd < 0)
                 {
                     plc.XCRegInfo.RegComment.Add(rc);
@@ -896,6 +897,11 @@ namespace ELSAREL.LorsaTix.WinForms
                 recordChange = false;
                 DeleteSelection();
                 recordChange = true;
+            }
+            else if ((e.KeyCode == Keys.Z || e.KeyCode == Keys.Y) && e.Control)
+            {
+                ((DataGridView)sender).EndEdit();   //Mono按键即开始编辑单元格（.NET不会），先结束它
+                if (e.KeyCode == Keys.Z) Undo_Click(sender, e); else Redo_Click(sender, e);
             }
         }
 
