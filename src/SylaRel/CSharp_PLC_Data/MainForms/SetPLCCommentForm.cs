@@ -27,7 +27,7 @@ namespace ELSAREL.LorsaTix.WinForms
         }
         void CloseBtnClick(object sender, EventArgs e)
         {
-            Close();
+            Hide();
         }
         void SaveBtnClick(object sender, EventArgs e)
         {
