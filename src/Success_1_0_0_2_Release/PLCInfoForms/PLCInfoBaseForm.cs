@@ -70,7 +70,7 @@ namespace ELSAREL.LorsaTix.WinForms
 		    nodeTag.GBlock = null;
                    
             int i = 0;
-            TreeNode[] nodeChildArray = new TreeNode[4];           
+            TreeNode[] nodeChildArray = new TreeNode[6];           
 
             TreeNode node = new TreeNode(LFinfoAry.PLCInfo);
             //根节点，由程序分配，不需要Tag。
@@ -96,6 +96,16 @@ namespace ELSAREL.LorsaTix.WinForms
             nodeChildArray[i].SelectedImageKey = nodeChildArray[i].ImageKey;
             i++;
 
+            //***************BD板信息********************
+            nodeTag.Name = LFinfoAry.BDInfo;
+            nodeTag.NodeType = (TreeNodeEnum)TreeNodeEnum.BDInfo;
+            nodeChildArray[i] = new TreeNode(nodeTag.Name);
+            nodeTag.TreeNode = nodeChildArray[i];
+            nodeChildArray[i].Tag = nodeTag;
+            nodeChildArray[i].ImageKey = PrjTreeForm.GetImageKey(PrjTreeForm.Pic16Index.Pic16Index_BDInfo);
+            nodeChildArray[i].SelectedImageKey = nodeChildArray[i].ImageKey;
+            i++;
+
             //***************板卡信息********************
             nodeTag.Name = LFinfoAry.ModuleInfo;
             nodeTag.NodeType = (TreeNodeEnum)TreeNodeEnum.ModuleInfo;
@@ -113,6 +123,16 @@ namespace ELSAREL.LorsaTix.WinForms
             nodeTag.TreeNode = nodeChildArray[i];
             nodeChildArray[i].Tag = nodeTag;
             nodeChildArray[i].ImageKey = PrjTreeForm.GetImageKey(PrjTreeForm.Pic16Index.Pic16Index_ScanCyc);
+            nodeChildArray[i].SelectedImageKey = nodeChildArray[i].ImageKey;
+            i++;
+
+            //***************错误信息********************
+            nodeTag.Name = LFinfoAry.ErrInfo;
+            nodeTag.NodeType = (TreeNodeEnum)TreeNodeEnum.ErrInfo;
+            nodeChildArray[i] = new TreeNode(nodeTag.Name);
+            nodeTag.TreeNode = nodeChildArray[i];
+            nodeChildArray[i].Tag = nodeTag;
+            nodeChildArray[i].ImageKey = PrjTreeForm.GetImageKey(PrjTreeForm.Pic16Index.Pic16Index_ErrInfo);
             nodeChildArray[i].SelectedImageKey = nodeChildArray[i].ImageKey;
             i++;
 

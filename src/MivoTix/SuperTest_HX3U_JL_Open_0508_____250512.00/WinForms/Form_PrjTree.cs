@@ -323,8 +323,10 @@ namespace ELSAREL.LorsaTix.WinForms
     {
       Pic16Index_PRJ = ImageKeyEnum.Project,
       Pic16Index_PLCSelf = ImageKeyEnum.SelfInfo,
+      Pic16Index_BDInfo = ImageKeyEnum.BDInfo,
       Pic16Index_ModuleInfo = ImageKeyEnum.ModuleInfo,
       Pic16Index_ScanCyc = ImageKeyEnum.ScanCycle,
+      Pic16Index_ErrInfo = ImageKeyEnum.ErrInfo,
       Pic16Index_ClockInfo = ImageKeyEnum.ClockInfo,
     }
 
