@@ -135,6 +135,7 @@ namespace ELSAREL.LorsaTix.WinForms
             reportPanel = new RibbonPanel();
             exportReportButton = new RibbonButton();
             englishButton = new RibbonButton();
+            clearHoldMemButton = new RibbonButton();
             logPanel = new RibbonPanel();
             copyLogButton = new RibbonButton();
             saveLogButton = new RibbonButton();
@@ -1748,6 +1749,7 @@ namespace ELSAREL.LorsaTix.WinForms
             // 
             reportPanel.Items.Add(exportReportButton);
             reportPanel.Items.Add(englishButton);
+            reportPanel.Items.Add(clearHoldMemButton);
             reportPanel.Tag = null;
             resources.ApplyResources(reportPanel, ActivationGuard.GetProtectedString(88618));
             // 
@@ -1781,6 +1783,19 @@ namespace ELSAREL.LorsaTix.WinForms
             englishButton.ToolTipImage = null;
             englishButton.ToolTipTitle = null;
             englishButton.Click += new EventHandler(OnInitPlcClick);
+            // 
+            // clearHoldMemButton
+            // 
+            clearHoldMemButton.AltKey = null;
+            clearHoldMemButton.DropDownArrowDirection = RibbonArrowDirection.Down;
+            clearHoldMemButton.DropDownArrowSize = new Size(5, 3);
+            clearHoldMemButton.MaxSizeMode = RibbonElementSizeMode.Compact;
+            clearHoldMemButton.Style = RibbonButtonStyle.Normal;
+            clearHoldMemButton.Tag = null;
+            resources.ApplyResources(clearHoldMemButton, "clearHoldMemButton");
+            clearHoldMemButton.ToolTipImage = null;
+            clearHoldMemButton.ToolTipTitle = null;
+            clearHoldMemButton.Click += new EventHandler(OnClearHoldMemClick);
             // 
             // logPanel
             // 

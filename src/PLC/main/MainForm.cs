@@ -94,6 +94,11 @@ namespace ELSAREL.LorsaTix.WinForms
             }
         }
 
+        private void OnClearHoldMemClick(object sender, EventArgs e)
+        {
+            ClearNoElecStoreForm.GetInstance(PLCProject.ActivePLC).ShowDialog();
+        }
+
         private void OnEditInstClick(object sender, EventArgs e)
         {
             string str = ActivationGuard.GetProtectedString(90746);

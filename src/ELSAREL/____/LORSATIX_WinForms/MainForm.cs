@@ -147,6 +147,7 @@ namespace ELSAREL.LorsaTix.WinForms
         private System.Windows.Forms.RibbonOrbMenuItem languageMenuItem;
         private System.Windows.Forms.RibbonSeparator languageSeparator;
         private System.Windows.Forms.RibbonButton englishButton;
+        private System.Windows.Forms.RibbonButton clearHoldMemButton;
         private System.Windows.Forms.RibbonButton chineseButton;
         private System.Windows.Forms.RibbonButton thirdLanguageButton;
         private System.Windows.Forms.Label footerLabel;
