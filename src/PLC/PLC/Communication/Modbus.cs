@@ -115,6 +115,7 @@ namespace ELSAREL.LorsaTix.Communication
 
             ErrCodeEnum err = ErrCodeEnum.ComPort_Timeout;
             reply = null;
+            lock (LockObject)                                                                    //状态轮询线程共用同一链路
             for (int t = 0; t < Retrytimes; t++)
             {
                 byte[] buf = new byte[replyLen];
