@@ -866,7 +866,6 @@ namespace ELSAREL.LorsaTix.PLCforms
                 RegList.CopyLadNodes = TmpCopyLadNodes;
                 RegList.copyRegComment = TmpCopyRegComment;
                 Clipboard.SetData(CLADNODE_FORMAT, RegList);
-                TmpCopyLadNodes.Clear();
                 GC.Collect();  // 强制垃圾收集
             }
             return ErrCode;
@@ -984,7 +983,6 @@ namespace ELSAREL.LorsaTix.PLCforms
                 this.UpdateLadNodesAccSteps(mRowIndex, false);
                 thisPLC.thisLadFrm.ReUndo.NewChange();
                 PLCProject.SetNeedSave_Backup(PrjChangeEnum.ProgramEdit, true);
-                TmpCopyLadNodes.Clear();
                 GC.Collect();  // 强制垃圾收集
             }
             return ErrCode;
@@ -1058,7 +1056,7 @@ namespace ELSAREL.LorsaTix.PLCforms
             int tmpValidIndex = 10; //右列开始往前搜索第一个有效节点  10是第11列(实际索引)
             if (this.LadNodes[mRowIndex, mColIndex].IsRightCompareLadNode())  //如果选中为比较右节点则插到左节点
                 mColIndex--;
-            while (this.LadNodes[mRowIndex, tmpValidIndex].IsExistLadNode())   //索引为为11则为右侧无空余
+            while (this.LadNodes[mRowIndex, tmpValidIndex].IsExistLadNode() && this.LadNodes[mRowIndex, tmpValidIndex].NodeType != NodeTypeEnum.ND_LIN)   //索引为为11则为右侧无空余
             {
                 if (tmpValidIndex == mColIndex + 1) //发现无空余 当前选定位置即是最右侧则退出插入
                     return false;
