@@ -994,7 +994,7 @@ namespace ELSAREL.LorsaTix.WinForms
 
                 Rectangle r = mRect;
 
-                r.X = DG.GetCellDisplayRectangle(0, DG.FirstDisplayedCell.RowIndex, false).X;
+                r.X = DG.GetCellDisplayRectangle(0, DG.FirstDisplayedScrollingRowIndex, false).X;
 
                 Draw.DrawFunc(mRowIndex, 0, r);
 
@@ -2908,6 +2908,10 @@ namespace ELSAREL.LorsaTix.WinForms
 
             DG.Refresh();
 
+            ReUndo.NewChange();
+
+            PLCProject.SetNeedSave_Backup(PrjChangeEnum.ProgramEdit, true);
+
 
 
         }
@@ -3214,7 +3218,9 @@ namespace ELSAREL.LorsaTix.WinForms
 
 
 
-                                DG.InvalidateCell(j, i);
+                                int c = j, r = i;     // invalidated on the UI thread: under Mono a control touched from this thread can kill the process
+
+                                DG.BeginInvoke((MethodInvoker)(() => DG.InvalidateCell(c, r)));
 
 
 
@@ -4551,6 +4557,10 @@ namespace ELSAREL.LorsaTix.WinForms
 
                 DG.ClearSelection();
 
+                ReUndo.NewChange();
+
+                PLCProject.SetNeedSave_Backup(PrjChangeEnum.ProgramEdit, true);
+
             }
 
             
@@ -4772,6 +4782,16 @@ namespace ELSAREL.LorsaTix.WinForms
         private void DG_MouseMove(object sender, MouseEventArgs e)
 
         {
+
+            if (isLineDrawing && e.Button == MouseButtons.Left)     // Mono's DataGridView extends the selection but leaves CurrentCell, which DG_SelectionChanged follows
+
+            {
+
+                DataGridView.HitTestInfo hit = DG.HitTest(e.X, e.Y);
+
+                if (hit.RowIndex > -1 && hit.ColumnIndex > -1 && DG.CurrentCell != DG[hit.ColumnIndex, hit.RowIndex]) DG.CurrentCell = DG[hit.ColumnIndex, hit.RowIndex];
+
+            }
 
         }
 

@@ -1,4 +1,5 @@
 using System.Runtime.CompilerServices;
+using ELSAREL.LorsaTix.WinForms;
 
 namespace ELSAREL.LorsaTix.PLCforms
 {
@@ -21,6 +22,7 @@ namespace ELSAREL.LorsaTix.PLCforms
             LadNStruct lad = new LadNStruct();
             lad.InitSaveLadNodes(thisPLC);
             NewChange(lad);
+            MainForm.GetInstance().ToolBtnReUndoEnabled();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -28,6 +30,7 @@ namespace ELSAREL.LorsaTix.PLCforms
         {
             base.Redo();
             FillBackup();
+            MainForm.GetInstance().ToolBtnReUndoEnabled();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -35,6 +38,7 @@ namespace ELSAREL.LorsaTix.PLCforms
         {
             base.Undo();
             FillBackup();
+            MainForm.GetInstance().ToolBtnReUndoEnabled();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
