@@ -268,7 +268,7 @@ namespace ELSAREL.LorsaTix
             }
             if (ErrCode != ErrCodeEnum.OK)
             {
-                AppHelper.ShowErrorOrLog(LangPLCProject.SavePrjFailure + MultiLanguage.ErrString(ErrCode), !IsBackup);
+                AppHelper.ShowErrorOrLog(LangPLCProject.SavePrjFailure + MultiLanguage.ErrString(ErrCode), IsBackup);
                 if (!IsBackup)
                 {
                     ((MainForm)MainForm.GetInstance()).ShowProcessBar(100);
@@ -283,7 +283,7 @@ namespace ELSAREL.LorsaTix
                 ErrCode = MultiPLC[i].Save(SaveMode, IsBinXML);
                 if (ErrCode != ErrCodeEnum.OK)
                 {
-                    AppHelper.ShowErrorOrLog(LangPLCProject.SavePrjFailure + MultiLanguage.ErrString(ErrCode), !IsBackup);
+                    AppHelper.ShowErrorOrLog(LangPLCProject.SavePrjFailure + MultiLanguage.ErrString(ErrCode), IsBackup);
                     if (!IsBackup)
                     {
                         ((MainForm)MainForm.GetInstance()).ShowProcessBar(100);
@@ -331,7 +331,7 @@ namespace ELSAREL.LorsaTix
 
                 if (!ZipHelper.CompressFiles(FileNameList, FilePath))
                 {
-                    AppHelper.ShowErrorOrLog(LangPLCProject.SaveError + " : " + FilePath, !IsBackup);
+                    AppHelper.ShowErrorOrLog(LangPLCProject.SaveError + " : " + FilePath, IsBackup);
                     if (!IsBackup)
                     {
                         ((MainForm)MainForm.GetInstance()).ShowProcessBar(100);

@@ -378,7 +378,7 @@ namespace ELSAREL.LorsaTix.PLCforms
                 Data.ExeCodeFile = Data.FuncFile = Data.CANMasFile = Data.CANSlaFile = null;
                 return DownUpConf.WriteToFile(this, IsBinXML);
             }
-            if (!thisLadFrm.CurDGVisible && !thisLadFrm.InstListToLad(false)) return ErrCodeEnum.SaveLadNodes;
+            if (!thisLadFrm.CurDGVisible && !XCList.InstListToLad(XCLad, new List<ErrInstInfo>())) return ErrCodeEnum.SaveLadNodes;
             LadNStruct lad = new LadNStruct();
             lad.InitSaveLadNodes(this);
             if (!AppHelper.SerializeToFile(lad, FilePath("Lad"), IsBinXML)) return ErrCodeEnum.SaveLadNodes;
