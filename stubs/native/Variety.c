@@ -289,7 +289,7 @@ int CheckNode(const char *ins, LadNode *node) { return check_node(ins ? ins : ""
 int CheckList(char *list, int *errCount)
 {
     LadNode nd; int s = check_node(list ? list : "", &nd);
-    *errCount = nd.NodeInfo; return s;
+    *errCount = nd.NodeInfo == E_NoInst ? E_OK : nd.NodeInfo; return s;   /* a blank line or cell: no step, no error (UpdateLadNodesStep checks every cell) */
 }
 
 /* ---------- list text helpers ---------- */
@@ -662,7 +662,7 @@ static int list_to_lad(char *text, LadNode *g, int cap, int *rowCount, int *errR
     if (!err && ns > 1) err = E_InstPosErr;
     if (!err) FLUSH();
     if (!err && Y.err) err = Y.err;
-    *errRow = line; *rowCount = Y.row > 0 ? Y.row - 1 : 0;
+    *errRow = line; *rowCount = Y.row;
     free(lines); free(T.pool);
     return err;
 #undef FLUSH
