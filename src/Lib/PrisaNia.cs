@@ -326,8 +326,9 @@ namespace App.Logging
             Point position = new Point(0, 0);
             if (textBox != null)
             {
-                int line = SendMessage(textBox.Handle, 201u, textBox.SelectionStart, 0);
-                int column = textBox.SelectionStart - SendMessage(textBox.Handle, 187u, line, 0);
+                string before = textBox.Text.Substring(0, textBox.SelectionStart);     // EM_LINEFROMCHAR/EM_LINEINDEX: Mono's SendMessage answers 0, its GetLineFromCharIndex counts from 1
+                int line = before.Split('\n').Length - 1;
+                int column = before.Length - before.LastIndexOf('\n') - 1;
                 position.Y = line;
                 position.X = column;
             }

@@ -50,7 +50,7 @@ namespace ELSAREL.LorsaTix.PLCforms
             if (RowIndex == -1)
                 return ErrCodeEnum.OK;
 
-            int OldSelStart = txtInstList.SelectionStart;
+            int OldSelStart = txtInstList.Text.Substring(0, txtInstList.SelectionStart).Replace("\r\n", "\n").Replace("\n", "\r\n").Length;    // in the text set back below: Mono's Return types a bare \n
             if (GotOldInstList) TempInstList = OldInstList;
             OldInstList = txtInstList.Lines;
             if (TempInstList == null)
@@ -199,7 +199,7 @@ namespace ELSAREL.LorsaTix.PLCforms
                     }
                 }
             }// end if added or deleted a line
-            txtInstList.Lines = OldInstList;
+            txtInstList.Text = string.Join("\r\n", OldInstList);     // as the Lines setter does on .NET; Mono's joins with \n and drops a last empty line (the Return just typed)
             txtInstList.SelectionStart = OldSelStart;
             return (ErrCodeEnum)Err;
         }
