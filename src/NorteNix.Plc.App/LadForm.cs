@@ -1770,6 +1770,8 @@ namespace ELSAREL.LorsaTix.WinForms
 
                 if (ErrMsgStruct.InitErrMsg(out er, ErrRankEnum.CommonErr, err, this.Text, 1, Cpoint.Y, -1, thisInstList)) AppHelper.LogErrorStruct(er);
 
+                txtInstList.Focus();     // Mono's TabControl takes the focus when the output pane turns to its message page
+
 
 
                 if (e.KeyCode != Keys.Left && e.KeyCode != Keys.Right && e.KeyCode != Keys.Up && e.KeyCode != Keys.Down) UpdateInstListSteps();
@@ -4380,7 +4382,6 @@ namespace ELSAREL.LorsaTix.WinForms
 
             IsFind = false;
 
-            if (e.ColumnIndex == -1 && e.RowIndex > -1) LadExp.ExpandTag(e.RowIndex);
 
 
 
@@ -4518,6 +4519,10 @@ namespace ELSAREL.LorsaTix.WinForms
         private void DG_MouseUp(object sender, MouseEventArgs e)
 
         {
+
+            DataGridView.HitTestInfo tag = DG.HitTest(e.X, e.Y);     // the fold tag of a row header: Mono raises no CellMouseClick for a header cell
+
+            if (tag.Type == DataGridViewHitTestType.RowHeader && tag.RowIndex > -1) LadExp.ExpandTag(tag.RowIndex);
 
 
 
