@@ -87,6 +87,54 @@ namespace LorsaTix.Tests
             Assert.Contains(OutPutForm.FindMsgArr, m => m.Info.Contains("Y3"));
         }
 
+        // Ctrl+C / Ctrl+V (LadForm.EditLad_Inst -> Ladder.CopyMultiNodes / PasteMultiNodes through the clipboard): the
+        // copied contact lands at the cursor, and a second paste of the same copy still has it
+        [Fact]
+        public void CopiedContactPastesTwice()
+        {
+            PLC plc = Station.New();
+            Assert.True(Station.Type(plc, "LD X0", "OUT Y0", "LD X1", "OUT Y1"));
+            Ladder lad = plc.XCLad;
+            LadForm frm = plc.thisLadFrm;
+
+            frm.DG.CurrentCell = frm.DG[0, 0];
+            frm.EditLad_Inst(EditOptEnum.Copy);
+            frm.DG.CurrentCell = frm.DG[2, 1];
+            frm.EditLad_Inst(EditOptEnum.Paste);
+            frm.DG.CurrentCell = frm.DG[3, 1];
+            frm.EditLad_Inst(EditOptEnum.Paste);
+
+            Assert.Equal("X0", lad.LadNodes[1, 2].GetStrOperand(0));
+            Assert.Equal("X0", lad.LadNodes[1, 3].GetStrOperand(0));
+        }
+
+        // Ctrl+Space (LadForm.InsertOneNode) on a converted rung, whose coil sits at the right rail behind a line
+        [Fact]
+        public void InsertCellShiftsAContactOfACompleteRung()
+        {
+            PLC plc = Station.New();
+            Assert.True(Station.Type(plc, "LD X0", "AND X1", "OUT Y0"));
+            Ladder lad = plc.XCLad;
+
+            plc.thisLadFrm.DG.CurrentCell = plc.thisLadFrm.DG[1, 0];
+            plc.thisLadFrm.InsertOneNode();
+
+            Assert.Equal(NodeTypeEnum.ND_LIN, lad.LadNodes[0, 1].NodeType);
+            Assert.Equal("X1", lad.LadNodes[0, 2].GetStrOperand(0));
+            Assert.Equal("Y0", lad.LadNodes[0, lad.ColCount - 1].GetStrOperand(0));
+        }
+
+        // After list -> ladder each rung's row header shows its first step, the last rung's too
+        [Fact]
+        public void LastRungGetsItsStepNumber()
+        {
+            PLC plc = Station.New();
+            Assert.True(Station.Type(plc, "LD X0", "ANI X1", "OUT Y0", "LD X2", "OUT Y1"));
+
+            Assert.Equal("0", plc.thisLadFrm.DG.Rows[0].HeaderCell.Value);
+            Assert.Equal("3", plc.thisLadFrm.DG.Rows[1].HeaderCell.Value);
+        }
+
         internal static string[,] Cells(Ladder lad, int rows = -1)
         {
             string[,] c = new string[rows < 0 ? lad.RowCount : rows, lad.ColCount];
