@@ -994,7 +994,7 @@ namespace ELSAREL.LorsaTix.WinForms
 
                 Rectangle r = mRect;
 
-                r.X = DG.GetCellDisplayRectangle(0, DG.FirstDisplayedCell.RowIndex, false).X;
+                r.X = DG.GetCellDisplayRectangle(0, DG.FirstDisplayedScrollingRowIndex, false).X;
 
                 Draw.DrawFunc(mRowIndex, 0, r);
 
@@ -1769,6 +1769,8 @@ namespace ELSAREL.LorsaTix.WinForms
 
 
                 if (ErrMsgStruct.InitErrMsg(out er, ErrRankEnum.CommonErr, err, this.Text, 1, Cpoint.Y, -1, thisInstList)) AppHelper.LogErrorStruct(er);
+
+                txtInstList.Focus();     // Mono's TabControl takes the focus when the output pane turns to its message page
 
 
 
@@ -2908,6 +2910,10 @@ namespace ELSAREL.LorsaTix.WinForms
 
             DG.Refresh();
 
+            ReUndo.NewChange();
+
+            PLCProject.SetNeedSave_Backup(PrjChangeEnum.ProgramEdit, true);
+
 
 
         }
@@ -3214,7 +3220,9 @@ namespace ELSAREL.LorsaTix.WinForms
 
 
 
-                                DG.InvalidateCell(j, i);
+                                int c = j, r = i;     // invalidated on the UI thread: under Mono a control touched from this thread can kill the process
+
+                                DG.BeginInvoke((MethodInvoker)(() => DG.InvalidateCell(c, r)));
 
 
 
@@ -4374,7 +4382,6 @@ namespace ELSAREL.LorsaTix.WinForms
 
             IsFind = false;
 
-            if (e.ColumnIndex == -1 && e.RowIndex > -1) LadExp.ExpandTag(e.RowIndex);
 
 
 
@@ -4513,6 +4520,10 @@ namespace ELSAREL.LorsaTix.WinForms
 
         {
 
+            DataGridView.HitTestInfo tag = DG.HitTest(e.X, e.Y);     // the fold tag of a row header: Mono raises no CellMouseClick for a header cell
+
+            if (tag.Type == DataGridViewHitTestType.RowHeader && tag.RowIndex > -1) LadExp.ExpandTag(tag.RowIndex);
+
 
 
             if (ELSAREL.LorsaTix.NewFolder2.CFunCaseForm.CurrCFun >0)
@@ -4550,6 +4561,10 @@ namespace ELSAREL.LorsaTix.WinForms
                 isLineDrawing = false;
 
                 DG.ClearSelection();
+
+                ReUndo.NewChange();
+
+                PLCProject.SetNeedSave_Backup(PrjChangeEnum.ProgramEdit, true);
 
             }
 
@@ -4772,6 +4787,16 @@ namespace ELSAREL.LorsaTix.WinForms
         private void DG_MouseMove(object sender, MouseEventArgs e)
 
         {
+
+            if (isLineDrawing && e.Button == MouseButtons.Left)     // Mono's DataGridView extends the selection but leaves CurrentCell, which DG_SelectionChanged follows
+
+            {
+
+                DataGridView.HitTestInfo hit = DG.HitTest(e.X, e.Y);
+
+                if (hit.RowIndex > -1 && hit.ColumnIndex > -1 && DG.CurrentCell != DG[hit.ColumnIndex, hit.RowIndex]) DG.CurrentCell = DG[hit.ColumnIndex, hit.RowIndex];
+
+            }
 
         }
 
