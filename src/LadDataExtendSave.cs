@@ -149,7 +149,7 @@ namespace ELSAREL.LorsaTix.PLCforms
             for (int i = 0; i < value.OperandExpandList.Count; i++)
             {
                 LadNode ThisEditInst;
-                if ((value.Operator == ActivationGuard.GetProtectedString(5398) || value.Operator == ActivationGuard.GetProtectedString(5408)) && i > 1)
+                if ((value.Operator == ActivationGuard.GetProtectedString(5350) || value.Operator == ActivationGuard.GetProtectedString(5360)) && i > 1)
                 {
                     ThisEditInst = value.GetLadNode();
                     if (ThisEditInst.OperandCode[3].Code.RegType == InternalRegTypeEnum.Y
@@ -188,7 +188,7 @@ namespace ELSAREL.LorsaTix.PLCforms
                     RegAddr = value.GetLadNode().GetOperandRegAddr(OwnerLadder.thisPLC, value.OperandExpandList[i].OperandNo, out IsCoil); //对应运算数的寄存器地址
                 }
 
-                if (RegAddr != -1)
+                if (RegAddr != -1 && (IsCoil ? value.OperandExpandList[i].CnfRegBVal : (Array)value.OperandExpandList[i].CnfRegVal) != null)
                 {
                     if (IsCoil)
                         RetCode = OwnerLadder.thisPLC.Comms.WritePLCCoil(RegAddr, value.OperandExpandList[i].CnfRegBVal.Length, value.OperandExpandList[i].CnfRegBVal);
@@ -216,7 +216,7 @@ namespace ELSAREL.LorsaTix.PLCforms
             {
                 TmpOpd = value.OperandExpandList[i];   //取得扩展数据
                 LadNode ThisEditInst;
-                if ((value.Operator == ActivationGuard.GetProtectedString(5398) || value.Operator == ActivationGuard.GetProtectedString(5408)) && i > 1)
+                if ((value.Operator == ActivationGuard.GetProtectedString(5350) || value.Operator == ActivationGuard.GetProtectedString(5360)) && i > 1)
                 {
                     ThisEditInst = value.GetLadNode();
                     if (ThisEditInst.OperandCode[3].Code.RegType == InternalRegTypeEnum.Y
@@ -254,7 +254,7 @@ namespace ELSAREL.LorsaTix.PLCforms
                 {
                     RegAddr = value.GetLadNode().GetOperandRegAddr(OwnerLadder.thisPLC, value.OperandExpandList[i].OperandNo, out IsCoil); //对应运算数的寄存器地址
                 }
-                if (RegAddr != -1)
+                if (RegAddr != -1 && (IsCoil ? TmpOpd.CnfRegBVal : (Array)TmpOpd.CnfRegVal) != null)
                 {
                     if (IsCoil)
                         RetCode = OwnerLadder.thisPLC.Comms.ReadPLCCoil(RegAddr, TmpOpd.CnfRegBVal.Length, out TmpOpd.CnfRegBVal);
