@@ -128,6 +128,7 @@ namespace ELSAREL.LorsaTix.WinForms
                 string instrutionStr = this.InstExData.GetLadNode().GetStrInstList();
                 thisLad.thisPLC.thisLadFrm.EditOneInst(instrutionStr);
 
+                DialogResult = DialogResult.OK;
                 this.DialogResultSet(this.IsSaveErr);
             }
             else
@@ -137,6 +138,7 @@ namespace ELSAREL.LorsaTix.WinForms
         private void BtnCancel_Click(object sender, EventArgs e)
         {
             this.IsSaveErr = false;
+            DialogResult = DialogResult.Cancel;
             DialogResultSet(this.IsSaveErr);
         }
 
@@ -444,7 +446,6 @@ namespace ELSAREL.LorsaTix.WinForms
             // 
             // btnCancel
             // 
-            this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             resources.ApplyResources(this.btnCancel, ActivationGuard.GetProtectedString(104));
             this.btnCancel.Name = ActivationGuard.GetProtectedString(104);
             this.btnCancel.UseVisualStyleBackColor = true;
@@ -452,7 +453,6 @@ namespace ELSAREL.LorsaTix.WinForms
             // 
             // btnOK
             // 
-            this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             resources.ApplyResources(this.btnOK, ActivationGuard.GetProtectedString(126));
             this.btnOK.Name = ActivationGuard.GetProtectedString(126);
             this.btnOK.UseVisualStyleBackColor = true;
