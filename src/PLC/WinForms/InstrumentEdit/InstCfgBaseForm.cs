@@ -275,6 +275,12 @@ namespace ELSAREL.LorsaTix.WinForms
 
             this.btnRead.Top = this.btnCancel.Top;
             this.btnRead.Left = this.btnWrite.Left - this.btnRead.Width - 10;
+
+            if (this.btnRead.Left < 8)  // 窄窗体：四个按钮缩窄，读取按钮留在窗体内
+            {
+                this.btnCancel.Width = this.btnOK.Width = this.btnWrite.Width = this.btnRead.Width = (this.Width - 58) / 4;
+                AdjustFormPosition();
+            }
         }
 
         private void EnableButton(bool IsEnable)
