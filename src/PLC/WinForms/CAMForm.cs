@@ -28,7 +28,7 @@ namespace ELSAREL.LorsaTix.WinForms
             {
                 instance = new CAMForm();
             }
-            instance.InitForm(mLad[mRowIndex, mColIndex].GetStrInstList(), "CAM D0 D100 D700", mLad, mRowIndex, mColIndex, true);
+            instance.InitForm(mLad[mRowIndex, mColIndex].Operator == "CAM" ? mLad[mRowIndex, mColIndex].GetStrInstList() : "CAM", "CAM D0 D100 D700", mLad, mRowIndex, mColIndex, true);
             return instance;
         }
 
