@@ -98,7 +98,6 @@ namespace LadderInstructions
                     ELSAREL.LorsaTix.WinForms.PLSRConfigForm.GetInstance(ELSAREL.LorsaTix.WinForms.PLSRConfigForm.ConfigPLSREnum.PWM, inst, lad, row, col).ShowDialog();
                     break;
                 case "HSCS":
-                case "DHSCS":
                     ELSAREL.LorsaTix.WinForms.HighSpeedCount24Form.GetInstance(inst, lad, row, col).ShowDialog();
                     break;
                 case "PLSRD":
@@ -169,7 +168,6 @@ namespace LadderInstructions
                 case "PWMS":
                     break;
                 case "HSCS":
-                case "DHSCS":
                     break;
                 case "PLSRD":
                 case "PLSRDS":
