@@ -660,7 +660,7 @@ namespace ELSAREL.LorsaTix.Communication
             }
             if (thisPLC.GcodeList.GList.Count > 0)
             {
-                int resulttest = GetFrontLength(false);
+                int resulttest = GetFrontLength(!thisPLC.DownUpConf.DownloadProFile);   // 未下载工程文件时不计其长度
                 this.thisPLC.GcodeList.Compile_Link_GCode(resulttest);
             }
             else
