@@ -138,6 +138,30 @@ namespace LorsaTix.Tests
             Assert.Equal("OUT,Y0", lad.LadNodes[0, lad.ColCount - 1].GetStrInstList());
         }
 
+        // The Write button of an instruction dialog (InstCfgBaseForm.btnWrite_Click → DataExtend.WriteToPLC): the data
+        // zone laid out for the node reaches its registers; ZRN's parameters go to SD342.., PLSY's output Y (a zone
+        // entry without coil values) is passed over.
+        [Fact]
+        public void DialogDataZoneWriteReachesItsRegisters()
+        {
+            plc.DllIniFile();
+            var zrn = new InstConfigData("ZRN D100 D101 X2 Y3");
+            zrn.OperandExpandList[0].CnfRegVal[0] = 700;
+            zrn.OperandExpandList[2].CnfRegVal[1] = 9000;
+            var plsy = new InstConfigData("PLSY K1000 D10 Y0");
+            plsy.OperandExpandList[1].CnfRegVal[0] = 500;
+            Assert.Equal(ErrCodeEnum.OK, plc.XCLad.DataExtend.WriteToPLC(zrn));
+            Assert.Equal(ErrCodeEnum.OK, plc.XCLad.DataExtend.WriteToPLC(plsy));
+
+            short[] d;
+            Assert.Equal(ErrCodeEnum.OK, plc.Comms.ReadPLCReg(100, 1, out d));
+            Assert.Equal(700, d[0]);
+            Assert.Equal(ErrCodeEnum.OK, plc.Comms.ReadPLCReg(16384 + 342, 2, out d));
+            Assert.Equal(9000, d[1]);
+            Assert.Equal(ErrCodeEnum.OK, plc.Comms.ReadPLCReg(10, 1, out d));
+            Assert.Equal(500, d[0]);
+        }
+
         // CheckPLC with the type check (download): a project made for another model is refused.
         [Fact]
         public void CheckPLCRefusesOtherModel()
