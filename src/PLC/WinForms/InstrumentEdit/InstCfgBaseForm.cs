@@ -128,6 +128,7 @@ namespace ELSAREL.LorsaTix.WinForms
                 string instrutionStr = this.InstExData.GetLadNode().GetStrInstList();
                 thisLad.thisPLC.thisLadFrm.EditOneInst(instrutionStr);
 
+                DialogResult = DialogResult.OK;
                 this.DialogResultSet(this.IsSaveErr);
             }
             else
@@ -137,6 +138,7 @@ namespace ELSAREL.LorsaTix.WinForms
         private void BtnCancel_Click(object sender, EventArgs e)
         {
             this.IsSaveErr = false;
+            DialogResult = DialogResult.Cancel;
             DialogResultSet(this.IsSaveErr);
         }
 
@@ -273,6 +275,12 @@ namespace ELSAREL.LorsaTix.WinForms
 
             this.btnRead.Top = this.btnCancel.Top;
             this.btnRead.Left = this.btnWrite.Left - this.btnRead.Width - 10;
+
+            if (this.btnRead.Left < 8)  // 窄窗体：四个按钮缩窄，读取按钮留在窗体内
+            {
+                this.btnCancel.Width = this.btnOK.Width = this.btnWrite.Width = this.btnRead.Width = (this.Width - 58) / 4;
+                AdjustFormPosition();
+            }
         }
 
         private void EnableButton(bool IsEnable)
@@ -444,7 +452,6 @@ namespace ELSAREL.LorsaTix.WinForms
             // 
             // btnCancel
             // 
-            this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             resources.ApplyResources(this.btnCancel, ActivationGuard.GetProtectedString(104));
             this.btnCancel.Name = ActivationGuard.GetProtectedString(104);
             this.btnCancel.UseVisualStyleBackColor = true;
@@ -452,7 +459,6 @@ namespace ELSAREL.LorsaTix.WinForms
             // 
             // btnOK
             // 
-            this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             resources.ApplyResources(this.btnOK, ActivationGuard.GetProtectedString(126));
             this.btnOK.Name = ActivationGuard.GetProtectedString(126);
             this.btnOK.UseVisualStyleBackColor = true;
