@@ -1,5 +1,6 @@
 /* Stand-in for the PLC device that LorsaTix talks to (src/PLC/PLC/Communication/Modbus.cs is the client side).
-   Serves Modbus TCP (MBAP) on 127.0.0.1:<port> and Modbus RTU on a pseudo-terminal it creates and prints, with the
+   Serves Modbus TCP (MBAP) on 127.0.0.1:<port> and Modbus RTU on a pseudo-terminal it creates and prints (and, with
+   --hid, in the USB-HID reports of stubs/native/hid.c on a second one), with the
    function codes written at the top of the Modbus class: 01/02/03/04/05/06/0F/10, file records 14/15, and the
    chosen codes 41 erase, 42 system-and-check, 43 PLC init, 44 flash validate, 45/46 module read/write, 47/48 wifi.
    It keeps in memory: 65536 coils and 65536 registers; the identity block at 0x4001 (model name, model and series
@@ -8,7 +9,7 @@
    record length at 0x4407; the stored files (file 1 answers with the length of file 3 in its first 4 bytes);
    the module slots (types at 0x40C8, 82-byte records).
    Usage: plcsim [--tcp PORT] [--model NAME] [--fw N] [--catalog FILE] [--model-no N] [--serial-no N]
-                 [--station N] [--reclen N] [--module SLOT:TYPE]... [--link PATH] [--run] */
+                 [--station N] [--reclen N] [--module SLOT:TYPE]... [--link PATH] [--hid PATH] [--run] */
 #define _GNU_SOURCE
 #include <stdio.h>
 #include <stdlib.h>
@@ -263,11 +264,9 @@ static int rtuLen(const uint8_t *b, int n)
     }
 }
 
-static void serveRtu(int fd, uint8_t *buf, int *have)
+/* Answers the complete RTU requests in buf (*have bytes), each reply sent with out */
+static void rtuFrames(int fd, uint8_t *buf, int *have, ssize_t (*out)(int, const void *, size_t))
 {
-    int n = read(fd, buf + *have, 1024 - *have);
-    if (n <= 0) return;
-    *have += n;
     for (;;) {
         int l = rtuLen(buf, *have);
         if (l == 0 || l > *have) return;
@@ -282,11 +281,67 @@ static void serveRtu(int fd, uint8_t *buf, int *have)
             int rl = handle(buf + 1, l - 3, r + 1) + 1;
             c = crc16(r, rl);
             r[rl] = c & 0xFF; r[rl + 1] = c >> 8;
-            if (write(fd, r, rl + 2) < 0) perror("plcsim: pty write");
+            if (out(fd, r, rl + 2) < 0) perror("plcsim: pty write");
         }
         memmove(buf, buf + l, *have - l);
         *have -= l;
     }
+}
+
+static void serveRtu(int fd, uint8_t *buf, int *have)
+{
+    int n = read(fd, buf + *have, 1024 - *have);
+    if (n <= 0) return;
+    *have += n;
+    rtuFrames(fd, buf, have, write);
+}
+
+/* The USB-HID link (--hid): the device end of stubs/native/hid.c. Reports of HIDREP bytes both ways, [0] the report
+   id 0, [1] the number of data bytes, then the data: the bytes of RTU frames, a frame cut into as many reports as it
+   needs, as USBHID (src/PLC/PLC/Communication/USB/USBHID.cs) writes and reads them. */
+#define HIDREP 65
+
+static ssize_t hidWrite(int fd, const void *d, size_t n)
+{
+    for (size_t off = 0; off < n;) {
+        uint8_t rep[HIDREP] = { 0 };
+        size_t k = n - off < HIDREP - 2 ? n - off : HIDREP - 2;
+        rep[1] = k;
+        memcpy(rep + 2, (const uint8_t *)d + off, k);
+        if (write(fd, rep, HIDREP) < 0) return -1;
+        off += k;
+    }
+    return n;
+}
+
+static void serveHid(int fd, uint8_t *buf, int *have)
+{
+    static uint8_t rep[HIDREP];
+    static int got;
+    int n = read(fd, rep + got, HIDREP - got);
+    if (n <= 0 || (got += n) < HIDREP) return;
+    got = 0;
+    int k = rep[1] < HIDREP - 2 ? rep[1] : HIDREP - 2;
+    if (k > 1024 - *have) k = 1024 - *have;
+    memcpy(buf + *have, rep + 2, k);
+    *have += k;
+    rtuFrames(fd, buf, have, hidWrite);
+}
+
+/* The device node of the HID link: a raw pseudo-terminal whose slave is linked at path; returns the master */
+static int hidPty(const char *path)
+{
+    int pty = posix_openpt(O_RDWR | O_NOCTTY);
+    if (pty < 0 || grantpt(pty) || unlockpt(pty)) { perror("plcsim: hid pty"); exit(1); }
+    int keep = open(ptsname(pty), O_RDWR | O_NOCTTY);  /* held open so the master never sees a hang-up */
+    struct termios tio;
+    tcgetattr(keep, &tio);
+    cfmakeraw(&tio);
+    tcsetattr(keep, TCSANOW, &tio);
+    unlink(path);
+    if (symlink(ptsname(pty), path)) perror("plcsim: hid link");
+    printf("plcsim: USB-HID %s = %s\n", ptsname(pty), path);
+    return pty;
 }
 
 static int serveTcp(int fd, uint8_t *buf, int *have)
@@ -354,7 +409,7 @@ static int catalog(const char *path, const char *model, int *modNo, int *srlNo, 
 int main(int argc, char **argv)
 {
     int port = 2020, fw = -1, modNo = -1, srlNo = -1, recLen = 128, sysMax = 1;
-    const char *model = "HX3U-32MT", *cat = NULL, *link = NULL;
+    const char *model = "HX3U-32MT", *cat = NULL, *link = NULL, *hid = NULL;
     int run = 0;
     signal(SIGPIPE, SIG_IGN);
     for (int i = 1; i < argc; i++) {
@@ -368,6 +423,7 @@ int main(int argc, char **argv)
         else if (!strcmp(a, "--station")) station = atoi(v), i++;
         else if (!strcmp(a, "--reclen")) recLen = atoi(v), i++;
         else if (!strcmp(a, "--link")) link = v, i++;
+        else if (!strcmp(a, "--hid")) hid = v, i++;
         else if (!strcmp(a, "--run")) run = 1;
         else if (!strcmp(a, "--module")) {
             int s, t;
@@ -418,28 +474,31 @@ int main(int argc, char **argv)
     printf("plcsim: %s (model %d, series %d, firmware %d), station %d, %s\n", model, modNo, srlNo, fw, station, run ? "run" : "stop");
     printf("plcsim: TCP 127.0.0.1:%d\n", port);
     printf("plcsim: RTU %s%s%s\n", slave, link ? " = " : "", link ? link : "");
+    int hidFd = hid ? hidPty(hid) : -1;
     fflush(stdout);
 
-    struct pollfd pf[2 + MAXCLI];
-    uint8_t buf[2 + MAXCLI][1024];
-    int have[2 + MAXCLI] = { 0 }, nc = 0;
+    struct pollfd pf[3 + MAXCLI];
+    uint8_t buf[3 + MAXCLI][1024];
+    int have[3 + MAXCLI] = { 0 }, nc = 0;
     pf[0].fd = ls; pf[0].events = POLLIN;
     pf[1].fd = pty; pf[1].events = POLLIN;
+    pf[2].fd = hidFd; pf[2].events = POLLIN;
     for (;;) {
-        if (poll(pf, 2 + nc, -1) < 0) { if (errno == EINTR) continue; break; }
+        if (poll(pf, 3 + nc, -1) < 0) { if (errno == EINTR) continue; break; }
         if (pf[0].revents & POLLIN) {
             int c = accept(ls, NULL, NULL);
-            if (c >= 0 && nc < MAXCLI) { pf[2 + nc].fd = c; pf[2 + nc].events = POLLIN; have[2 + nc] = 0; nc++; }
+            if (c >= 0 && nc < MAXCLI) { pf[3 + nc].fd = c; pf[3 + nc].events = POLLIN; have[3 + nc] = 0; nc++; }
             else if (c >= 0) close(c);
         }
         if (pf[1].revents & POLLIN) serveRtu(pty, buf[1], &have[1]);
-        for (int i = 2; i < 2 + nc; i++) {
+        if (pf[2].revents & POLLIN) serveHid(hidFd, buf[2], &have[2]);
+        for (int i = 3; i < 3 + nc; i++) {
             if (pf[i].revents & (POLLIN | POLLHUP | POLLERR)) {
                 if (serveTcp(pf[i].fd, buf[i], &have[i]) < 0) {
                     close(pf[i].fd);
-                    pf[i] = pf[1 + nc];
-                    have[i] = have[1 + nc];
-                    memcpy(buf[i], buf[1 + nc], have[i]);
+                    pf[i] = pf[2 + nc];
+                    have[i] = have[2 + nc];
+                    memcpy(buf[i], buf[2 + nc], have[i]);
                     nc--; i--;
                 }
             }
