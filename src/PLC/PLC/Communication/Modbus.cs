@@ -131,7 +131,8 @@ namespace ELSAREL.LorsaTix.Communication
                 }
                 else if (LocalCommMode == CommModeEnum.USB)
                 {
-                    ok = USBHID._USBHID.SendReceiveData(frame, ref buf);
+                    lock (LockObject)                                                           //状态与监视线程共用一个 HID 流
+                        ok = USBHID._USBHID.SendReceiveData(frame, ref buf);
                     if (!ok) err = ErrCodeEnum.USB_Timeout;
                 }
                 else
