@@ -126,7 +126,7 @@ namespace PlcFirmwareUpdate
 				}
 			}
 
-			string url = AppHelper.GetMqttUser() + "telterex.app/yw=0x001";
+			string url = AppHelper.GetMqttUser() + "/telterex.app/yw=0x001";
 
 			Dictionary<string, string> parameters = new Dictionary<string, string>();
 
@@ -159,7 +159,7 @@ namespace PlcFirmwareUpdate
 
 		public static bool LoginToServer()
 		{
-			string url = AppHelper.GetMqttUser() + "telterex.app/yw=0x002";
+			string url = AppHelper.GetMqttUser() + "/telterex.app/yw=0x002";
 
 		    Dictionary<string, string> parameters = new Dictionary<string, string>();
 		    string deviceName = "EX-E506";
