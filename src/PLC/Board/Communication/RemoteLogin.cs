@@ -135,6 +135,7 @@ namespace ELSAREL.LorsaTix
             }
             StreamReader streamReader2 = new StreamReader(httpWebResponse.GetResponseStream(), Encoding.UTF8);
             text3 = streamReader2.ReadToEnd();
+            streamReader2.Close();
             return text3;
         }
 
