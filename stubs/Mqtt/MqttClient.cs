@@ -108,11 +108,11 @@ namespace MqttLite
         }
 
         /// <summary>
-        /// PUBLISH at QoS 0; false when not connected or the write fails
+        /// PUBLISH at QoS 0; false when not connected, the topic is empty (a broker drops the link for it) or the write fails
         /// </summary>
         public bool Publish(string topic, byte[] payload)
         {
-            if (!socketOpen)
+            if (!socketOpen || topic.Length == 0)
                 return false;
             MemoryStream body = new MemoryStream();
             WriteString(body, topic);
