@@ -116,9 +116,8 @@ def crc16(b):
 
 class Mqtt:
     """MQTT 3.1.1 client (QoS 0) of the cloud PLCs and assistance devices."""
-    def __init__(self, host, port):
+    def __init__(self, host, port, client_id=b'lorsatix-cloud-stand-in'):
         self.s = socket.create_connection((host, port))
-        client_id = b'lorsatix-cloud-stand-in'
         self.packet(0x10, b'\x00\x04MQTT\x04\x02\x00\x00' + struct.pack('>H', len(client_id)) + client_id)
         self.read()
         self.wlock = threading.Lock()
