@@ -1,10 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using App.Logging;
+using ELSAREL.LorsaTix;
 using ELSAREL.LorsaTix.Communication;
 using PlcFirmwareUpdate;
 using Xunit;
@@ -16,14 +18,14 @@ namespace LorsaTix.Tests
     public class CloudReplyTests : IDisposable
     {
         readonly HttpListener server = new HttpListener();
-        readonly string oldStation;
+        readonly string oldStation, url;
         string body, reply;
 
         public CloudReplyTests()
         {
             var free = new TcpListener(IPAddress.Loopback, 0);
             free.Start();
-            string url = "http://127.0.0.1:" + ((IPEndPoint)free.LocalEndpoint).Port + "/";
+            url = "http://127.0.0.1:" + ((IPEndPoint)free.LocalEndpoint).Port + "/";
             free.Stop();
             server.Prefixes.Add(url);
             server.Start();
@@ -35,6 +37,7 @@ namespace LorsaTix.Tests
                     try { c = server.GetContext(); } catch { return; }
                     using (var r = new StreamReader(c.Request.InputStream)) body = c.Request.Url.AbsolutePath + "?" + r.ReadToEnd();
                     byte[] b = Encoding.UTF8.GetBytes(reply);
+                    c.Response.ContentLength64 = b.Length;
                     c.Response.OutputStream.Write(b, 0, b.Length);
                     c.Response.Close();
                 }
@@ -47,6 +50,16 @@ namespace LorsaTix.Tests
         {
             AppHelper.ServerIni.WriteValue("Common", "wifi_Station", oldStation);
             server.Close();
+        }
+
+        // A login posts its requests one after another (login, device list, a file search per category); each
+        // gets its reply only when the one before has freed its connection.
+        [Fact]
+        public void RequestsOneAfterAnotherEachGetTheirReply()
+        {
+            reply = "{\"code\":1,\"msg\":\"ok\",\"data\":[]}";
+            for (int i = 0; i < 3; i++)
+                Assert.Equal(reply, RemoteLogin.POST(url + "api/file/search", new Dictionary<string, string> { { "token", "T0K" } }));
         }
 
         // The update check asks for the files of a name with the session's token and reads their list.
