@@ -5,11 +5,12 @@ RemoteFileSync2, FirmwareUpdater, RemotePLCinfo, ModifyNickName, MqttClientHub a
 - Starts Debian's mosquitto on 127.0.0.1:8883 (plain MQTT 3.1.1, mosquitto.conf beside this file).
 - HTTP on 127.0.0.1 (port 80 by default): form-urlencoded POSTs answered {code, msg, data}, code 1 = success, from
   cloud.json: /api/login, /api/device/list, /api/data/query, /api/device/nickname, /api/file/search, /api/inst/report,
-  /telterex.app/yw=0x002 (device login), /telterex.app/yw=0x001 (update list), and GET /files/<name> (files/).
+  /telterex.app/yw=0x002 (device login), /telterex.app/yw=0x001 (update list), and GET /files/<name> (files/; the
+  lists give each file's full URL).
 - The cloud PLCs and remote-assistance devices on MQTT: subscribed to each online serial number and assistance number,
   they take {"type","token","from","cmd","data"} from a logged-in token; cmd 0x0000 carries a Modbus RTU frame, relayed
   to plcsim over Modbus TCP, its reply (RTU, with CRC) published to the "from" topic; 0x0003/0x0004 (assistance
-  requests) and 0x0001 are acknowledged there; 0x4444 (disconnect) ends the assistance.
+  requests) and 0x0001 are acknowledged there; 0x4444 (the program disconnecting) needs no answer.
 Usage: python3 stubs/Cloud/cloud.py [--port 80] [--plcsim 127.0.0.1:2020]
 """
 import base64, datetime, json, os, secrets, signal, socket, struct, subprocess, sys, threading
@@ -34,13 +35,13 @@ def plcs_of(user):
     return [p for p in DATA['plcs'] if p['owner'] == user]
 
 
-def file_info(entry):
+def file_info(entry, host):
     size = os.path.getsize(os.path.join(HERE, 'files', entry['file']))
     return {'id': entry['file'], 'name': entry['name'], 'type': entry.get('type', ''), 'size': str(size),
-            'path': '/files/' + entry['file']}
+            'path': 'http://%s/files/%s' % (host, entry['file'])}
 
 
-def api(path, f):
+def api(path, f, host):
     user = tokens.get(f.get('token'))
     if path == '/api/login':
         u = next((u for u in DATA['users'] if u['user'] == f.get('user')), None)
@@ -58,9 +59,9 @@ def api(path, f):
     if user is None:
         return reply(0, 'not logged in')
     if path == '/telterex.app/yw=0x001':
-        return reply(1, 'ok', [file_info(e) for e in DATA['updates'].get(f.get('p2'), [])])
+        return reply(1, 'ok', [file_info(e, host) for e in DATA['updates'].get(f.get('p2'), [])])
     if path == '/api/file/search':
-        return reply(1, 'ok', [file_info(e) for e in DATA['files'].get(f.get('keyword'), [])])
+        return reply(1, 'ok', [file_info(e, host) for e in DATA['files'].get(f.get('keyword'), [])])
     plc = next((p for p in plcs_of(user) if p['sn'] == f.get('sn', f.get('psn'))), None)
     if path == '/api/device/list':
         return reply(1, 'ok', [{k: p[k] for k in ('sn', 'rule', 'network', 'nickname', 'status')} for p in plcs_of(user)])
@@ -92,7 +93,7 @@ class Http(BaseHTTPRequestHandler):
     def do_POST(self):
         body = self.rfile.read(int(self.headers.get('Content-Length', 0))).decode('utf-8')
         with lock:
-            r = api(self.path, dict(parse_qsl(body, keep_blank_values=True)))
+            r = api(self.path, dict(parse_qsl(body, keep_blank_values=True)), self.headers['Host'])
         if r is None:
             return self.send(404, b'not found', 'text/plain')
         self.send(200, json.dumps(r, ensure_ascii=False).encode('utf-8'), 'application/json; charset=utf-8')
