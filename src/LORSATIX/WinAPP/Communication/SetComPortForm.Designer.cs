@@ -162,7 +162,6 @@ namespace ELSAREL.LorsaTix.WinForms
             // btnNo
             // 
             resources.ApplyResources(this.btnNo, "btnNo");
-            this.btnNo.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnNo.Name = "btnNo";
             this.btnNo.UseVisualStyleBackColor = true;
             this.btnNo.Click += new System.EventHandler(this.RC2_RadioButton_Exit_Click);

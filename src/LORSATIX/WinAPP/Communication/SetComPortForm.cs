@@ -85,6 +85,7 @@ namespace ELSAREL.LorsaTix.WinForms
             PLCProject.Config.PortName = SerialPortHelper.GetPortName();
             PLCProject.Config.BaudRate = SerialPortHelper.GetBaudRate();
             PLCProject.Config.Parity = SerialPortHelper.GetParity();
+            DialogResult = DialogResult.OK;
         }
 
         /// <summary>关闭后做善后（关闭线程和恢复一些状态）</summary>
