@@ -278,7 +278,7 @@ namespace ELSAREL.LorsaTix.WinForms
             {
                 case DownUploadModeEnum.DownloadCode:
                 case DownUploadModeEnum.SerectDownloadCode:
-                    Err = PLCProject.ActivePLC.Comms.DownLoad();
+                    Err = _NeedSecret ? PLCProject.ActivePLC.Comms.DownLoadFile(_NeedSecret, PLCProject.ActivePLC.Info.SaveMode) : PLCProject.ActivePLC.Comms.DownLoad();
                     if (Err != ErrCodeEnum.OK)
                     {
                         MessageBox.Show(MultiLanguage.ErrString(Err), LangProgressForm.Error, MessageBoxButtons.OK, MessageBoxIcon.Hand);
