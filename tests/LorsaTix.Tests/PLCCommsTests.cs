@@ -10,6 +10,7 @@ using ELSAREL.LorsaTix.Common;
 using ELSAREL.LorsaTix.Communication;
 using ELSAREL.LorsaTix.Communication.TCP;
 using ELSAREL.LorsaTix.PLCforms;
+using ELSAREL.LorsaTix.WinForms;
 using Xunit;
 
 namespace LorsaTix.Tests
@@ -136,6 +137,26 @@ namespace LorsaTix.Tests
             Ladder lad = PLCProject.ActivePLC.XCLad;
             Assert.Equal("LD,X0", lad.LadNodes[0, 0].GetStrInstList());
             Assert.Equal("OUT,Y0", lad.LadNodes[0, lad.ColCount - 1].GetStrInstList());
+        }
+
+        // MainForm's encrypted download (ProgressForm mode SerectDownloadCode, secret) with the project file ticked in the
+        // download options: the program goes down and runs, its source does not: an upload after it brings none back.
+        [Fact]
+        public void EncryptedDownloadKeepsSourceFromUpload()
+        {
+            ELSAREL.LorsaTix.WinForms.MainForm.GetInstance().InitBeforeLoad();
+            Assert.True(Station.Type(PLCProject.ActivePLC, "LD X0", "OUT Y0"));
+            PLCProject.ActivePLC.DownUpConf.DownloadProFile = true;
+            bool running;
+            Assert.Equal(ErrCodeEnum.OK, PLCProject.ActivePLC.CheckIsOnLine(out running));   // the button's online check
+            AppHelper.SetAutoUpdate(false);                         // no report box after the download
+            try { ProgressForm.GetInstance(DownUploadModeEnum.SerectDownloadCode, true).ShowDialog(); }
+            finally { AppHelper.SetAutoUpdate(true); }
+            Assert.Equal(ErrCodeEnum.OK, PLCProject.ActivePLC.CheckIsOnLine(out running));
+            Assert.True(running);
+
+            ELSAREL.LorsaTix.WinForms.MainForm.GetInstance().InitBeforeLoad();   // a new empty project to upload into
+            Assert.Equal(ErrCodeEnum.InternalCodeNull, PLCProject.ActivePLC.Comms.UpLoadFile());
         }
 
         // CheckPLC with the type check (download): a project made for another model is refused.
