@@ -589,7 +589,7 @@ namespace ELSAREL.LorsaTix.WinForms
                         statusLabelProgress.Text = Lang.CommMode + PLCProject.ActivePLC.CommMode.GetModeStr()
                             + Lang.Station + PLCProject.ActivePLC.CommMode.StationNum;
                     }
-                    else if (Modbus.LocalCommMode == CommModeEnum.TCP)
+                    else if (Modbus.LocalCommMode == CommModeEnum.TCP || Modbus.LocalCommMode == CommModeEnum.USB)
                     {
                         statusLabelProgress.Text = Lang.CommMode + Modbus.LocalCommMode;
                     }
@@ -614,7 +614,7 @@ namespace ELSAREL.LorsaTix.WinForms
                         statusLabelProgress.Text = Lang.CommMode + PLCProject.ActivePLC.CommMode.GetModeStr()
                             + Lang.Station + PLCProject.ActivePLC.CommMode.StationNum + "：" + Lang.RemoteConnS;
                     }
-                    else if (Modbus.LocalCommMode == CommModeEnum.TCP)
+                    else if (Modbus.LocalCommMode == CommModeEnum.TCP || Modbus.LocalCommMode == CommModeEnum.USB)
                     {
                         statusLabelProgress.Text = Lang.CommMode + Modbus.LocalCommMode;
                     }
