@@ -108,6 +108,7 @@ namespace ELSAREL.LorsaTix.Communication.TCP
             this.Name = "TCPForm";
             this.ShowIcon = false;
             this.Load += new System.EventHandler(this.TCPForm_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.TCPForm_FormClosing);
             ((System.ComponentModel.ISupportInitialize)(this.numericUpDown_Port)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
@@ -226,6 +227,12 @@ namespace ELSAREL.LorsaTix.Communication.TCP
             if(ClientSocket.IsOpening()) {           //如果已经是开启的,则只需读取一次信息
                 bool IsConnect = this.ReadMessage();
             }
+        }
+
+        private void TCPForm_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            PLCProject.ResumeMoni();
+            MainForm.GetInstance().SetGetPLCStatusTimerEnable(true);
         }
     }
 
