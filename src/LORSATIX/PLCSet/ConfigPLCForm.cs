@@ -117,7 +117,7 @@ namespace Controls
             nis.RemoteFile_j = -1;
             nis.GBlock = null;
 
-            TreeNode[] cs = new TreeNode[5]; // 创建一个5个元素的数组
+            TreeNode[] cs = new TreeNode[10]; // 创建一个10个元素的数组
 
             nis.Name = thisFormLang.ComPort;              //通讯端口
             nis.NodeType = TreeNodeEnum.Serial;
@@ -158,6 +158,46 @@ namespace Controls
             cs[4].Tag = nis;
             cs[4].ImageKey = CommImageList.GetTreeImageStr(TreeIndexEnum.tEthernet);
             cs[4].SelectedImageKey = cs[4].ImageKey;
+
+            nis.Name = thisFormLang.Psw;
+            nis.NodeType = TreeNodeEnum.Psw;
+            cs[5] = new TreeNode(nis.Name);
+            nis.TreeNode = cs[5];
+            cs[5].Tag = nis;
+            cs[5].ImageKey = CommImageList.GetTreeImageStr(TreeIndexEnum.tPLCSet);
+            cs[5].SelectedImageKey = cs[5].ImageKey;
+
+            nis.Name = thisFormLang.BD;
+            nis.NodeType = TreeNodeEnum.BD;
+            cs[6] = new TreeNode(nis.Name);
+            nis.TreeNode = cs[6];
+            cs[6].Tag = nis;
+            cs[6].ImageKey = CommImageList.GetTreeImageStr(TreeIndexEnum.tPLCSet);
+            cs[6].SelectedImageKey = cs[6].ImageKey;
+
+            nis.Name = thisFormLang.CAN;
+            nis.NodeType = TreeNodeEnum.CAN;
+            cs[7] = new TreeNode(nis.Name);
+            nis.TreeNode = cs[7];
+            cs[7].Tag = nis;
+            cs[7].ImageKey = CommImageList.GetTreeImageStr(TreeIndexEnum.tPLCSet);
+            cs[7].SelectedImageKey = cs[7].ImageKey;
+
+            nis.Name = thisFormLang.HoldMem;
+            nis.NodeType = TreeNodeEnum.HoldMem;
+            cs[8] = new TreeNode(nis.Name);
+            nis.TreeNode = cs[8];
+            cs[8].Tag = nis;
+            cs[8].ImageKey = CommImageList.GetTreeImageStr(TreeIndexEnum.tPLCSet);
+            cs[8].SelectedImageKey = cs[8].ImageKey;
+
+            nis.Name = thisFormLang.IO;
+            nis.NodeType = TreeNodeEnum.IO;
+            cs[9] = new TreeNode(nis.Name);
+            nis.TreeNode = cs[9];
+            cs[9].Tag = nis;
+            cs[9].ImageKey = CommImageList.GetTreeImageStr(TreeIndexEnum.tPLCSet);
+            cs[9].SelectedImageKey = cs[9].ImageKey;
 
 
             nis.Name = thisFormLang.PLCConfig;               //PLC配置
