@@ -35,6 +35,7 @@ namespace Controls
 			this.btnOK = new Button();
 			this.pnlAbilityIO = new Panel();
 			this.pnlIO = new Panel();
+			this.pnlRemote = new Panel();
 			this.SuspendLayout();
 			resources.ApplyResources(this.btnWrite, "btnWrite");
 			this.btnWrite.Name = "btnWrite";
@@ -73,6 +74,7 @@ namespace Controls
 			this.pnlAbilityIO.Name = "pnlAbilityIO";
 			resources.ApplyResources(this.pnlIO, "pnlIO");
 			this.pnlIO.Name = "pnlIO";
+			this.pnlRemote.Name = "pnlRemote";
 			resources.ApplyResources(this, "$this");
 			base.AutoScaleMode = AutoScaleMode.Font;
 			base.Controls.Add(this.pnlIO);
@@ -88,11 +90,13 @@ namespace Controls
 			base.Controls.Add(this.btnCancel);
 			base.Controls.Add(this.btnOK);
 			base.Controls.Add(this.pnlAbilityIO);
+			base.Controls.Add(this.pnlRemote);
 			FormBorderStyle = FormBorderStyle.FixedDialog;
 			MaximizeBox = false;
 			MinimizeBox = false;
 			Name = "PLCProps";
 			ShowInTaskbar = false;
+			StartPosition = FormStartPosition.CenterScreen;
 			base.FormClosing += this.ConfigPLCForm_FormClosing;
 			base.Load += this.ConfigPLCForm_Load;
 			ResumeLayout(false);
@@ -126,5 +130,7 @@ namespace Controls
 		private Panel pnlAbilityIO;
 
 		private Panel pnlIO;
+
+		private Panel pnlRemote;
 	}
 }

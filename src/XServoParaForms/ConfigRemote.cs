@@ -296,7 +296,7 @@ namespace ELSAREL.LorsaTix.WinForms
                 return false;
             }
 
-            Result = _plc.Comms.WritePLCReg((int)0x400A, 1, Value);
+            Result = _plc.Comms.WritePLCReg((int)0x401A, 1, Value);
 
             if (Result == ELSAREL.LorsaTix.Common.ErrCodeEnum.OK)
             {

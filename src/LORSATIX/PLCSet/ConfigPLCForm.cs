@@ -319,8 +319,18 @@ namespace Controls
                             pageInit[3] = true;
                             
                         }
+                        btnRead.Visible = false;
+                        btnWrite.Visible = false;       // 模块页面有自己的读写按钮
                         AppHelper.EmbedFormInPanel(ConfigModuleForm.GetInstance(thisPLC), pnlModule, true);   // 带自动调整尺寸功能
                         thisPanel = pnlModule;
+                    }
+                    break;
+                case ConfigPageEnum.RemoteConfig:            // 信息上报
+                    {
+                        btnRead.Visible = false;
+                        btnWrite.Visible = false;       // 页面有自己的读写按钮
+                        AppHelper.EmbedFormInPanel(ConfigRemote.GetInstance(thisPLC), pnlRemote, true);
+                        thisPanel = pnlRemote;
                     }
                     break;
                 case ConfigPageEnum.IO:            // 计数器\脉冲输出口设置
