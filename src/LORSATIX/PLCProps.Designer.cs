@@ -36,6 +36,8 @@ namespace Controls
 			this.pnlAbilityIO = new Panel();
 			this.pnlIO = new Panel();
 			this.pnlRemote = new Panel();
+			this.pnlWifi = new Panel();
+			this.pnlTCP = new Panel();
 			this.SuspendLayout();
 			resources.ApplyResources(this.btnWrite, "btnWrite");
 			this.btnWrite.Name = "btnWrite";
@@ -75,6 +77,8 @@ namespace Controls
 			resources.ApplyResources(this.pnlIO, "pnlIO");
 			this.pnlIO.Name = "pnlIO";
 			this.pnlRemote.Name = "pnlRemote";
+			this.pnlWifi.Name = "pnlWifi";
+			this.pnlTCP.Name = "pnlTCP";
 			resources.ApplyResources(this, "$this");
 			base.AutoScaleMode = AutoScaleMode.Font;
 			base.Controls.Add(this.pnlIO);
@@ -91,6 +95,8 @@ namespace Controls
 			base.Controls.Add(this.btnOK);
 			base.Controls.Add(this.pnlAbilityIO);
 			base.Controls.Add(this.pnlRemote);
+			base.Controls.Add(this.pnlWifi);
+			base.Controls.Add(this.pnlTCP);
 			FormBorderStyle = FormBorderStyle.FixedDialog;
 			MaximizeBox = false;
 			MinimizeBox = false;
@@ -132,5 +138,9 @@ namespace Controls
 		private Panel pnlIO;
 
 		private Panel pnlRemote;
+
+		private Panel pnlWifi;
+
+		private Panel pnlTCP;
 	}
 }

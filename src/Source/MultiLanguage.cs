@@ -63,6 +63,7 @@ namespace ELSAREL.LorsaTix.Common
         public static DataDrawFormStruct DataDraw;
         public static PLCSelfUpdataFormStruct PLCSelfUpdata;
         public static LangConfigTCPFormStruct LangConfigTCPForm;
+        public static LangConfigWifiFormStruct LangConfigWifiForm;
 
         private static IniClass iniReader;
         private static string nationCache;

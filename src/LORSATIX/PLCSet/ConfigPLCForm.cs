@@ -333,6 +333,18 @@ namespace Controls
                         thisPanel = pnlRemote;
                     }
                     break;
+                case ConfigPageEnum.Wifi:            // WiFi模块
+                    {
+                        AppHelper.EmbedFormInPanel(ConfigWifiForm.GetInstance(thisPLC), pnlWifi, true);
+                        thisPanel = pnlWifi;
+                    }
+                    break;
+                case ConfigPageEnum.TCP:            // 以太网
+                    {
+                        AppHelper.EmbedFormInPanel(ConfigTCPForm.GetInstance(thisPLC), pnlTCP, true);
+                        thisPanel = pnlTCP;
+                    }
+                    break;
                 case ConfigPageEnum.IO:            // 计数器\脉冲输出口设置
                     {
                         if (!pageInit[4])
@@ -615,6 +627,12 @@ namespace Controls
                 case ConfigPageEnum.IO:
                     if (!ConfigIOForm.GetInstance(thisPLC).ReadDataFromPLC()) AppHelper.ShowError(thisFormLang.ReadIOErr);
                     break;
+                case ConfigPageEnum.Wifi:
+                    ConfigWifiForm.GetInstance(thisPLC).ReadDataFromPLC();     // 页面显示结果
+                    break;
+                case ConfigPageEnum.TCP:
+                    ConfigTCPForm.GetInstance(thisPLC).ReadDataFromPLC();
+                    break;
                 default:
                     break;
             }
@@ -664,6 +682,12 @@ namespace Controls
                     break;
                 case ConfigPageEnum.IO:
                     if (!ConfigIOForm.GetInstance(thisPLC).WriteDataToPLC()) AppHelper.ShowError(thisFormLang.WriteIOErr);
+                    break;
+                case ConfigPageEnum.Wifi:
+                    ConfigWifiForm.GetInstance(thisPLC).WriteDataToPLC();      // 页面显示结果
+                    break;
+                case ConfigPageEnum.TCP:
+                    ConfigTCPForm.GetInstance(thisPLC).WriteDataToPLC();
                     break;
                 default:
                     break;
