@@ -19,9 +19,9 @@ namespace LorsaTix.Tests
     public class SerialLinkTests : IDisposable
     {
         readonly Process sim;
-        readonly string link, portName = PLCProject.Config.PortName;
-        readonly int baudRate = PLCProject.Config.BaudRate;
-        readonly System.IO.Ports.Parity parity = PLCProject.Config.Parity;
+        readonly string link, portName;
+        readonly int baudRate;
+        readonly System.IO.Ports.Parity parity;
 
         public SerialLinkTests()
         {
@@ -31,6 +31,10 @@ namespace LorsaTix.Tests
             int port = ((IPEndPoint)free.LocalEndpoint).Port;
             free.Stop();
             link = "/dev/ttyS" + port;
+            PLCProject.Config.InitConfigStruct();                       // as the program starts (Bootstrap.Main)
+            portName = PLCProject.Config.PortName;
+            baudRate = PLCProject.Config.BaudRate;
+            parity = PLCProject.Config.Parity;
             sim = Process.Start(new ProcessStartInfo(Path.Combine(dir, "plcsim"), "--tcp " + port + " --model HX3U-32MT --link " + link
                 + " --catalog \"" + Path.Combine(dir, "PLCToCpp", "usr", "PLCBlock.cpp") + "\"")
                 { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
@@ -40,7 +44,6 @@ namespace LorsaTix.Tests
 
         public void Dispose()
         {
-            ELSAREL.LorsaTix.WinForms.MainForm.GetInstance().SetGetPLCStatusTimerEnable(false);   // the poll the dialog resumed
             Modbus.LocalCommMode = CommModeEnum.TCP;
             PLCProject.Config.PortName = portName;                     // the user settings as they were
             PLCProject.Config.BaudRate = baudRate;
@@ -72,6 +75,7 @@ namespace LorsaTix.Tests
                 timer.Start();
             };
             form.ShowDialog();
+            ELSAREL.LorsaTix.WinForms.MainForm.GetInstance().SetGetPLCStatusTimerEnable(false);   // the status poll the dialog resumed
 
             Assert.Equal(link, PLCProject.Config.PortName);
             Assert.Equal(ErrCodeEnum.OK, plc.Comms.CheckPLC(false, false));
