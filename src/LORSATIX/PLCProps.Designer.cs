@@ -35,6 +35,9 @@ namespace Controls
 			this.btnOK = new Button();
 			this.pnlAbilityIO = new Panel();
 			this.pnlIO = new Panel();
+			this.pnlRemote = new Panel();
+			this.pnlWifi = new Panel();
+			this.pnlTCP = new Panel();
 			this.SuspendLayout();
 			resources.ApplyResources(this.btnWrite, "btnWrite");
 			this.btnWrite.Name = "btnWrite";
@@ -73,6 +76,9 @@ namespace Controls
 			this.pnlAbilityIO.Name = "pnlAbilityIO";
 			resources.ApplyResources(this.pnlIO, "pnlIO");
 			this.pnlIO.Name = "pnlIO";
+			this.pnlRemote.Name = "pnlRemote";
+			this.pnlWifi.Name = "pnlWifi";
+			this.pnlTCP.Name = "pnlTCP";
 			resources.ApplyResources(this, "$this");
 			base.AutoScaleMode = AutoScaleMode.Font;
 			base.Controls.Add(this.pnlIO);
@@ -88,11 +94,15 @@ namespace Controls
 			base.Controls.Add(this.btnCancel);
 			base.Controls.Add(this.btnOK);
 			base.Controls.Add(this.pnlAbilityIO);
+			base.Controls.Add(this.pnlRemote);
+			base.Controls.Add(this.pnlWifi);
+			base.Controls.Add(this.pnlTCP);
 			FormBorderStyle = FormBorderStyle.FixedDialog;
 			MaximizeBox = false;
 			MinimizeBox = false;
 			Name = "PLCProps";
 			ShowInTaskbar = false;
+			StartPosition = FormStartPosition.CenterScreen;
 			base.FormClosing += this.ConfigPLCForm_FormClosing;
 			base.Load += this.ConfigPLCForm_Load;
 			ResumeLayout(false);
@@ -126,5 +136,11 @@ namespace Controls
 		private Panel pnlAbilityIO;
 
 		private Panel pnlIO;
+
+		private Panel pnlRemote;
+
+		private Panel pnlWifi;
+
+		private Panel pnlTCP;
 	}
 }

@@ -163,6 +163,26 @@ namespace LorsaTix.Tests
             Assert.Equal(500, d[0]);
         }
 
+        // MainForm's encrypted download (ProgressForm mode SerectDownloadCode, secret) with the project file ticked in the
+        // download options: the program goes down and runs, its source does not: an upload after it brings none back.
+        [Fact]
+        public void EncryptedDownloadKeepsSourceFromUpload()
+        {
+            ELSAREL.LorsaTix.WinForms.MainForm.GetInstance().InitBeforeLoad();
+            Assert.True(Station.Type(PLCProject.ActivePLC, "LD X0", "OUT Y0"));
+            PLCProject.ActivePLC.DownUpConf.DownloadProFile = true;
+            bool running;
+            Assert.Equal(ErrCodeEnum.OK, PLCProject.ActivePLC.CheckIsOnLine(out running));   // the button's online check
+            AppHelper.SetAutoUpdate(false);                         // no report box after the download
+            try { ProgressForm.GetInstance(DownUploadModeEnum.SerectDownloadCode, true).ShowDialog(); }
+            finally { AppHelper.SetAutoUpdate(true); }
+            Assert.Equal(ErrCodeEnum.OK, PLCProject.ActivePLC.CheckIsOnLine(out running));
+            Assert.True(running);
+
+            ELSAREL.LorsaTix.WinForms.MainForm.GetInstance().InitBeforeLoad();   // a new empty project to upload into
+            Assert.Equal(ErrCodeEnum.InternalCodeNull, PLCProject.ActivePLC.Comms.UpLoadFile());
+        }
+
         // CheckPLC with the type check (download): a project made for another model is refused.
         [Fact]
         public void CheckPLCRefusesOtherModel()

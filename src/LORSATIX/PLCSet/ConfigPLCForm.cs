@@ -117,7 +117,7 @@ namespace Controls
             nis.RemoteFile_j = -1;
             nis.GBlock = null;
 
-            TreeNode[] cs = new TreeNode[5]; // 创建一个5个元素的数组
+            TreeNode[] cs = new TreeNode[10]; // 创建一个10个元素的数组
 
             nis.Name = thisFormLang.ComPort;              //通讯端口
             nis.NodeType = TreeNodeEnum.Serial;
@@ -158,6 +158,46 @@ namespace Controls
             cs[4].Tag = nis;
             cs[4].ImageKey = CommImageList.GetTreeImageStr(TreeIndexEnum.tEthernet);
             cs[4].SelectedImageKey = cs[4].ImageKey;
+
+            nis.Name = thisFormLang.Psw;
+            nis.NodeType = TreeNodeEnum.Psw;
+            cs[5] = new TreeNode(nis.Name);
+            nis.TreeNode = cs[5];
+            cs[5].Tag = nis;
+            cs[5].ImageKey = CommImageList.GetTreeImageStr(TreeIndexEnum.tPLCSet);
+            cs[5].SelectedImageKey = cs[5].ImageKey;
+
+            nis.Name = thisFormLang.BD;
+            nis.NodeType = TreeNodeEnum.BD;
+            cs[6] = new TreeNode(nis.Name);
+            nis.TreeNode = cs[6];
+            cs[6].Tag = nis;
+            cs[6].ImageKey = CommImageList.GetTreeImageStr(TreeIndexEnum.tPLCSet);
+            cs[6].SelectedImageKey = cs[6].ImageKey;
+
+            nis.Name = thisFormLang.CAN;
+            nis.NodeType = TreeNodeEnum.CAN;
+            cs[7] = new TreeNode(nis.Name);
+            nis.TreeNode = cs[7];
+            cs[7].Tag = nis;
+            cs[7].ImageKey = CommImageList.GetTreeImageStr(TreeIndexEnum.tPLCSet);
+            cs[7].SelectedImageKey = cs[7].ImageKey;
+
+            nis.Name = thisFormLang.HoldMem;
+            nis.NodeType = TreeNodeEnum.HoldMem;
+            cs[8] = new TreeNode(nis.Name);
+            nis.TreeNode = cs[8];
+            cs[8].Tag = nis;
+            cs[8].ImageKey = CommImageList.GetTreeImageStr(TreeIndexEnum.tPLCSet);
+            cs[8].SelectedImageKey = cs[8].ImageKey;
+
+            nis.Name = thisFormLang.IO;
+            nis.NodeType = TreeNodeEnum.IO;
+            cs[9] = new TreeNode(nis.Name);
+            nis.TreeNode = cs[9];
+            cs[9].Tag = nis;
+            cs[9].ImageKey = CommImageList.GetTreeImageStr(TreeIndexEnum.tPLCSet);
+            cs[9].SelectedImageKey = cs[9].ImageKey;
 
 
             nis.Name = thisFormLang.PLCConfig;               //PLC配置
@@ -279,8 +319,30 @@ namespace Controls
                             pageInit[3] = true;
                             
                         }
+                        btnRead.Visible = false;
+                        btnWrite.Visible = false;       // 模块页面有自己的读写按钮
                         AppHelper.EmbedFormInPanel(ConfigModuleForm.GetInstance(thisPLC), pnlModule, true);   // 带自动调整尺寸功能
                         thisPanel = pnlModule;
+                    }
+                    break;
+                case ConfigPageEnum.RemoteConfig:            // 信息上报
+                    {
+                        btnRead.Visible = false;
+                        btnWrite.Visible = false;       // 页面有自己的读写按钮
+                        AppHelper.EmbedFormInPanel(ConfigRemote.GetInstance(thisPLC), pnlRemote, true);
+                        thisPanel = pnlRemote;
+                    }
+                    break;
+                case ConfigPageEnum.Wifi:            // WiFi模块
+                    {
+                        AppHelper.EmbedFormInPanel(ConfigWifiForm.GetInstance(thisPLC), pnlWifi, true);
+                        thisPanel = pnlWifi;
+                    }
+                    break;
+                case ConfigPageEnum.TCP:            // 以太网
+                    {
+                        AppHelper.EmbedFormInPanel(ConfigTCPForm.GetInstance(thisPLC), pnlTCP, true);
+                        thisPanel = pnlTCP;
                     }
                     break;
                 case ConfigPageEnum.IO:            // 计数器\脉冲输出口设置
@@ -565,6 +627,12 @@ namespace Controls
                 case ConfigPageEnum.IO:
                     if (!ConfigIOForm.GetInstance(thisPLC).ReadDataFromPLC()) AppHelper.ShowError(thisFormLang.ReadIOErr);
                     break;
+                case ConfigPageEnum.Wifi:
+                    ConfigWifiForm.GetInstance(thisPLC).ReadDataFromPLC();     // 页面显示结果
+                    break;
+                case ConfigPageEnum.TCP:
+                    ConfigTCPForm.GetInstance(thisPLC).ReadDataFromPLC();
+                    break;
                 default:
                     break;
             }
@@ -614,6 +682,12 @@ namespace Controls
                     break;
                 case ConfigPageEnum.IO:
                     if (!ConfigIOForm.GetInstance(thisPLC).WriteDataToPLC()) AppHelper.ShowError(thisFormLang.WriteIOErr);
+                    break;
+                case ConfigPageEnum.Wifi:
+                    ConfigWifiForm.GetInstance(thisPLC).WriteDataToPLC();      // 页面显示结果
+                    break;
+                case ConfigPageEnum.TCP:
+                    ConfigTCPForm.GetInstance(thisPLC).WriteDataToPLC();
                     break;
                 default:
                     break;
