@@ -61,7 +61,8 @@ namespace ELSAREL.LorsaTix.WinForms
 
         void OnHelpClick(object sender, EventArgs e)
         {
-            Process.Start(ActivationGuard.GetProtectedString(48170), AppHelper.GetMqttUser() + ActivationGuard.GetProtectedString(48198));
+            try { Process.Start(ActivationGuard.GetProtectedString(48170), AppHelper.GetMqttUser() + ActivationGuard.GetProtectedString(48198)); }
+            catch (Exception ex) { AppHelper.ShowError(ex.Message); }
         }
 
         void OnCanOpenClick(object sender, EventArgs e)
