@@ -296,6 +296,7 @@ namespace SearchReplaceUi
             {
                 instance.Text = lang.InistListSearch;
             }
+            instance.tabControl.SelectedIndex = findOnly ? 0 : 1;
             instance.tabControl_Selected(null, null);
         }
 
