@@ -66,6 +66,9 @@ namespace WeifenLuo.WinFormsUI
 
         public DockState DockState { get; internal set; }
 
+        // The area it was last shown in, where Show() puts it back.
+        internal DockState VisibleState { get; set; }
+
         public bool HideOnClose { get; set; }
 
         public bool IsHidden
@@ -93,6 +96,13 @@ namespace WeifenLuo.WinFormsUI
         public void Show(DockPanel dockPanel, DockState dockState)
         {
             dockPanel.Place(this, dockState);
+        }
+
+        // Shows a hidden content again in the area it was last shown in (the document area if none).
+        public new void Show()
+        {
+            if (DockPanel != null) DockPanel.Place(this, VisibleState == DockState.Unknown ? DockState.Document : VisibleState);
+            else base.Show();
         }
 
         public new void Hide()
