@@ -66,8 +66,8 @@ namespace WeifenLuo.WinFormsUI
 
         public DockState DockState { get; internal set; }
 
-        // The area it was last shown in, where Show() puts it back.
-        internal DockState VisibleState { get; set; }
+        // The area the content was last shown in.
+        internal DockState ShownState { get; set; }
 
         public bool HideOnClose { get; set; }
 
@@ -98,10 +98,10 @@ namespace WeifenLuo.WinFormsUI
             dockPanel.Place(this, dockState);
         }
 
-        // Shows a hidden content again in the area it was last shown in (the document area if none).
+        // Shows the content again where it was last shown; a content not in a panel is shown as a form.
         public new void Show()
         {
-            if (DockPanel != null) DockPanel.Place(this, VisibleState == DockState.Unknown ? DockState.Document : VisibleState);
+            if (DockPanel != null) DockPanel.Place(this, ShownState);
             else base.Show();
         }
 

@@ -112,7 +112,7 @@ namespace WeifenLuo.WinFormsUI
             TabControl area = state == DockState.Hidden ? null : AreaOf(state);
             if (content.Page.Parent is TabControl old && old != area) old.TabPages.Remove(content.Page);
             content.DockState = state;
-            if (area != null) content.VisibleState = state;
+            if (area != null) content.ShownState = state;
             if (area == null)
             {
                 content.Visible = false;
