@@ -188,8 +188,8 @@ namespace ELSAREL.LorsaTix.WinForms
             try
             {
                 topMargin.Value = Printer.ConfigData.MarginsTop;
-                bottomMargin.Value = Printer.ConfigData.MarginsRight;
-                rightMargin.Value = Printer.ConfigData.MarginsBottom;
+                bottomMargin.Value = Printer.ConfigData.MarginsBottom;
+                rightMargin.Value = Printer.ConfigData.MarginsRight;
                 leftMargin.Value = Printer.ConfigData.MarginsLeft;
             }
             finally             {               }
@@ -200,8 +200,8 @@ namespace ELSAREL.LorsaTix.WinForms
             try
             {
                 Printer.ConfigData.MarginsTop = (int)(topMargin.Value);
-                Printer.ConfigData.MarginsRight = (int)(bottomMargin.Value);
-                Printer.ConfigData.MarginsBottom = (int)(rightMargin.Value);
+                Printer.ConfigData.MarginsBottom = (int)(bottomMargin.Value);
+                Printer.ConfigData.MarginsRight = (int)(rightMargin.Value);
                 Printer.ConfigData.MarginsLeft = (int)(leftMargin.Value);
             }
             finally             {               }
