@@ -18,7 +18,7 @@ namespace WeifenLuo.WinFormsUI
 
     public delegate IDockContent DeserializeDockContent(string persistString);
 
-    public class DockPanel : Panel
+    public class DockPanel : Panel, IMessageFilter
     {
         private const double SidePortion = 0.25;
 
@@ -50,6 +50,7 @@ namespace WeifenLuo.WinFormsUI
             tabMenu.Items.Add("Close", null, delegate { if (menuContent != null) menuContent.DockHandler.Close(); });
             tabMenu.Opening += OnTabMenuOpening;
             UpdateAreas();
+            Application.AddMessageFilter(this);
         }
 
         public DocumentStyles DocumentStyle { get; set; }
@@ -179,6 +180,20 @@ namespace WeifenLuo.WinFormsUI
             if (content.Parent == documentArea) mdiDocument = content;
             ActiveContent = content;
             UpdateActiveDocument();
+        }
+
+        // A mouse press in a content activates it, as the focus hook of DockPanel Suite does: Mono raises no Enter on a
+        // form inside another, so OnContentEnter alone never saw a click in a content.
+        bool IMessageFilter.PreFilterMessage(ref Message m)
+        {
+            if (m.Msg == 0x201 || m.Msg == 0x204)
+                for (Control c = Control.FromChildHandle(m.HWnd); c != null; c = c.Parent)
+                    if (c is DockContent content && content.DockPanel == this)
+                    {
+                        OnContentEnter(content, EventArgs.Empty);
+                        break;
+                    }
+            return false;
         }
 
         private void SelectedTabChanged(TabControl area)
