@@ -186,6 +186,7 @@ namespace ELSAREL.LorsaTix
             ClearNeedSave();
 
             PrjSavePath = "";
+            MainForm.GetInstance().Text = AppHelper.ProductName;
             ClosePLC();
             MultiPLC = null;
             MultiPLC = new List<PLC>();
