@@ -178,8 +178,8 @@ namespace ELSAREL.LorsaTix.WinForms
                         PLCProject.BackupInfo.WriteToFile(false);
                     }
                     commThread.Abort();
-                    PLCProject.ClosePLCProject();
                     SaveDockPanelStyle();
+                    PLCProject.ClosePLCProject();
                 }
                 else e.Cancel = true;
             }
