@@ -115,5 +115,10 @@ namespace WeifenLuo.WinFormsUI
         {
             DockHandler.Activate();
         }
+
+        internal void RaiseEnter()
+        {
+            OnEnter(EventArgs.Empty);
+        }
     }
 }

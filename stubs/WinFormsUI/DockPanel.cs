@@ -30,6 +30,7 @@ namespace WeifenLuo.WinFormsUI
         private DockContent menuContent;
         private IDockContent activeDocument;
         private DockContent mdiDocument;
+        private DockContent activeContent;
 
         public DockPanel()
         {
@@ -68,7 +69,18 @@ namespace WeifenLuo.WinFormsUI
 
         public event EventHandler ActiveDocumentChanged;
 
-        internal DockContent ActiveContent { get; private set; }
+        // The content made active gets Enter, as a form that the focus comes into gets it on .NET (Mono raises no Enter on
+        // a form inside another form, and the program switches its active PLC there).
+        internal DockContent ActiveContent
+        {
+            get { return activeContent; }
+            private set
+            {
+                bool entered = value != null && value != activeContent;
+                activeContent = value;
+                if (entered) value.RaiseEnter();
+            }
+        }
 
         private TabControl NewArea(DockStyle dock)
         {
