@@ -4333,7 +4333,6 @@ namespace ELSAREL.LorsaTix.WinForms
         {
 
             ELSAREL.LorsaTix.PLCProject.ActivePLC = thisPLC;
-            if (!CurDGVisible) UpdateInstListSteps(); else MainForm.GetInstance().ShowSBarSteps(thisLad.LadNodesStep.Count > 1 ? thisLad.LadNodesStep[(int)thisLad.LadNodesStep.Count - 2].AccSteps : 0);
 
         }
 

@@ -30,7 +30,6 @@ namespace WeifenLuo.WinFormsUI
         private DockContent menuContent;
         private IDockContent activeDocument;
         private DockContent mdiDocument;
-        private DockContent activeContent;
 
         public DockPanel()
         {
@@ -69,18 +68,7 @@ namespace WeifenLuo.WinFormsUI
 
         public event EventHandler ActiveDocumentChanged;
 
-        // The content made active gets Enter, as a form that the focus comes into gets it on .NET (Mono raises no Enter on
-        // a form inside another form, and the program switches its active PLC there).
-        internal DockContent ActiveContent
-        {
-            get { return activeContent; }
-            private set
-            {
-                bool entered = value != null && value != activeContent;
-                activeContent = value;
-                if (entered) value.RaiseEnter();
-            }
-        }
+        internal DockContent ActiveContent { get; private set; }
 
         private TabControl NewArea(DockStyle dock)
         {
@@ -194,14 +182,15 @@ namespace WeifenLuo.WinFormsUI
             UpdateActiveDocument();
         }
 
-        // A mouse press in a content activates it, as the focus hook of DockPanel Suite does: Mono raises no Enter on a
-        // form inside another, so OnContentEnter alone never saw a click in a content.
+        // A mouse press in a content activates it, as the focus hook of DockPanel Suite does. Mono raises no Enter on a
+        // form inside another form (.NET does when the click takes the focus there), so the content gets it here.
         bool IMessageFilter.PreFilterMessage(ref Message m)
         {
             if (m.Msg == 0x201 || m.Msg == 0x204)
                 for (Control c = Control.FromChildHandle(m.HWnd); c != null; c = c.Parent)
                     if (c is DockContent content && content.DockPanel == this)
                     {
+                        if (content != ActiveContent) content.RaiseEnter();
                         OnContentEnter(content, EventArgs.Empty);
                         break;
                     }
@@ -210,7 +199,10 @@ namespace WeifenLuo.WinFormsUI
 
         private void SelectedTabChanged(TabControl area)
         {
+            DockContent old = ActiveContent;
             if (area.SelectedTab != null) ActiveContent = (DockContent)area.SelectedTab.Tag;
+            // A clicked tab takes the focus to its content on .NET, which raises its Enter; Mono does not.
+            if (ActiveContent != old && Control.MouseButtons != MouseButtons.None) ActiveContent.RaiseEnter();
             UpdateActiveDocument();
         }
 
