@@ -57,6 +57,7 @@ namespace ELSAREL.LorsaTix
                 _ActivePLC = value;
                 MainForm.GetInstance().ShowSBarSerialInfo();
                 MainForm.GetInstance().ShowSBarCommMode();
+                if (value != null) MainForm.GetInstance().ShowSBarSteps(value.XCLad.LadNodesStep.Count > 1 ? value.XCLad.LadNodesStep[value.XCLad.LadNodesStep.Count - 2].AccSteps : 0);
             }
         }
 
