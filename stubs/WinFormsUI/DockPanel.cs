@@ -18,7 +18,7 @@ namespace WeifenLuo.WinFormsUI
 
     public delegate IDockContent DeserializeDockContent(string persistString);
 
-    public class DockPanel : Panel
+    public class DockPanel : Panel, IMessageFilter
     {
         private const double SidePortion = 0.25;
 
@@ -50,6 +50,7 @@ namespace WeifenLuo.WinFormsUI
             tabMenu.Items.Add("Close", null, delegate { if (menuContent != null) menuContent.DockHandler.Close(); });
             tabMenu.Opening += OnTabMenuOpening;
             UpdateAreas();
+            Application.AddMessageFilter(this);
         }
 
         public DocumentStyles DocumentStyle { get; set; }
@@ -181,9 +182,27 @@ namespace WeifenLuo.WinFormsUI
             UpdateActiveDocument();
         }
 
+        // A mouse press in a content activates it, as the focus hook of DockPanel Suite does. Mono raises no Enter on a
+        // form inside another form (.NET does when the click takes the focus there), so the content gets it here.
+        bool IMessageFilter.PreFilterMessage(ref Message m)
+        {
+            if (m.Msg == 0x201 || m.Msg == 0x204)
+                for (Control c = Control.FromChildHandle(m.HWnd); c != null; c = c.Parent)
+                    if (c is DockContent content && content.DockPanel == this)
+                    {
+                        if (content != ActiveContent) content.RaiseEnter();
+                        OnContentEnter(content, EventArgs.Empty);
+                        break;
+                    }
+            return false;
+        }
+
         private void SelectedTabChanged(TabControl area)
         {
+            DockContent old = ActiveContent;
             if (area.SelectedTab != null) ActiveContent = (DockContent)area.SelectedTab.Tag;
+            // A clicked tab takes the focus to its content on .NET, which raises its Enter; Mono does not.
+            if (ActiveContent != old && Control.MouseButtons != MouseButtons.None) ActiveContent.RaiseEnter();
             UpdateActiveDocument();
         }
 
