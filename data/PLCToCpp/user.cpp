@@ -1618,4 +1618,33 @@
       <Operand_InfoStruct><BitNotWord>1</BitNotWord><WordNotDWord>0</WordNotDWord><ConstantType>0</ConstantType><Object><OperandType /><BitObjType /><WordObjType /></Object><LabelType>0</LabelType></Operand_InfoStruct>
     </Operand>
   </InstInfoStruct>
+  <InstInfoStruct>
+    <OperatorCode>PLSRA</OperatorCode>
+    <UserOperatorStr>PLSRA</UserOperatorStr>
+    <InstClass>6</InstClass>
+    <OperatorClass>None</OperatorClass>
+    <InstType>Output</InstType>
+    <InputType>None</InputType>
+    <TriggerType>None</TriggerType>
+    <ConditionNum>0</ConditionNum>
+    <Operand>
+      <Operand_InfoStruct><BitNotWord>0</BitNotWord><WordNotDWord>1</WordNotDWord><ConstantType>0</ConstantType><Object><OperandType /><BitObjType /><WordObjType /></Object><LabelType>0</LabelType></Operand_InfoStruct>
+      <Operand_InfoStruct><BitNotWord>1</BitNotWord><WordNotDWord>0</WordNotDWord><ConstantType>0</ConstantType><Object><OperandType /><BitObjType /><WordObjType /></Object><LabelType>0</LabelType></Operand_InfoStruct>
+    </Operand>
+  </InstInfoStruct>
+  <InstInfoStruct>
+    <OperatorCode>DPLSRA</OperatorCode>
+    <UserOperatorStr>DPLSRA</UserOperatorStr>
+    <InstClass>6</InstClass>
+    <OperatorClass>None</OperatorClass>
+    <InstType>Output</InstType>
+    <InputType>None</InputType>
+    <TriggerType>None</TriggerType>
+    <ConditionNum>0</ConditionNum>
+    <Operand>
+      <Operand_InfoStruct><BitNotWord>0</BitNotWord><WordNotDWord>0</WordNotDWord><ConstantType>0</ConstantType><Object><OperandType /><BitObjType /><WordObjType /></Object><LabelType>0</LabelType></Operand_InfoStruct>
+      <Operand_InfoStruct><BitNotWord>1</BitNotWord><WordNotDWord>0</WordNotDWord><ConstantType>0</ConstantType><Object><OperandType /><BitObjType /><WordObjType /></Object><LabelType>0</LabelType></Operand_InfoStruct>
+      <Operand_InfoStruct><BitNotWord>1</BitNotWord><WordNotDWord>0</WordNotDWord><ConstantType>0</ConstantType><Object><OperandType /><BitObjType /><WordObjType /></Object><LabelType>0</LabelType></Operand_InfoStruct>
+    </Operand>
+  </InstInfoStruct>
 </ArrayOfInstInfoStruct>

@@ -35,6 +35,9 @@ namespace LadderInstructions
 			//PLSR单段：频率、脉冲数、加减速时间
 			new InstructionEntry("PLSR", "1110" ,InstructionKind.PLSY),
 			new InstructionEntry("DPLSR", "1110" ,InstructionKind.PLSYS2),
+			//PLSRA多段：频率、脉冲数表（PLSRCForm）
+			new InstructionEntry("PLSRA", "10" ,InstructionKind.PLSRD),
+			new InstructionEntry("DPLSRA", "100" ,InstructionKind.PLSRD),
 
 			new InstructionEntry("CAM", "111" ,InstructionKind.CAM),
 
@@ -106,6 +109,7 @@ namespace LadderInstructions
                     break;
                 case "PLSRA":
                 case "PLSRAS":
+                case "DPLSRA":
                     ELSAREL.LorsaTix.WinForms.PLSRConfigForm.GetInstance(ELSAREL.LorsaTix.WinForms.PLSRConfigForm.ConfigPLSREnum.PLSRC, inst, lad, row, col).ShowDialog();
                     break;
                 case "CAM":
@@ -174,6 +178,7 @@ namespace LadderInstructions
                     break;
                 case "PLSRA":
                 case "PLSRAS":
+                case "DPLSRA":
                     break;
                 case "CAM":
                     if(GetInstructionKind(node.GetStrInstList()) == InstructionKind.None)

@@ -252,7 +252,7 @@ namespace ELSAREL.LorsaTix.WinForms
 			string s=InstStr.ToUpper();
 			if(s.Substring(0,4)!= "PLSR" &&  s.Substring(0,5)!= "DPLSR")
 				InstStr = "";
-			if(s.Substring(0,5)== "DPLSY" ||  s.Substring(0,6)== "DMPLSY" ||s.Substring(0,5)== "DDRVI" || s.Substring(0,6)== "DDRVA")
+			if(s.Substring(0,5)== "DPLSY" ||  s.Substring(0,6)== "DMPLSY" ||s.Substring(0,5)== "DDRVI" || s.Substring(0,6)== "DDRVA" || s.Substring(0,5)== "PLSRA" || s.Substring(0,6)== "DPLSRA")
 				InstStr = "";
 			instance.InitForm(InstStr,"PLSR",mLad,mRowIndex,mColIndex,true);
 			return instance;

@@ -141,7 +141,7 @@ namespace LorsaTix.Tests
 
         // The Write button of an instruction dialog (InstCfgBaseForm.btnWrite_Click → DataExtend.WriteToPLC): the data
         // zone laid out for the node reaches its registers; ZRN's parameters go to SD342.., PLSY's output Y (a zone
-        // entry without coil values) is passed over.
+        // entry without coil values) is passed over; the PLSRC segment table (DPLSRA) from its table start D200 on.
         [Fact]
         public void DialogDataZoneWriteReachesItsRegisters()
         {
@@ -153,6 +153,10 @@ namespace LorsaTix.Tests
             plsy.OperandExpandList[1].CnfRegVal[0] = 500;
             Assert.Equal(ErrCodeEnum.OK, plc.XCLad.DataExtend.WriteToPLC(zrn));
             Assert.Equal(ErrCodeEnum.OK, plc.XCLad.DataExtend.WriteToPLC(plsy));
+            var plsrc = new InstConfigData("DPLSRA D200 Y1 M10");
+            new PLSRCForm.PLSRCInstDataZone(plsrc).ResizeFreq_PlsNumArray(2);
+            new PLSRCForm.PLSRCInstDataZone(plsrc).SetPlsNum(1, 100000);
+            Assert.Equal(ErrCodeEnum.OK, plc.XCLad.DataExtend.WriteToPLC(plsrc));
 
             short[] d;
             Assert.Equal(ErrCodeEnum.OK, plc.Comms.ReadPLCReg(100, 1, out d));
@@ -161,6 +165,8 @@ namespace LorsaTix.Tests
             Assert.Equal(9000, d[1]);
             Assert.Equal(ErrCodeEnum.OK, plc.Comms.ReadPLCReg(10, 1, out d));
             Assert.Equal(500, d[0]);
+            Assert.Equal(ErrCodeEnum.OK, plc.Comms.ReadPLCReg(206, 2, out d));
+            Assert.Equal(100000, (ushort)d[0] | d[1] << 16);
         }
 
         // CheckPLC with the type check (download): a project made for another model is refused.

@@ -279,7 +279,7 @@ namespace ELSAREL.LorsaTix.WinForms
                 CC1 = new PLSRCForm();
             }
             string inst1 = InstStr.ToUpper();
-            if (inst1.Substring(0, 5) != LadNode.Str_PLSY && inst1.Substring(0, 6) != LadNode.Str_PWM) InstStr = LadNode.Str_PULSE;
+            if (!inst1.StartsWith(LadNode.Str_PLSR.Trim()) && !inst1.StartsWith(LadNode.Str_PLSRC.Trim())) InstStr = LadNode.Str_PULSE;
             if (PLSRConfigForm.isDPLSRC) inst1 = LadNode.Str_PLSRC; else inst1 = LadNode.Str_PLSR;
             CC1.InitForm(InstStr, inst1, mLad, mRowIndex, mColIndex, true);
             return CC1;

@@ -13,8 +13,8 @@ namespace ELSAREL.LorsaTix.PLCforms
     public struct LadNode
     {
         public const int MaxOperandCount = 6;
-        // 脉冲指令的操作符（含分隔空格，PLSRCForm 直接接上操作数）
-        public const string Str_PLSY = "PLSY ", Str_PWM = "PWM ", Str_PLSR = "PLSR ", Str_PLSRC = "DPLSR ", Str_PULSE = Str_PLSR;
+        // 脉冲指令的操作符（含分隔空格，PLSRCForm 直接接上操作数）；Str_PULSE 为 PLSRCForm 的默认指令
+        public const string Str_PLSY = "PLSY ", Str_PWM = "PWM ", Str_PLSR = "PLSRA ", Str_PLSRC = "DPLSRA ", Str_PULSE = "DPLSRA D0 Y0 M0";
         public NodeTypeEnum NodeType; // 结点类型
         public ConnectLineTypeEnum ConnectLineType; // 竖线的类型
         public byte Step; // 步数。是输出和输出累积步数，计算地址使用。
