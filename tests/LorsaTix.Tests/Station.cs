@@ -20,7 +20,10 @@ namespace LorsaTix.Tests
         // A station alone in the project's list (ClosePLC needs it there), made as InitPLCProject and AddPLC make one
         public static PLC Alone(string name)
         {
+            PLCProject.Config.InitConfigStruct();
             MultiLanguage.SetNationFromRegedit();
+            Ports.SerialPortHelper.ConfigurePort(PLCProject.Config.PortName, PLCProject.Config.BaudRate, PLCProject.Config.Parity,
+                PLCProject.Config.DataBits, PLCProject.Config.StopBits);
             RegInfo.InitRegInfo();
             PLCProject.MultiPLC = new System.Collections.Generic.List<PLC>();
             PLC plc = new PLC(name);
