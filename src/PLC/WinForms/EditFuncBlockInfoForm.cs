@@ -239,6 +239,7 @@ namespace ELSAREL.LorsaTix.WinForms
                     RtnFuncBlock.Info.IsEdit = isEdit;
                 }
             }
+            if (!IsError) DialogResult = DialogResult.OK;
         }
 
         #endregion
@@ -286,6 +287,7 @@ namespace ELSAREL.LorsaTix.WinForms
         {
             RtnFuncBlock = null;
             IsError = false;
+            DialogResult = DialogResult.Cancel;
         }
 
         #endregion
