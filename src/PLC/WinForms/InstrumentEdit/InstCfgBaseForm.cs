@@ -155,7 +155,7 @@ namespace ELSAREL.LorsaTix.WinForms
 
         private void FormClosing_(object sender, FormClosingEventArgs e)
         {
-            Worker.Stop();
+            Worker?.Stop();
 
             e.Cancel = this.IsSaveErr;
         }
