@@ -134,15 +134,20 @@ int gCodeExe(const char *gcode, const char *filePath)
     parse_gcode(gcode);
     return write_all(filePath, gpts, (long)sizeof(GPt) * ngpts);
 }
-/* the G-code block table: count, then each name (char[count,256], Ansi) with its length */
+/* the G-code download file: the block count, then for each block (its file GcodeTmp<i>.nc, path i of list,
+   char[count,256], Ansi) its move count and its moves as gCodeExe writes them; size[i] = the block's bytes */
 static char gnames[32][21]; static int ngnames, gfaddr[64];
-int GreateGCodeExe(const char *filePath, const char *list, int funNum, const int *nameLength)
+int GreateGCodeExe(const char *filePath, const char *list, int funNum, int *size)
 {
     FILE *f = open_path(filePath, "wb"); if (!f) return 0;
-    if (list) for (int i = 0; i < funNum && i < 32; i++) snprintf(gnames[i], 21, "%.20s", list + i * 256);
-    if (list) ngnames = funNum < 32 ? funNum : 32;
-    fwrite(&ngnames, 4, 1, f);
-    for (int i = 0; i < ngnames; i++) { int l = nameLength ? nameLength[i] : (int)strlen(gnames[i]); fwrite(&l, 4, 1, f); fwrite(gnames[i], 1, strlen(gnames[i]), f); }
+    fwrite(&funNum, 4, 1, f);
+    for (int i = 0; list && i < funNum; i++) {
+        FILE *g = open_path(list + i * 256, "rb"); long n = 0;
+        if (g) { fseek(g, 0, SEEK_END); n = ftell(g); fseek(g, 0, SEEK_SET); }
+        char *t = calloc(1, n + 1); if (g) { n = (long)fread(t, 1, n, g); fclose(g); }
+        parse_gcode(t); free(t); fwrite(&ngpts, 4, 1, f); fwrite(gpts, sizeof(GPt), ngpts, f);
+        if (size) size[i] = 4 + (int)sizeof(GPt) * ngpts;
+    }
     fclose(f); return 1;
 }
 void G_FuncListEdit(const char *nameList, int count)

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using App.Logging;
 using ELSAREL.LorsaTix;
 using ELSAREL.LorsaTix.Common;
@@ -45,6 +46,25 @@ namespace LorsaTix.Tests
             Assert.Equal(new[] { (names[0], "G01 X10 Y20 F100"), (names[1], "G00 X0 Y0\nM02") },
                 plc.GcodeList.GList.ConvertAll(g => (g.GcodeName, g.SourceCode)));
             Assert.NotEqual(names[0], names[1]);
+        }
+
+        // The download's G-code file (Compile_Link_GCode, as PLCComms calls it before a download) holds each block's
+        // moves: block count, then per block its move count and moves (G, X, Y, Z, F).
+        [Fact]
+        public void DownloadFileHoldsEachBlocksMoves()
+        {
+            plc.GcodeList.AddOneGcodeBlock();
+            plc.GcodeList.AddOneGcodeBlock();
+            plc.GcodeList.GList[0].SourceCode = "G01 X10 Y20 F100";
+            plc.GcodeList.GList[1].SourceCode = "G00 X-5 Y7.5\nM02";
+
+            plc.GcodeList.Compile_Link_GCode(0);
+
+            byte[] f = File.ReadAllBytes(AppHelper.PluginFolder);
+            Assert.Equal(new[] { 2, 1, 1 }, new[] { BitConverter.ToInt32(f, 0), BitConverter.ToInt32(f, 4), BitConverter.ToInt32(f, 8) });
+            Assert.Equal(new[] { 10f, 20f, 0f, 100f }, new[] { 12, 16, 20, 24 }.Select(i => BitConverter.ToSingle(f, i)));
+            Assert.Equal(new[] { 1, 0 }, new[] { BitConverter.ToInt32(f, 28), BitConverter.ToInt32(f, 32) });
+            Assert.Equal(new[] { -5f, 7.5f }, new[] { 36, 40 }.Select(i => BitConverter.ToSingle(f, i)));
         }
 
         // A project older than 2.0 has no G-code file: nothing is read; from 2.0 on, a missing file is an error.
