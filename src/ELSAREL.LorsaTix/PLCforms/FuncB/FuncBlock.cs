@@ -90,7 +90,7 @@ namespace ELSAREL.LorsaTix.PLCforms.FuncB
 
         public void EditFuncBlockInfo(EditFuncBlockInfoForm.EditMode  mMode,string oldFuncBlockName)
         {
-            if (EditFuncBlockInfoForm.GetInstance(mMode,null,this,false).ShowDialog() == DialogResult.OK)
+            if (EditFuncBlockInfoForm.GetInstance(mMode,PLCProject.MultiPLC.Find(p => p.FuncBlocks.FuncBlocks.Contains(this)),this,false).ShowDialog() == DialogResult.OK)
             {
                 //编辑功能块信息之后更新功能块文件
                 PrjTreeForm.LoadAllPLCFuncBlockLst();

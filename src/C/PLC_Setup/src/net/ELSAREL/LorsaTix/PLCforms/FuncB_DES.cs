@@ -87,7 +87,7 @@ namespace ELSAREL.LorsaTix.PLCforms.FuncB
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static bool CheckFuncBlockName(string str)
         {
-            if (System.Text.RegularExpressions.Regex.IsMatch(str, "^[A-Za-z_][A-Za-z0-9_]*"))//匹配字母开头字母、数字下划线
+            if (System.Text.RegularExpressions.Regex.IsMatch(str, "^[A-Za-z_][A-Za-z0-9_]*$"))//匹配字母开头字母、数字下划线
             {
                 for (int i = 0; i < InstructionHelp.InstInfoList.Count; i++)
                     if (InstructionHelp.InstInfoList[i].UserOperatorStr == str)
