@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Threading;
 using ELSAREL.LorsaTix;
 using ELSAREL.LorsaTix.Common;
@@ -102,6 +104,26 @@ namespace LorsaTix.Tests
             Assert.Equal((m + 5) % 2 == 1, moni.M[5]);
             Assert.Equal((m + 7) % 2 == 1, moni.M[7]);
             Assert.Empty(moni.RegMoniComm);
+        }
+
+        // The register monitor's M8000 and D8000 grids (the SM/SD ranges): the rows are named from M8000/D8000 and
+        // their second cells show SM1 (coil 0x6001, on) and SD1 (register 0x4001: 3 * 0x4001 + 1 as a signed word)
+        // as the monitor's poll read them.
+        [Fact]
+        public void SpecialRegisterGridsShowSM1AndSD1InTheirFirstRow()
+        {
+            var form = plc.MoniFrm;
+            form.Show();
+            foreach (var reg in new[] { ShowRegEnum.M8000, ShowRegEnum.D8000 })
+            {
+                form.ShowGrid(reg);
+                plc.XCRegMoni.GatherDataMoni();
+                Assert.Equal(ErrCodeEnum.OK, plc.XCRegMoni.Communication());
+                form.GetType().GetMethod("RefreshGrid", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { Color.Black });
+                var grid = form.GridShow[(int)reg].DataGrid;
+                Assert.Equal(reg.ToString(), grid.Rows[0].HeaderCell.Value);
+                Assert.Equal(reg == ShowRegEnum.M8000 ? "ON" : "-16380", grid[1, 0].Value);
+            }
         }
     }
 }

@@ -334,7 +334,9 @@ namespace ELSAREL.LorsaTix.WinForms
                                 if (this.PLC.XCRegInfo.RegSectionInfo[k].SecDetail[m].NumMin >= this.GridShow[i].UserRegInfo[j].UserNumStart && 
                                     this.PLC.XCRegInfo.RegSectionInfo[k].SecDetail[m].NumMax <= this.GridShow[i].UserRegInfo[j].UserNumStart + this.GridShow[i].UserRegInfo[j].NumMax - this.GridShow[i].UserRegInfo[j].NumMin)
                                 {//判断给定的PLC软元件区间是在寄存器用户号范围内
-                                    this.GridShow[i].RegSection.Add(this.PLC.XCRegInfo.RegSectionInfo[k].SecDetail[m]);
+                                    PLCforms.RegSectionDetailStruct sec = this.PLC.XCRegInfo.RegSectionInfo[k].SecDetail[m];
+                                    sec.NumMin -= sec.UserNumStart; sec.NumMax -= sec.UserNumStart; //用户号转为软元件内的序号（M8000即SM0）
+                                    this.GridShow[i].RegSection.Add(sec);
                                 }
                             }
                             break;
