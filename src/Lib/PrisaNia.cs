@@ -335,9 +335,15 @@ namespace App.Logging
             return position;
         }
 
+        public static int GetLineHeight(TextBox textBox)
+        {
+            int height = textBox.Lines.Length > 2 ? textBox.GetPositionFromCharIndex(textBox.GetFirstCharIndexFromLine(1)).Y - textBox.GetPositionFromCharIndex(0).Y : 0;
+            return height > 0 ? height : textBox.Font.Height + 1;    // before the box has laid out its lines
+        }
+
         public static int GetLineCount(TextBox textBox)
         {
-            return SendMessage(textBox.Handle, 206u, 0, 0);
+            return Math.Abs(textBox.GetPositionFromCharIndex(0).Y) / GetLineHeight(textBox);    // the first line's offset: Mono adds the scrolled height that .NET subtracts
         }
 
         public static void ScrollToLine(TextBox textBox, int lineIndex)

@@ -1806,7 +1806,7 @@ namespace ELSAREL.LorsaTix.WinForms
 
             Graphics g = pictureBox1.CreateGraphics();
 
-            float lineHeight = txtInstList.Font.Height + 1;
+            float lineHeight = AppHelper.GetLineHeight(txtInstList);
 
             float y = 0f;
 
@@ -1848,7 +1848,7 @@ namespace ELSAREL.LorsaTix.WinForms
 
                     {
 
-                        y = lineHeight * (i - firstLine);
+                        y = lineHeight * i - Math.Abs(txtInstList.GetPositionFromCharIndex(0).Y);     // the list may be scrolled by part of a line (Mono)
 
                         g.FillRectangle(backBrush, 0f, y, 100f, (float)txtInstList.Font.Height);
 
