@@ -3662,7 +3662,7 @@ namespace ELSAREL.LorsaTix.WinForms
 
         {
 
-            SendKeys.Send("^x");
+            EditLad_Inst(EditOptEnum.Cut);
 
         }
 
@@ -3672,7 +3672,7 @@ namespace ELSAREL.LorsaTix.WinForms
 
         {
 
-            SendKeys.Send("^c");
+            EditLad_Inst(EditOptEnum.Copy);
 
         }
 
@@ -3682,7 +3682,7 @@ namespace ELSAREL.LorsaTix.WinForms
 
         {
 
-            SendKeys.Send("^v");
+            EditLad_Inst(EditOptEnum.Paste);
 
         }
 
