@@ -99,7 +99,6 @@ namespace ELSAREL.LorsaTix.WinForms
             // 
             // btn_OK
             // 
-            this.btn_OK.DialogResult = System.Windows.Forms.DialogResult.OK;
             resources.ApplyResources(this.btn_OK, "btn_OK");
             this.btn_OK.Name = "btn_OK";
             this.btn_OK.UseVisualStyleBackColor = true;
@@ -107,7 +106,6 @@ namespace ELSAREL.LorsaTix.WinForms
             // 
             // btn_Cancel
             // 
-            this.btn_Cancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             resources.ApplyResources(this.btn_Cancel, "btn_Cancel");
             this.btn_Cancel.Name = "btn_Cancel";
             this.btn_Cancel.UseVisualStyleBackColor = true;
@@ -522,6 +520,7 @@ namespace ELSAREL.LorsaTix.WinForms
             }
             if (!this.IsFormCanClose) return;
             PLCProject.ActivePLC.XCRegMoni.SetWordOfReg_Coil(this.MoniComm, this.WriteInt32);
+            this.DialogResult = DialogResult.OK;
         }
 
         /// <summary>
@@ -542,7 +541,7 @@ namespace ELSAREL.LorsaTix.WinForms
         private void btn_Cancel_Click(object sender, EventArgs e)
         {
             this.IsFormCanClose = true;
-
+            this.DialogResult = DialogResult.Cancel;
         }
 
         /// <summary>
