@@ -478,6 +478,7 @@ namespace ELSAREL.LorsaTix.WinForms
                 }
                 d.RowCount = n;
                 needUpdate[(int)a] = false;
+                d.Invalidate();     // Mono repaints the changed cells but not the row headers set above
             }
             d.BringToFront();
         }
