@@ -20,7 +20,7 @@ namespace ELSAREL.LorsaTix
     /// 发出的消息发往主题 PhoneNumber（云端PLC的SN或远程协助对方），订阅主题 CurrentToken（登录令牌、手机号）。
     /// 消息体为 JSON：{"type":MessageType,"token":令牌,"from":CurrentToken,"cmd":命令,"data":Base64数据}。
     /// 命令：0x0000 Modbus帧，0x0003/0x0004 请求短信/微信远程协助，0x4444 断开，SetMqttIP 的命令号按 0x%04X 写。
-    /// 请求（myMqttR、SetMqttIP）以下一条收到的消息为应答；其余收到的消息：0x4444 为对方断开（ConnectState=2），其它为对方已连上（ConnectState=1）。
+    /// 请求（myMqttR、SetMqttIP）以下一条来自所发主题、命令相同的消息为应答；其余收到的消息：0x4444 为对方断开（ConnectState=2），其它为对方已连上（ConnectState=1）。
     /// 服务器主机取自 PLCSet.ini [Common] wifi_Station（AppHelper.GetMqttUser）。
     /// </summary>
     public class MqttLink
@@ -47,6 +47,7 @@ namespace ELSAREL.LorsaTix
         private readonly object requestLock = new object();
         private readonly AutoResetEvent replyEvent = new AutoResetEvent(false);
         private bool waitReply;
+        private string waitTopic, waitCmd;
         private byte[] reply;
 
         public MqttLink()
@@ -173,6 +174,8 @@ namespace ELSAREL.LorsaTix
             lock (requestLock)
             {
                 replyEvent.Reset();
+                waitTopic = topic;
+                waitCmd = cmd;
                 waitReply = true;
                 if (!Publish(topic, cmd, data, token, messageType) || !replyEvent.WaitOne(ReplyTimeout))
                 {
@@ -219,7 +222,7 @@ namespace ELSAREL.LorsaTix
             JObject message = JObject.Parse(Encoding.UTF8.GetString(payload));
             string cmd = (string)message["cmd"];
             byte[] data = Convert.FromBase64String((string)message["data"] ?? "");
-            if (waitReply)
+            if (waitReply && cmd == waitCmd && (string)message["from"] == waitTopic)
             {
                 reply = data;
                 waitReply = false;

@@ -168,6 +168,7 @@ namespace ELSAREL.LorsaTix.Communication
                     if (!tcp)
                     {
                         byte h, l;
+                        if (reply.Length < replyLen) { err = ErrCodeEnum.ModBus_CRC; continue; }          //短应答与CRC错同记一次失败
                         CRC16(reply, replyLen - 2, out h, out l);
                         if (reply[replyLen - 2] != l || reply[replyLen - 1] != h)
                         {
