@@ -11,9 +11,11 @@ RemoteFileSync2, FirmwareUpdater, RemotePLCinfo, ModifyNickName, MqttClientHub a
   they take {"type","token","from","cmd","data"} from a logged-in token; cmd 0x0000 carries a Modbus RTU frame, relayed
   to plcsim over Modbus TCP, its reply (RTU, with CRC) published to the "from" topic; 0x0003/0x0004 (assistance
   requests) and 0x0001 are acknowledged there; 0x4444 (the program disconnecting) needs no answer.
+- At start it writes the IDE update package files/LorsaTix-1.1.0.0.zip: a notes file and More.exe, the installer
+  stand-in that the update starts, built with Mono's mcs from More.cs beside this file.
 Usage: python3 stubs/Cloud/cloud.py [--port 80] [--plcsim 127.0.0.1:2020]
 """
-import base64, datetime, json, os, secrets, signal, socket, struct, subprocess, sys, threading
+import base64, datetime, json, os, secrets, signal, socket, struct, subprocess, sys, tempfile, threading, zipfile
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
 from urllib.parse import parse_qsl
 
@@ -224,7 +226,17 @@ def devices(mqtt, sim):
             print('cloud: message on', topic, 'ignored:', e, flush=True)
 
 
+def build_update():
+    with tempfile.TemporaryDirectory() as tmp:
+        exe = os.path.join(tmp, 'More.exe')
+        subprocess.run(['mcs', '-out:' + exe, os.path.join(HERE, 'More.cs')], check=True)
+        with zipfile.ZipFile(os.path.join(HERE, 'files', 'LorsaTix-1.1.0.0.zip'), 'w') as z:
+            z.writestr('notes.txt', 'LorsaTix 1.1.0.0 (stand-in update package)\n')
+            z.write(exe, 'More.exe')
+
+
 def main():
+    build_update()
     now = datetime.datetime.now()
     for p in DATA['plcs']:
         for r in p.setdefault('reports', []):
