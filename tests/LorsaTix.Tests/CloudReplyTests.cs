@@ -1,13 +1,16 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using App.Logging;
 using ELSAREL.LorsaTix;
+using ELSAREL.LorsaTix.Common;
 using ELSAREL.LorsaTix.Communication;
+using Newtonsoft.Json.Linq;
 using PlcFirmwareUpdate;
 using Xunit;
 
@@ -79,6 +82,68 @@ namespace LorsaTix.Tests
             var f = files.FileInfoClassList[0];
             Assert.Equal(("7", "E506 1.2.3 2025 full", "rar", "1024", "files/e506.rar"), (f.id, f.name, f.type, f.size, f.path));
             Assert.Equal(("E402SE", null), (files.FileInfoClassList[1].name, files.FileInfoClassList[1].path));
+        }
+
+        // A register read from a cloud PLC (Modbus over MqttClientHub.Link, set as ConnectRemotePLC_Click sets it) while
+        // other messages come on the link. The broker in the test answers each frame with a remote-assistance
+        // acknowledgement from another number, then the PLC's reply: cut short the first time, whole the second.
+        [Fact]
+        public void CloudReadTakesNeitherForeignNorShortReply()
+        {
+            var broker = new TcpListener(IPAddress.Loopback, 0);
+            broker.Start();
+            new Thread(() =>
+            {
+                using (var c = broker.AcceptTcpClient())
+                {
+                    var s = c.GetStream();
+                    for (int frames = 0; ; )
+                    {
+                        int type = s.ReadByte(), len = 0;
+                        if (type < 0) return;
+                        for (int shift = 0, b = 0x80; (b & 0x80) != 0; shift += 7) len |= ((b = s.ReadByte()) & 0x7F) << shift;
+                        var p = new byte[len];
+                        for (int n = 0; n < len; ) n += s.Read(p, n, len - n);
+                        if (type == 0x10) s.Write(new byte[] { 0x20, 2, 0, 0 }, 0, 4);
+                        if (type >> 4 != 3) continue;
+                        int t = p[0] << 8 | p[1];
+                        var m = JObject.Parse(Encoding.UTF8.GetString(p, 2 + t, len - 2 - t));
+                        byte[] q = Convert.FromBase64String((string)m["data"]), r = { q[0], q[1], 2, 0x12, 0x34, 0, 0 };
+                        Modbus.CRC16(r, 5, out r[6], out r[5]);
+                        Publish(s, (string)m["from"], "13900000000", "0x0004", new byte[0]);
+                        Publish(s, (string)m["from"], "SN1", "0x0000", frames++ == 0 ? r.Take(4).ToArray() : r);
+                    }
+                }
+            }) { IsBackground = true }.Start();
+            Modbus.CommMode = CommModeEnum.Mqtt;
+            var plc = Station.Alone("CloudPLC");
+            try
+            {
+                MqttClientHub.Link.CurrentToken = "T0K";
+                Assert.True(MqttClientHub.Link.Connect("127.0.0.1", ((IPEndPoint)broker.LocalEndpoint).Port, "test", "", "", true));
+                MqttClientHub.Link.PhoneNumber = "SN1";
+                short v;
+                Assert.Equal(ErrCodeEnum.OK, plc.Comms.ReadPLCReg(0, out v));
+                Assert.Equal(0x1234, v);
+            }
+            finally
+            {
+                MqttClientHub.Link.Disconnect();
+                Modbus.CommMode = CommModeEnum.Com;
+                plc.ClosePLC();
+                broker.Stop();
+            }
+        }
+
+        static void Publish(Stream s, string topic, string from, string cmd, byte[] data)
+        {
+            var body = new List<byte> { (byte)(topic.Length >> 8), (byte)topic.Length };
+            body.AddRange(Encoding.UTF8.GetBytes(topic));
+            body.AddRange(Encoding.UTF8.GetBytes(new JObject { ["from"] = from, ["cmd"] = cmd, ["data"] = Convert.ToBase64String(data) }.ToString()));
+            var packet = new List<byte> { 0x30 };
+            for (int n = body.Count; n > 0 || packet.Count == 1; n >>= 7) packet.Add((byte)((n & 0x7F) | (n > 0x7F ? 0x80 : 0)));
+            packet.AddRange(body);
+            s.Write(packet.ToArray(), 0, packet.Count);
         }
     }
 }
