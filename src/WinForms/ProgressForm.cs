@@ -358,6 +358,8 @@ namespace ELSAREL.LorsaTix.WinForms
             {
                 PLCProject.ResumeMoni();
                 PLCProject.ActivePLC.IsDonwload_Upload = false;
+                if (_Mode != DownUploadModeEnum.DownloadSelfUpdate)
+                    MainForm.GetInstance().SetGetPLCStatusTimerEnable(true);
             }
             catch { }
             this.Close();

@@ -95,7 +95,7 @@ namespace ELSAREL.LorsaTix.WinForms
                     && pollCounter < 599) pollCounter = 599;
                 if (Modbus.CommMode != CommModeEnum.Com) pollCounter = 600;
             }
-            else
+            else if (!ProgressForm.IsDonwload_Upload)
             {
                 SetGetPLCStatusTimerEnable(false);
             }
