@@ -115,6 +115,7 @@ namespace ELSAREL.LorsaTix.WinForms
             this.Name = "SetUSBHIDForm";
             this.ShowIcon = false;
             this.Load += new System.EventHandler(this.SetUSBHIDFormLoad);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.SetUSBHIDFormClosing);
             this.ResumeLayout(false);
             this.PerformLayout();
 
@@ -310,6 +311,12 @@ namespace ELSAREL.LorsaTix.WinForms
         void ButcloseClick(object sender, EventArgs e)
         {
             Close();
+        }
+
+        void SetUSBHIDFormClosing(object sender, FormClosingEventArgs e)
+        {
+            PLCProject.ResumeMoni();
+            MainForm.GetInstance().SetGetPLCStatusTimerEnable(true);
         }
     }
 }

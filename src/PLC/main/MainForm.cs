@@ -323,6 +323,8 @@ namespace ELSAREL.LorsaTix.WinForms
                 }
                 activateButton.Checked = true;
                 deactivateButton.Checked = false;
+                pollCounter = 0;
+                SetGetPLCStatusTimerEnable(true);
         }
 
         private void OnRemoteLoginClick(object sender, EventArgs e)
