@@ -182,6 +182,7 @@ namespace LorsaTix.Tests
             AppHelper.SetAutoUpdate(false);                         // no report box after the download
             try { ProgressForm.GetInstance(DownUploadModeEnum.SerectDownloadCode, true).ShowDialog(); }
             finally { AppHelper.SetAutoUpdate(true); }
+            ELSAREL.LorsaTix.WinForms.MainForm.GetInstance().SetGetPLCStatusTimerEnable(false);   // the status poll the transfer's end resumed
             Assert.Equal(ErrCodeEnum.OK, PLCProject.ActivePLC.CheckIsOnLine(out running));
             Assert.True(running);
 
