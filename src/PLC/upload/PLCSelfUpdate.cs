@@ -305,7 +305,10 @@ namespace ELSAREL.LorsaTix
         }
 
         void PLCSelfUpdate_FormClosed(object sender, FormClosedEventArgs e)
-        { }
+        {
+            PLCProject.ResumeMoni();
+            MainForm.GetInstance().SetGetPLCStatusTimerEnable(true);   //恢复轮询
+        }
 
         //关闭窗口
         void Button6Click(object sender, EventArgs e)
