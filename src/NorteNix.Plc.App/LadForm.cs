@@ -1820,13 +1820,15 @@ namespace ELSAREL.LorsaTix.WinForms
 
 
 
+            g.FillRectangle(backBrush, 0f, 0f, 100f, (float)txtInstList.Height);     // the numbers drawn at the previous scroll offset
+
             if (thisInstList.ArrInst.Count > 0)
 
             {
 
                 firstLine = AppHelper.GetLineCount(txtInstList);
 
-                lineCount = (int)(txtInstList.Height / lineHeight);
+                lineCount = (int)(txtInstList.Height / lineHeight) + 1;     // and the part-visible line below them
 
                 if (thisInstList.ArrInst.Count < lineCount)
 
@@ -1972,13 +1974,13 @@ namespace ELSAREL.LorsaTix.WinForms
 
         {
 
-            int firstLine = AppHelper.GetLineCount(txtInstList);
+            int scrollY = Math.Abs(txtInstList.GetPositionFromCharIndex(0).Y);     // the scroll offset, not the first line: Mono scrolls by part of a line
 
-            if (LastLadLines != firstLine || IsInstructionDrawed)
+            if (LastLadLines != scrollY || IsInstructionDrawed)
 
             {
 
-                LastLadLines = firstLine;
+                LastLadLines = scrollY;
 
                 UpdateInstListSteps();
 
