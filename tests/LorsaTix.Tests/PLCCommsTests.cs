@@ -215,6 +215,28 @@ namespace LorsaTix.Tests
             finally { File.WriteAllBytes(AppHelper.LogFolder, new byte[0]); }
         }
 
+        // The firmware update dialog (Tools > Device > Firmware update) stops the status poll while it is open; once it is
+        // closed the status bar shows the PLC's state again without Run/Stop being pressed.
+        [Fact]
+        public void StatusShownAgainAfterFirmwareDialog()
+        {
+            var main = ELSAREL.LorsaTix.WinForms.MainForm.GetInstance();
+            main.InitBeforeLoad();
+            PLCSelfUpdate form = PLCSelfUpdate.GetInstance();
+            form.Shown += (s, e) => form.Close();
+            form.ShowDialog();
+            var status = (System.Windows.Forms.ToolStripStatusLabel)main.GetType().GetField("plcStatusLabel",
+                System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(main);
+            for (int i = 0; i < 50 && status.Text == ""; i++)
+            {
+                System.Windows.Forms.Application.DoEvents();
+                System.Threading.Thread.Sleep(100);
+            }
+            string shown = status.Text;
+            main.SetGetPLCStatusTimerEnable(false);
+            Assert.Equal(MultiLanguage.LangMainForm.Stop, shown);
+        }
+
         // The status poll with the device gone: an error and the state OffLine.
         [Fact]
         public void StatusIsOffLineWhenDeviceIsGone()
