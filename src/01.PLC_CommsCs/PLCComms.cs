@@ -2710,9 +2710,9 @@ namespace ELSAREL.LorsaTix.Communication
             ErrCodeEnum err;
             byte[] tempECI = File.ReadAllBytes(AppHelper.BackupFolder);
             byte[] value = new byte[18];
-            Array.Copy(tempECI, value, value.Length);
-            if (value.Length > 0)
+            if (tempECI.Length > 0)
             {
+                Array.Copy(tempECI, value, value.Length);
                 lock (Modbus.LockObject)
                 {
                     err = mbus.ModbusWriteFile((int)val, value, value.Length);

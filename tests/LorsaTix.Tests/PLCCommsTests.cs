@@ -237,6 +237,25 @@ namespace LorsaTix.Tests
             Assert.Equal(MultiLanguage.LangMainForm.Stop, shown);
         }
 
+        // The firmware dialog's Update (ProgressForm mode DownloadSelfUpdate) on a PLC of system firmware below 5 first
+        // sends the head of the last download; with no download yet that head is empty: the update ends refused at its
+        // first step, which the dialog reports, and the progress box ends.
+        [Fact]
+        public void FirmwareUpdateBeforeAnyDownloadIsRefused()
+        {
+            ELSAREL.LorsaTix.WinForms.MainForm.GetInstance().InitBeforeLoad();
+            ELSAREL.LorsaTix.WinForms.MainForm.GetInstance().SetGetPLCStatusTimerEnable(false);
+            byte[] head = File.ReadAllBytes(AppHelper.BackupFolder);
+            File.WriteAllBytes(AppHelper.BackupFolder, new byte[0]);
+            PLCSelfUpdate.SelfUpdateVersion = 2;                    // plcsim's system firmware, as Connect reads it
+            PLCSelfUpdate.errlist = new ErrCodeEnum[3] { ErrCodeEnum.OK, ErrCodeEnum.OK, ErrCodeEnum.OK };
+            ProgressForm._ProgressForm = null;                      // a new box, as the end of each shown one leaves
+            try { ProgressForm.GetInstance(DownUploadModeEnum.DownloadSelfUpdate, false).ShowDialog(); }
+            finally { File.WriteAllBytes(AppHelper.BackupFolder, head); }
+            Assert.Equal(ErrCodeEnum.Common, PLCSelfUpdate.errlist[0]);
+            Assert.False(ProgressForm.IsDonwload_Upload);
+        }
+
         // The status poll with the device gone: an error and the state OffLine.
         [Fact]
         public void StatusIsOffLineWhenDeviceIsGone()
