@@ -1753,6 +1753,7 @@ namespace ELSAREL.LorsaTix.WinForms
         private void gridUms_CellBeginEdit(object Sender, DataGridViewCellCancelEventArgs e)
         {
             lastCellText = gridUms[e.ColumnIndex, e.RowIndex].Value == null ? ActivationGuard.GetProtectedString(6402) : gridUms[e.ColumnIndex, e.RowIndex].Value.ToString();
+            gridUms[e.ColumnIndex, e.RowIndex].Value = lastCellText;     // as text, as .NET takes the edit: Mono parses it by the type of the value in the cell and keeps one outside that type in edit mode
         }
 
         /// <summary>
