@@ -989,16 +989,15 @@ namespace ELSAREL.LorsaTix.WinForms
     {
       prjTreeView.SelectedNode = e.Node;
       NodeInfoStruct nodeInfo = (NodeInfoStruct)e.Node.Tag;
+      if (nodeInfo.thisPLC != null)
+      {
+        PLCProject.ActivePLC = nodeInfo.thisPLC;
+      }
       if (e.Button == MouseButtons.Right)
       {
         BuildContextMenu(e.Node, nodeInfo.thisPLC);
         if (treeContextMenu.Visible) { treeContextMenu.Show(Cursor.Position); return; }
         if (nodeInfo.NodeType == TreeNodeEnum.RemoteFileInfo) return;
-      }
-
-      if (nodeInfo.thisPLC != null)
-      {
-        PLCProject.ActivePLC = nodeInfo.thisPLC;
       }
 
       if (nodeInfo.NodeType == TreeNodeEnum.LadExpand)
