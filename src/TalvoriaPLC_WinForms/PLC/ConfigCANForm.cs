@@ -302,7 +302,7 @@ namespace ELSAREL.LorsaTix.WinForms
             if (treeNode.SelectedNode.PrevNode != null)
                 index = treeNode.SelectedNode.PrevNode.Index;
 
-            treeNode.Nodes.Remove(treeNode.SelectedNode);
+            tn.Nodes.Remove(treeNode.SelectedNode);
 
             treeNode.ExpandAll();
    
