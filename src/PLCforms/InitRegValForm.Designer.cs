@@ -319,6 +319,7 @@ namespace ELSAREL.LorsaTix.WinForms
             this.TSIBatchSet.AccessibleDescription = null;
             this.TSIBatchSet.AccessibleName = null;
             resources.ApplyResources(this.TSIBatchSet, Resources2.ActivationGuard.GetProtectedString(7136));
+            this.TSIBatchSet.TextBox.MinimumSize = new System.Drawing.Size(this.TSIBatchSet.Width, 0); // Mono lays the box out at the width of its text: none while empty
             this.TSIBatchSet.Name = Resources2.ActivationGuard.GetProtectedString(7136);
             this.TSIBatchSet.KeyDown += new System.Windows.Forms.KeyEventHandler(this.TSIBatchSetKeyDown);
             // 
