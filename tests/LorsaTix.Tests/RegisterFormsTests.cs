@@ -26,12 +26,12 @@ namespace LorsaTix.Tests
             plc.ClosePLC();
         }
 
-        static object Call(object form, string name, params object[] args)
+        internal static object Call(object form, string name, params object[] args)
         {
             return form.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
         }
 
-        static T Field<T>(object form, string name)
+        internal static T Field<T>(object form, string name)
         {
             return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         }
