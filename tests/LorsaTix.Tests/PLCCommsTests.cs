@@ -225,8 +225,7 @@ namespace LorsaTix.Tests
             PLCSelfUpdate form = PLCSelfUpdate.GetInstance();
             form.Shown += (s, e) => form.Close();
             form.ShowDialog();
-            var status = (System.Windows.Forms.ToolStripStatusLabel)main.GetType().GetField("plcStatusLabel",
-                System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(main);
+            var status = RegisterFormsTests.Field<System.Windows.Forms.ToolStripStatusLabel>(main, "plcStatusLabel");
             for (int i = 0; i < 50 && status.Text == ""; i++)
             {
                 System.Windows.Forms.Application.DoEvents();
@@ -243,8 +242,9 @@ namespace LorsaTix.Tests
         [Fact]
         public void FirmwareUpdateBeforeAnyDownloadIsRefused()
         {
-            ELSAREL.LorsaTix.WinForms.MainForm.GetInstance().InitBeforeLoad();
-            ELSAREL.LorsaTix.WinForms.MainForm.GetInstance().SetGetPLCStatusTimerEnable(false);
+            var main = ELSAREL.LorsaTix.WinForms.MainForm.GetInstance();
+            main.InitBeforeLoad();
+            main.SetGetPLCStatusTimerEnable(false);
             byte[] head = File.ReadAllBytes(AppHelper.BackupFolder);
             File.WriteAllBytes(AppHelper.BackupFolder, new byte[0]);
             PLCSelfUpdate.SelfUpdateVersion = 2;                    // plcsim's system firmware, as Connect reads it

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using System.Reflection;
 using System.Threading;
 using ELSAREL.LorsaTix;
 using ELSAREL.LorsaTix.Common;
@@ -119,7 +118,7 @@ namespace LorsaTix.Tests
                 form.ShowGrid(reg);
                 plc.XCRegMoni.GatherDataMoni();
                 Assert.Equal(ErrCodeEnum.OK, plc.XCRegMoni.Communication());
-                form.GetType().GetMethod("RefreshGrid", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { Color.Black });
+                RegisterFormsTests.Call(form, "RefreshGrid", Color.Black);
                 var grid = form.GridShow[(int)reg].DataGrid;
                 Assert.Equal(reg.ToString(), grid.Rows[0].HeaderCell.Value);
                 Assert.Equal(reg == ShowRegEnum.M8000 ? "ON" : "-16380", grid[1, 0].Value);
