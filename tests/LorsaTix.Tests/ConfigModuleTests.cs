@@ -10,16 +10,20 @@ namespace LorsaTix.Tests
     // The Module page's HX3U-UMS-S slot, through the page's own handlers: its item list read from the shipped Module.xml.
     public class ConfigModuleTests
     {
-        // Slot #1 set to HX3U-UMS-S, 4646 typed in the last row of the group: it lands in bytes 46-47 of the slot's data,
-        // low byte first, as WriteModuleData sends it from byte 2 on.
+        // On a page opened again (the list already read), slot #1 set to HX3U-UMS-S, 4646 typed in the last row of the
+        // group: it lands in bytes 46-47 of the slot's data, low byte first, as WriteModuleData sends it from byte 2 on.
         [Fact]
         public void UmsValueTypedLandsAtItsPlaceInTheModuleData()
         {
             PLC plc = Station.Alone("ModulePLC");
             try
             {
-                var form = ConfigModuleForm.GetInstance(plc);
+                // The run's first page reads the list; Close disposes it, and the page opened again is a new one.
+                var first = ConfigModuleForm.GetInstance(plc);
                 ConfigModuleForm._WeihtModulClass = null;
+                Call(first, "ConfigModuleForm_Load", null, EventArgs.Empty);
+                first.Dispose();
+                var form = ConfigModuleForm.GetInstance(plc);
                 Call(form, "ConfigModuleForm_Load", null, EventArgs.Empty);
 
                 var tree = Field<TreeView>(form, "treeModules");

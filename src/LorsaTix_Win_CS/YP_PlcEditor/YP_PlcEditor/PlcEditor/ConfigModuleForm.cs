@@ -434,8 +434,8 @@ namespace ELSAREL.LorsaTix.WinForms
                 object items = _WeihtModulClass;
                 AppHelper.DeserializeFromFile(ref items, AppHelper.GetNationPath() + ActivationGuard.GetProtectedString(56620), false);
                 _WeihtModulClass = (List<WeihtModulClass>)items;
-                LoadUmsItems();
             }
+            LoadUmsItems();
             if (!isinit)
             {
                 HideConfigGroups();
