@@ -1058,6 +1058,7 @@ namespace ELSAREL.LorsaTix.Communication
                 {
                     //CAM控制程序正执行部分gcode
                     err = CreateFile(FileNumEnum.GCode, tBuf);
+                    if (err != ErrCodeEnum.OK) return err;
                 }
 
 
@@ -1208,6 +1209,7 @@ namespace ELSAREL.LorsaTix.Communication
                 {
                     //CAM控制程序正执行部分gcode
                     err = CreateFile(FileNumEnum.GCode, tBuf);
+                    if (err != ErrCodeEnum.OK) return err;
                 }
 
 
@@ -2428,15 +2430,15 @@ namespace ELSAREL.LorsaTix.Communication
             if ((ushort)errTemp == 0 && !AppHelper.IsAllZeroInt16(thisPLC.Data.CANNodeBuf))
                 errTemp = WritePLCReg(0x6972, thisPLC.Data.CANNodeBuf.Length, thisPLC.Data.CANNodeBuf);
 
-            if (thisPLC.Data.BDConfig == BDConfigEnum.BD_2AD2PT_P)
+            if ((ushort)errTemp == 0 && thisPLC.Data.BDConfig == BDConfigEnum.BD_2AD2PT_P)
             {
                 errTemp = WritePLCReg(thisPLC.Data.BDCfgData[0].Addr, thisPLC.Data.BDCfgData[0].Data.Length, thisPLC.Data.BDCfgData[0].Data);
             }
-            else if (thisPLC.Data.BDConfig == BDConfigEnum.BD_2AD2PT1DA_P)
+            else if ((ushort)errTemp == 0 && thisPLC.Data.BDConfig == BDConfigEnum.BD_2AD2PT1DA_P)
             {
                 errTemp = WritePLCReg(thisPLC.Data.BDCfgData[1].Addr, thisPLC.Data.BDCfgData[1].Data.Length, thisPLC.Data.BDCfgData[1].Data);
             }
-            else if (thisPLC.Data.BDConfig == BDConfigEnum.BD_2TC_P)
+            else if ((ushort)errTemp == 0 && thisPLC.Data.BDConfig == BDConfigEnum.BD_2TC_P)
             {
                 errTemp = WritePLCReg(thisPLC.Data.BDCfgData[2].Addr, thisPLC.Data.BDCfgData[2].Data.Length, thisPLC.Data.BDCfgData[2].Data);
             }
