@@ -594,7 +594,7 @@ namespace ELSAREL.LorsaTix.WinForms
                         {
                             if (BitArea[i, j])
                             {
-                                if ((i % 2 == 0 && j % 4 == 0) || (i % 2 == 1 && j % 4 == 2 && counter < mReg.Length - 3))
+                                if (((i % 2 == 0 && j % 4 == 0) || (i % 2 == 1 && j % 4 == 2)) && counter < mReg.Length - 3)
                                 {
                                     long t = 0;
                                     t <<= 16;
@@ -671,14 +671,17 @@ namespace ELSAREL.LorsaTix.WinForms
                 }
                 else if (ShowBit == 2)
                 {
-                    if (e.RowIndex * 10 + e.ColumnIndex > fRegInit1.DArr.Length - 3 ||
+                    if (e.RowIndex * 10 + e.ColumnIndex > fRegInit1.DArr.Length - 4 ||
                         !AppHelper.TryParseInt64(RegShowStyle, dgvc.Value.ToString(), out mlone))
                         dgvc.Value = 0;   //转换失败置0
 
-                    fRegInit1.DArr[e.RowIndex * 10 + e.ColumnIndex] = (short)mlone;
-                    fRegInit1.DArr[e.RowIndex * 10 + e.ColumnIndex + 1] = (short)(mlone >> 16);
-                    fRegInit1.DArr[e.RowIndex * 10 + e.ColumnIndex + 2] = (short)(mlone >> 32);
-                    fRegInit1.DArr[e.RowIndex * 10 + e.ColumnIndex + 3] = (short)(mlone >> 48);
+                    if (e.RowIndex * 10 + e.ColumnIndex <= fRegInit1.DArr.Length - 4)
+                    {
+                        fRegInit1.DArr[e.RowIndex * 10 + e.ColumnIndex] = (short)mlone;
+                        fRegInit1.DArr[e.RowIndex * 10 + e.ColumnIndex + 1] = (short)(mlone >> 16);
+                        fRegInit1.DArr[e.RowIndex * 10 + e.ColumnIndex + 2] = (short)(mlone >> 32);
+                        fRegInit1.DArr[e.RowIndex * 10 + e.ColumnIndex + 3] = (short)(mlone >> 48);
+                    }
                 }
                 else
                 {
