@@ -90,6 +90,8 @@ namespace ELSAREL.LorsaTix.WinForms
 			InstDataZone.SetData(0, 0, (int)nudTriggerSConfigVelocity.Value, true);
 			InstDataZone.SetData(0, 1, (int)nudTargetDistance.Value, true);
 			InstDataZone.SetData(0, 2, (int)nudMaxCount.Value, true);
+			InstDataZone.SetData(0, 4, (int)nudCompletoSPeedConfig.Value, false);
+			InstDataZone.SetData(0, 6, (int)nudComplePositionConical.Value, false);
 		}
 		
 		
