@@ -254,7 +254,7 @@ namespace ELSAREL.LorsaTix.PLCforms
                 }
             }
             catch (Exception exc)
-            { AppHelper.ShowError(exc.Message); }
+            { AppHelper.ShowError(exc.Message); throw; }
             finally
             {
                 PLCProject.ActivePLC.Comms.SetOneRecLen(128, true);//multi-package
