@@ -407,6 +407,7 @@ namespace ELSAREL.LorsaTix.NewFolder1.CNC
             switch (enumType)
             {
                 case DataTypeEnum.Enum:
+                    success = false;
                     break;
                 case DataTypeEnum.Bit16Signed:
                     if (AppHelper.TryParseInt16(ShowStyleEnum.Decimal, TextStr, out Value))
