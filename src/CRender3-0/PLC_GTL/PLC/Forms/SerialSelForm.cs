@@ -524,7 +524,7 @@ namespace ELSAREL.LorsaTix.WinForms
                     {
                         if (sStep[0] == "XFER" || sStep[0] == "XFERP")
                         {
-                            inst = sStep[0] + ",\t" + sStep[1] + ",\t" + sStep[3] + ",\t" + sStep[2];
+                            inst = sStep[0] + "\t" + sStep[1] + "\t" + sStep[3] + "\t" + sStep[2];
                             mText = mText.Replace(oldInst, inst);
                             changed = true;
                         }
