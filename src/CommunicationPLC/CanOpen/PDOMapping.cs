@@ -91,7 +91,7 @@ namespace CanOpen
                     CanOpenInfo.SupportedInfo supportedInfo = pdO_objects.GetSupportedInfo();
                     show_text = supportedInfo.Index.ToString("x4");
                     ListViewItem list_item = new ListViewItem(show_text);
-                    list_item.Tag = pdO_objects;
+                    list_item.Tag = i;
 
                     show_text = supportedInfo.SubIndex.ToString("x4");
                     ListViewItem.ListViewSubItem list_subItem = new ListViewItem.ListViewSubItem(list_item, show_text);
@@ -134,7 +134,7 @@ namespace CanOpen
             if (this.selectedListView.SelectedItems.Count == 0)
                 return;
 
-            int index = this.selectedListView.SelectedItems[0].Index;
+            int index = (int)this.selectedListView.SelectedItems[0].Tag;
             PDO_Objects.ObjectIndexList.RemoveAt(index);
             ShowListView1();
         }
