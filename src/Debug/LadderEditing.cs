@@ -73,7 +73,7 @@ namespace LadderEditing //2022.12.30-指令输入，指令文本响应
                     {
                          ForceRefresh = false;
 
-                         if (One_add.strInst != "")  //this项目加入 2023.8.15-非常重要！刷新
+                         if (One_add.strInst != "" && lineIndex > 0)  //this项目加入 2023.8.15-非常重要！刷新
                          {
                               strIns = lines[lineIndex - 1];
                               translate(lineIndex - 1);
@@ -86,7 +86,7 @@ namespace LadderEditing //2022.12.30-指令输入，指令文本响应
                          }
 
                          InstInfos.Insert(lineIndex, One_add);
-                         for (i = lineIndex; i < InstInfos.Count; i++) InstInfos[i].AccSteps = InstInfos[i - 1].AccSteps + InstInfos[i - 1].Steps;
+                         for (i = Math.Max(lineIndex, 1); i < InstInfos.Count; i++) InstInfos[i].AccSteps = InstInfos[i - 1].AccSteps + InstInfos[i - 1].Steps;
                     }
                     else
                     {
