@@ -61,7 +61,7 @@ namespace ELSAREL.LorsaTix.WinForms
         private void mTextEditorControl_TextChanged(object a, EventArgs b)
         {
             mTextEditorControl.Document.FoldingManager.UpdateFoldings(null, null);
-            if (mFuncBlock != null)
+            if (mFuncBlock != null && !mFuncBlock.Info.IsEdit)
                 mFuncBlock.SourceCode = mTextEditorControl.Text;
 
             PLCProject.SetNeedSave_Backup(PrjChangeEnum.Func, true);
@@ -149,7 +149,8 @@ namespace ELSAREL.LorsaTix.WinForms
         /// <param name="b"></param>
         private void FuncBlockForm_FormClosing(object a, FormClosingEventArgs b)
         {
-            mFuncBlock.SourceCode = mTextEditorControl.Text;
+            if (!mFuncBlock.Info.IsEdit)
+                mFuncBlock.SourceCode = mTextEditorControl.Text;
         }
 
 
@@ -178,7 +179,8 @@ namespace ELSAREL.LorsaTix.WinForms
         private void toolStripButton2_Click(object a, EventArgs b)
         {
             //自动保存代码
-            mFuncBlock.SourceCode = mTextEditorControl.Text;
+            if (!mFuncBlock.Info.IsEdit)
+                mFuncBlock.SourceCode = mTextEditorControl.Text;
             mFuncBlock.EditFuncBlockInfo(EditFuncBlockInfoForm.EditMode.Edit, mFuncBlock.Info.FunName);
         }
         private void toolStripButton3_Click(object a, EventArgs b)
@@ -221,7 +223,7 @@ namespace ELSAREL.LorsaTix.WinForms
                         else
                         {
                             if (msgTemp.Contains("error:")) msgLev = ErrRankEnum.CommonErr;
-                            string[] rcStr = sm[i].Split(':');
+                            string[] rcStr = msgTemp.Split(':');
                             if (rcStr.Length > 2)
                             {
                                 if (!ConvertStrToInt(rcStr[1], out rIndex)) rIndex = -1;
