@@ -544,7 +544,7 @@ namespace ELSAREL.LorsaTix.PLCforms
 
         public UserRegInfoStruct this[UserRegTypeEnum RegType]
         {
-            get { return UserRegInfo[(int)RegType + 1]; }
+            get { return UserRegInfo[(int)RegType - 1]; }
         }
 
         /// <summary>
