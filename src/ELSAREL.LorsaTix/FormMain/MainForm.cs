@@ -165,9 +165,6 @@ namespace ELSAREL.LorsaTix.WinForms
                 Properties.Settings.Default.WindowStateMax = true;
             }
             Properties.Settings.Default.Save();
-            RemoteAssistance.GetInstance().DisconnectRemote();
-            Communication.Modbus.CommMode = Communication.CommModeEnum.Com;
-            MqttClientHub.Link.Disconnect();
             if (PLCProject.ActivePLC != null)
             {
                 if (PLCProject.CheckNeedSaveAndSave())
@@ -183,6 +180,10 @@ namespace ELSAREL.LorsaTix.WinForms
                 }
                 else e.Cancel = true;
             }
+            if (e.Cancel) return;
+            RemoteAssistance.GetInstance().DisconnectRemote();
+            Communication.Modbus.CommMode = Communication.CommModeEnum.Com;
+            MqttClientHub.Link.Disconnect();
             Communication.TCP.TCPForm.ClientSocket.SocketClose();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
