@@ -98,7 +98,8 @@ namespace ELSAREL.LorsaTix.PLCforms.FuncB
                     this.UpdateHeadFile(oldFuncBlockName);
                 else
                     this.UpdateSourceCode(oldFuncBlockName);
-                this.FuncBlockFrm.SetText(this.SourceCode);
+                if (this.FuncBlockFrm != null && !this.FuncBlockFrm.IsDisposed)
+                    this.FuncBlockFrm.SetText(this.SourceCode);
                 PlcNativeMethods.SyncFuncNames(PLCProject.ActivePLC);
 
                 //工程需要保存
@@ -221,7 +222,7 @@ namespace ELSAREL.LorsaTix.PLCforms.FuncB
             {
                 if (Info.FunName != oldFuncBlockName)   //功能块名称发生了变化，替换文本中的名称
                 {
-                   SourceCode=SourceCode.Replace(oldFuncBlockName,Info.FunName);                     
+                   SourceCode=Regex.Replace(SourceCode, @"\b" + Regex.Escape(oldFuncBlockName) + @"\b", m => Info.FunName);
                 }            
             }
         }
