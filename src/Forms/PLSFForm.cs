@@ -29,7 +29,7 @@ namespace ELSAREL.LorsaTix.WinForms
                 m_Ins = new PLSFForm();
             }
             string strUp = InstStr.ToUpper();
-            if (strUp.Substring(0, 4) != ActivationGuard.GetProtectedString(5298) && strUp.Substring(0, 5) != ActivationGuard.GetProtectedString(5310))
+            if ((strUp.Length < 4 || strUp.Substring(0, 4) != ActivationGuard.GetProtectedString(5298)) && (strUp.Length < 5 || strUp.Substring(0, 5) != ActivationGuard.GetProtectedString(5310)))
                 InstStr = ActivationGuard.GetProtectedString(580);
             m_Ins.InitForm(InstStr, ActivationGuard.GetProtectedString(72134), mLad, mRowIndex, mColIndex, false);
             return m_Ins;
