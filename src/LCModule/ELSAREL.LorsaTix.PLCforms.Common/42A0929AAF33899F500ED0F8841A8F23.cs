@@ -190,7 +190,7 @@ namespace Firmware
                 {
                     funall[i].AllocateName();
                     name = plc.FuncBlocks[i].Info.FunName.ToCharArray();
-                    for (int j = 0; j < name.Length; j++)
+                    for (int j = 0; j < name.Length && j < funall[i].FuncName.Length; j++)
                         funall[i].FuncName[j] = name[j];
                     funall[i].FuncAddress = addr[i];
                 }
