@@ -284,9 +284,9 @@ namespace ELSAREL.LorsaTix.WinForms
         {
             rc2_btn_search.Enabled = false;
             SearchComThread.Stop();
-            for (int step1 = 0; step1 < 4; step1++)
+            for (int step1 = 0; step1 < 5; step1++)
                 for (int step2 = 0; step2 < 3; step2++)
-                    for (int step3 = 0; step3 < 8; step3++)
+                    for (int step3 = 0; step3 < m_ComPortList.Items.Count; step3++)
                     {
                         Application.DoEvents();
                         Radio_ComChange(step3);
