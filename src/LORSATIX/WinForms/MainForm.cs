@@ -316,6 +316,8 @@ namespace ELSAREL.LorsaTix.WinForms
         /// </summary>
         private void setRegInitValueMenu_Click(object sender, EventArgs e)
         {
+            if (PLCProject.ActivePLC == null)
+                return;
             PLCProject.ActivePLC.OpenOneForm(TreeNodeEnum.SetRegInitVal);
         }
 
