@@ -48,6 +48,7 @@ namespace ELSAREL.LorsaTix.Communication
             UDPClient = null;
             RemoteIP_Port = null;
             NewBind();
+            Connect(RemoteIP, RemotePort);
         }
 
         public UdpClient UDP
@@ -146,7 +147,7 @@ namespace ELSAREL.LorsaTix.Communication
                 UDPClient.Client.Close();   //关闭连接
 
                 //先关闭，然后在重新连接
-                UDPClient.Client = new Socket(AddressFamily.Unspecified, SocketType.Dgram, ProtocolType.Udp);
+                UDPClient.Client = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
                 UDPClient.Client.Bind(md_ipp);
                 return true;
             }
