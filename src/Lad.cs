@@ -149,7 +149,7 @@ namespace ELSAREL.LorsaTix.PLCforms
             if (a > _Capacity)
             {
                 if (_Capacity == 0)
-                    MinRows = DefaultArrRowCount;
+                    MinRows = Math.Max(a, DefaultArrRowCount);
                 else
                     MinRows = a + DefaultArrRowCount / 2;
             }
@@ -360,7 +360,7 @@ namespace ELSAREL.LorsaTix.PLCforms
                     AddSum = Sum;
                 if (AddSum != 0)
                 {
-                    for (i = mRowIndex + 1; i < _RowCount; i++)
+                    for (i = mRowIndex + 1; i <= _RowCount; i++)
                     {
                         if (LadNodesStep[i].AccSteps + AddSum < 0)
                             break;  //强制修改步号，避免DLL有部分修改后程序不退出，目前只能内外加锁处理
@@ -467,6 +467,8 @@ namespace ELSAREL.LorsaTix.PLCforms
                 return Err;
             }
             Err = this.LadNodes[mRowIndex, mColIndex].EditLadNode(List);       //本行，本列的点编辑
+            if (this.LadNodes[mRowIndex, mColIndex].IsLeftCompareLadNode() && !IsColValid(mColIndex + 1))
+                this.LadNodes[mRowIndex, mColIndex].SetLadNodeErr();
             if (this.LadNodes[mRowIndex, mColIndex].IsLeftCompareLadNode())
             {
                 this.LadNodes[mRowIndex, mColIndex + 1] = this.LadNodes[mRowIndex, mColIndex];                  //比较编辑比较编辑0节点也是编辑比较节点
@@ -849,7 +851,10 @@ namespace ELSAREL.LorsaTix.PLCforms
                     }
                 }
 
-                if (!CopyOrCut)
+            }
+            if (!CopyOrCut && ErrCode == ErrCodeEnum.OK)
+            {
+                for (int i = 0; i < DGVSelCellColl.Length; ++i)
                 {
                     LadNodes[DGVSelCellColl[i].RowIndex, DGVSelCellColl[i].ColumnIndex].SetNodeNull(true);
                     EditConnectLine(DGVSelCellColl[i].RowIndex, DGVSelCellColl[i].ColumnIndex, false, false);
