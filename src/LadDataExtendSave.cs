@@ -278,7 +278,47 @@ namespace ELSAREL.LorsaTix.PLCforms
             for (int i = 0; i < InstData.OperandExpandList.Count; i++)
             {
                 TmpOpd = InstData.OperandExpandList[i];   //取得扩展数据
-                RegAddr = InstData.GetLadNode().GetOperandRegAddr(OwnerLadder.thisPLC, TmpOpd.OperandNo, out IsCoil); //对应运算数的寄存器地址
+                LadNode ThisEditInst;
+                if ((InstData.Operator == ActivationGuard.GetProtectedString(5350) || InstData.Operator == ActivationGuard.GetProtectedString(5360)) && i > 1)
+                {
+                    ThisEditInst = InstData.GetLadNode();
+                    if (ThisEditInst.OperandCode[3].Code.RegType == InternalRegTypeEnum.Y
+                        && ThisEditInst.OperandCode[3].Code.RegNo == 1)
+                    {
+                        RegAddr = TmpOpd.OperandNo + 10 + 16384;
+                    }
+                    else
+                    {
+                        RegAddr = TmpOpd.OperandNo + 16384;
+                    }
+                    IsCoil = false;
+                }
+                else if ((InstData.Operator == ActivationGuard.GetProtectedString(5420) || 
+                    InstData.Operator == ActivationGuard.GetProtectedString(5432) || 
+                    InstData.Operator == ActivationGuard.GetProtectedString(5446) || 
+                    InstData.Operator == ActivationGuard.GetProtectedString(5458)) && i > 1)
+                {
+                    ThisEditInst = InstData.GetLadNode();
+                    if (ThisEditInst.OperandCode[2].Code.RegType == InternalRegTypeEnum.Y
+                        && ThisEditInst.OperandCode[2].Code.RegNo == 1)
+                    {
+                        if (i == 2)
+                            RegAddr = TmpOpd.OperandNo + 10 + 16384;
+                        else
+                            RegAddr = TmpOpd.OperandNo + 1 + 16384;
+                    }
+                    else
+                    {
+                        RegAddr = TmpOpd.OperandNo + 16384;
+                    }
+                    IsCoil = false;
+                }
+                else
+                {
+                    RegAddr = InstData.GetLadNode().GetOperandRegAddr(OwnerLadder.thisPLC, TmpOpd.OperandNo, out IsCoil); //对应运算数的寄存器地址
+                }
+                if (RegAddr == -1)
+                    continue;
                 UserRegCommCnfData.IsBitAddr = IsCoil;
                 UserRegCommCnfData.Addr = RegAddr;
                 if (UserRegCommCnfData.IsBitAddr)
