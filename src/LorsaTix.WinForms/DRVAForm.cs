@@ -45,7 +45,7 @@ namespace ELSAREL.LorsaTix.WinForms
                 instance = new DRVAForm();
             }
             string str = InstStr.ToUpper();
-            if ((str.Substring(0, 4) != Resources2.ActivationGuard.GetProtectedString(0x1546)) && (str.Substring(0, 5) != Resources2.ActivationGuard.GetProtectedString(0x1552)))
+            if (((str.Length < 4) || (str.Substring(0, 4) != Resources2.ActivationGuard.GetProtectedString(0x1546))) && ((str.Length < 5) || (str.Substring(0, 5) != Resources2.ActivationGuard.GetProtectedString(0x1552))))
             {
                 InstStr = Resources2.ActivationGuard.GetProtectedString(0x244);
             }
