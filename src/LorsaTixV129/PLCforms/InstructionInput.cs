@@ -63,7 +63,7 @@ namespace ELSAREL.LorsaTix.PLCforms
             //name part
             string[] instArray = toolTipIIN.ToolTipTitle.Split('#');
             string instName = "";
-            for (int i = 0; i < opSno; i++)
+            for (int i = 0; i < opSno && i < instArray.Length; i++)
                 instName += instArray[i] + global::Resources3.ActivationGuard.GetProtectedString(706);
             SizeF instNameSzF = e.Graphics.MeasureString(instName, normalFont);
             e.Graphics.DrawString(instName, normalFont, Brushes.Black, 10f, 5f);
@@ -122,7 +122,7 @@ namespace ELSAREL.LorsaTix.PLCforms
         /// </summary>
         private void HideHelp()
         {
-            toolTipIIN.Hide(this);
+            toolTipIIN.Hide(this.Parent ?? (IWin32Window)this);
         }
         /// <summary>
         /// 让控件拥有记忆功能,下拉箭头会选择最近输入过的命令,当指令列表变化后,需要重新初始化一下.
