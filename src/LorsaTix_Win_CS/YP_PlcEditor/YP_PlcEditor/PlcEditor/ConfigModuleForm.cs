@@ -1258,8 +1258,10 @@ namespace ELSAREL.LorsaTix.WinForms
             }
 
             Boolean _isWirteSuccess = true;
-            for (UInt16 i = 0; i < _writeNum; i++)
+            for (UInt16 i = 0; i < onlineModules.Length; i++)
             {
+                if (curModules[i].ConfModMessB == null || moduleTypes[i] == 0)
+                    continue;
                 _ReVal = WriteModuleData((Byte)i);
 
                 if (_ReVal != ErrCodeEnum.OK)
@@ -1592,6 +1594,9 @@ namespace ELSAREL.LorsaTix.WinForms
         private void gridUms_CellDoubleClick(object Sender, DataGridViewCellEventArgs e)
         {
             if (_WeihtModulClass == null)
+                return;
+
+            if (e.RowIndex < 0)
                 return;
 
             WeihtModulClass _Item = _WeihtModulClass[e.RowIndex];
