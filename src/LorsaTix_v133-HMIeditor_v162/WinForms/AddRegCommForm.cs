@@ -228,7 +228,12 @@ namespace ELSAREL.LorsaTix.WinForms
                 Int32 nowAddrOffset = (Int32)nupRegType.Value;
                 if (nowAddrOffset % 10 == 9 && m_OldAddrOffset == nowAddrOffset + 1)
                 {
-                    nupRegType.Value = nowAddrOffset - 2;
+                    Int32 downAddr = nowAddrOffset;
+                    for (Int32 k = 1; downAddr / k % 10 == 9; k *= 10)
+                    {
+                        downAddr -= 2 * k;
+                    }
+                    nupRegType.Value = downAddr;
                     return;
                 }
 
