@@ -340,6 +340,7 @@ namespace ELSAREL.LorsaTix.WinForms
         {
             PLSRCInstDataZone PLSRCCD = new PLSRCInstDataZone(Data);
             NUD_PluseNum.Value = PLSRCCD.GetSegmentCount(false);
+            NUD_PluseNum_ValueChanged(null, null);
             for (int i = 0; i < DG.RowCount; i++)
             {
                 DG[0, i].Value = i + 1;
