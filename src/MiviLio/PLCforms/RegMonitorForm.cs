@@ -1008,7 +1008,8 @@ namespace ELSAREL.LorsaTix.WinForms
             else
                 this.GridShow[(int)this.ActiveReg].DataGrid.DefaultCellStyle = NorStyle;
 
-            ShowCellAddress(this.GridShow[(int)this.ActiveReg].DataGrid, this.GridShow[(int)this.ActiveReg].DataGrid.CurrentCell.RowIndex, this.GridShow[(int)this.ActiveReg].DataGrid.CurrentCell.ColumnIndex);
+            if (this.GridShow[(int)this.ActiveReg].DataGrid.CurrentCell != null)
+                ShowCellAddress(this.GridShow[(int)this.ActiveReg].DataGrid, this.GridShow[(int)this.ActiveReg].DataGrid.CurrentCell.RowIndex, this.GridShow[(int)this.ActiveReg].DataGrid.CurrentCell.ColumnIndex);
         }
 
         private void regForm_DataValueShowFmt_CheckChanged(object sender, EventArgs e)
@@ -1199,7 +1200,7 @@ namespace ELSAREL.LorsaTix.WinForms
             catch (Exception)
             {
                 if((ActiveReg==ShowRegEnum.T || ActiveReg==ShowRegEnum.C) && e.RowIndex%2!=0)
-                    AppHelper.LogMessage(LRMNT.InputValErr + ActiveReg.ToString() + "D" + ((int)GridShow[(int)ActiveReg].DataGrid.Rows[e.RowIndex].HeaderCell.Tag + e.ColumnIndex).ToString() + "=" + GridShow[(int)ActiveReg].DataGrid[e.ColumnIndex, e.RowIndex].Value.ToString());
+                    AppHelper.LogMessage(LRMNT.InputValErr + ActiveReg.ToString() + "D" + ((int)GridShow[(int)ActiveReg].DataGrid.Rows[e.RowIndex].HeaderCell.Tag + e.ColumnIndex).ToString() + "=" + Convert.ToString(GridShow[(int)ActiveReg].DataGrid[e.ColumnIndex, e.RowIndex].Value));
                 else
                     AppHelper.LogMessage(GridShow[(int)ActiveReg].DataGrid[e.ColumnIndex, e.RowIndex].Value == null ? LRMNT.hint+ActiveReg.ToString().Replace("8000","")+((int)GridShow[(int)ActiveReg].DataGrid.Rows[e.RowIndex].HeaderCell.Tag + e.ColumnIndex).ToString() :
                         LRMNT.InputValErr+  ActiveReg.ToString().Replace("8000", "") + ((int)GridShow[(int)ActiveReg].DataGrid.Rows[e.RowIndex].HeaderCell.Tag + e.ColumnIndex).ToString() + "=" + GridShow[(int)ActiveReg].DataGrid[e.ColumnIndex, e.RowIndex].Value.ToString());
