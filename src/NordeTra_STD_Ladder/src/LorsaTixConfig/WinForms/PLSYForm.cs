@@ -36,7 +36,7 @@ namespace ELSAREL.LorsaTix.WinForms
                 instance = new PLSYForm();
             }
             string s = InstStr.ToUpper();
-            if (s.Substring(0, 4) != "PLSY" && s.Substring(0, 5) != "DPLSY")
+            if (!s.StartsWith("PLSY") && !s.StartsWith("DPLSY"))
                 InstStr = "PLSY";
             instance.InitForm(InstStr, "YDpK6iq01P47e        K1430        K1430", mLad, mRowIndex, mColIndex, true);
             return instance;
@@ -202,7 +202,7 @@ namespace ELSAREL.LorsaTix.WinForms
             // plsNumUpDown
             // 
             resources.ApplyResources(this.plsNumUpDown, "plsNumUpDown");
-            this.plsNumUpDown.Maximum = new decimal(new int[] { 65535, 0, 0, 0 });
+            this.plsNumUpDown.Maximum = new decimal(new int[] { 32767, 0, 0, 0 });
             this.plsNumUpDown.Name = "plsNumUpDown";
             // 
             // valueLabel1
