@@ -1710,7 +1710,7 @@ namespace ELSAREL.LorsaTix.WinForms
 
                         txtInstList.Cut();
 
-                        Clipboard.SetText(s);
+                        if (s.Length > 0) Clipboard.SetText(s); else Clipboard.Clear();
 
                         break;
 
