@@ -186,7 +186,7 @@ namespace Ports
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		static public void ConfigurePort(string portName, int baudRate, Parity parity, int dataBits, StopBits stopBits)
         {
-            bool PortOpen = false;
+            bool PortOpen = SerialPortHelper.serialPort != null && SerialPortHelper.serialPort.IsOpen;
             Stopwatch timer = new Stopwatch();
             timer.Reset();
             timer.Start();
@@ -336,7 +336,7 @@ namespace Ports
                 return false;
             }
             readTimer.Stop();
-            return true;
+            return bufferLen > 0;
         }
         #endregion
 
