@@ -93,11 +93,11 @@ namespace ELSAREL.LorsaTix
             {
                 if (num > 0)
                 {
-                    stringBuilder.AppendFormat(ActivationGuard.GetProtectedString(47862), text2, param[text2]);
+                    stringBuilder.AppendFormat(ActivationGuard.GetProtectedString(47862), Uri.EscapeDataString(text2), Uri.EscapeDataString(param[text2] ?? ""));
                 }
                 else
                 {
-                    stringBuilder.AppendFormat(ActivationGuard.GetProtectedString(47882), text2, param[text2]);
+                    stringBuilder.AppendFormat(ActivationGuard.GetProtectedString(47882), Uri.EscapeDataString(text2), Uri.EscapeDataString(param[text2] ?? ""));
                 }
                 num++;
             }
@@ -188,14 +188,15 @@ namespace ELSAREL.LorsaTix
             int length = (int)httpWebResponse.ContentLength;
             int index = 0;
             byte[] array = new byte[1024];
-            Arr = new byte[length];
+            MemoryStream memoryStream = new MemoryStream();
             int count = responseStream.Read(array, 0, array.Length);
             while (count > 0)
             {
-                System.Array.Copy(array, 0, Arr, index, count);
+                memoryStream.Write(array, 0, count);
                 index += count;
                 count = responseStream.Read(array, 0, array.Length);
             }
+            Arr = memoryStream.ToArray();
             responseStream.Close();
             return true;
         }
