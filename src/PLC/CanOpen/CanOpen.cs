@@ -913,6 +913,7 @@ namespace CanOpen
             {
                 _UserConfListStruct._NodeList.Remove(_CurrentNode);
                 System.Windows.Forms.MessageBox.Show(mLangCanOpenStruct.AddFail_PDO);
+                return;
             }
             AddOneItemListView2();
             //不用刷新、添加一行
@@ -1256,6 +1257,10 @@ namespace CanOpen
                 List<NodeList> list3Paste;
                 Object o = Clipboard.GetData(NodeClipboardFormat);
                 list3Paste = (List<NodeList>)o;
+                if (_UserConfListStruct._NodeList == null)
+                {
+                    _UserConfListStruct._NodeList = new List<NodeList>();
+                }
 
                 for (int i = 0; i < list3Paste.Count; i++)
                 {
