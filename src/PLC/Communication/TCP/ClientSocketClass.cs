@@ -68,7 +68,7 @@ namespace ELSAREL.LorsaTix.Communication.TCP
             if ( mClientSocket == null)
                 return false;
             else
-                return true; 
+                return mClientSocket.Connected; 
         }
 
         public void SocketClose()
@@ -88,7 +88,7 @@ namespace ELSAREL.LorsaTix.Communication.TCP
         {
             try
             {
-                mClientSocket.Send(buf);
+                (pSocket ?? mClientSocket).Send(buf, len, SocketFlags.None);
             }
             catch
             {
@@ -145,8 +145,8 @@ namespace ELSAREL.LorsaTix.Communication.TCP
                 ReceiveOK = false;
                 mClientSocket.Send(pktSend);
 
-                DebugWatch.Restart();
-                while (!ReceiveOK && DebugWatch.ElapsedMilliseconds < ReadTimeout)
+                Stopwatch watch = Stopwatch.StartNew();
+                while (!ReceiveOK && watch.ElapsedMilliseconds < ReadTimeout)
                 {
                     Thread.Sleep(1);
                 } 
