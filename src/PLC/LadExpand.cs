@@ -195,6 +195,17 @@ namespace ELSAREL.LorsaTix.PLCforms
             }
         }
 
+        private bool IsFuncEnd(int RowIndex)
+        {
+            for (int i = RowIndex - 1; i >= 0; i--)
+            {
+                string s = mLad[i, 0].Operator;
+                if (s == "FEND") return false;
+                if (s != null && Regex.Match(s, @"^(FUNCTION)$").Length > 0) return true;
+            }
+            return false;
+        }
+
         private string GetTagProID(int RowIndex,out TagTypeEnum TagType, out ExpandTypeEnum ExpType,ref string FirstOperator,ref string FirstOperand)
         {
             string rStr = "";
@@ -248,7 +259,7 @@ namespace ELSAREL.LorsaTix.PLCforms
                         TagType = TagTypeEnum.Tail;
                         ExpType = ExpandTypeEnum.STL;
                     }
-                    else if (OpratorStr == "FEND")
+                    else if (OpratorStr == "FEND" && !IsFuncEnd(RowIndex))
                     {
                         TagType = TagTypeEnum.Head;
                         ExpType = ExpandTypeEnum.UserDefine;
