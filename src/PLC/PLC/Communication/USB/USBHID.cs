@@ -25,6 +25,7 @@ namespace ELSAREL.LorsaTix.Communication.USB
         private nint handle = -1;
         private FileStream stream = null;
         private HIDP_CAPS caps;
+        private IAsyncResult pending = null;
 
         /// <summary>
         /// 列出所有 HID 设备的路径
@@ -92,6 +93,7 @@ namespace ELSAREL.LorsaTix.Communication.USB
             {
                 stream.Close();
                 stream = null;
+                pending = null;
             }
             if (handle != -1)
             {
@@ -140,9 +142,14 @@ namespace ELSAREL.LorsaTix.Communication.USB
             {
                 while (count < len)
                 {
-                    IAsyncResult ar = stream.BeginRead(report, 0, report.Length, null, null);
+                    IAsyncResult ar = pending ?? stream.BeginRead(report, 0, report.Length, null, report);
+                    pending = null;
                     if (!ar.AsyncWaitHandle.WaitOne(ReadTimeout))
+                    {
+                        pending = ar;                                   //未完成的读留给下次接收，不再另发一个
                         break;
+                    }
+                    report = (byte[])ar.AsyncState;
                     if (stream.EndRead(ar) < 2)
                         break;
                     int n = Math.Min(Math.Min((int)report[1], report.Length - 2), len - count);
