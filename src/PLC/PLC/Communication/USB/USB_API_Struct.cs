@@ -22,6 +22,7 @@ namespace ELSAREL.LorsaTix.Communication.USB
         public ushort UsagePage;                                      //定义符合功能使用的命名空间
         public ushort InputReportByteLength;                       //设备支持工作在Interupt（中断）的数据包的长度，单位为byte
         public ushort OutputReportByteLength;                      //对支持输出转变有效
+        public ushort FeatureReportByteLength;
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 17)]
         public ushort[] Reserved;
         //设备支持状态报告
