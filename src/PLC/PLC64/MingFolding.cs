@@ -15,7 +15,7 @@ namespace ELSAREL.LorsaTix.NewFolder1.ICSharpCode
             for (int i = 0; i < document.TotalNumberOfLines; ++i)
             {
                 string text = document.GetText(document.GetLineSegment(i)); //取得当前行的所有文本          
-                if (text.Trim().StartsWith("(*"))
+                if (text.Trim().StartsWith("(*") && !text.Trim().Substring(2).Contains("*)"))
                 {
                     stack.Push(i);
                 }
