@@ -623,6 +623,7 @@ namespace ELSAREL.LorsaTix.WinForms
             if (frm.ShowDialog() == DialogResult.OK)
             {
                 GetMoreAddress(MoniGrid.RowCount - 1, true);
+                PLCProject.SetNeedSave_Backup(PrjChangeEnum.FreeMoni, true);
             }
         }
 
@@ -719,6 +720,8 @@ namespace ELSAREL.LorsaTix.WinForms
                 FreeMoniList[curRow] = FreeMoniList[curRow + 1];
                 FreeMoniList[curRow + 1] = tStruct;
 
+                while (RegValueList.Count <= curRow + 1)
+                    RegValueList.Add("");
                 string sVal = RegValueList[curRow];
                 RegValueList[curRow] = RegValueList[curRow + 1];
                 RegValueList[curRow + 1] = sVal;
@@ -1006,6 +1009,7 @@ namespace ELSAREL.LorsaTix.WinForms
             string sVal = "";
             for (int i = 0; i < FreeMoniList.Count; i++)
             {
+                sVal = "";
                 if (MoniGrid[1, i].Value != null)
                 {
                     sVal = MoniGrid[1, i].Value.ToString();
