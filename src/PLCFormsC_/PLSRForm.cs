@@ -50,7 +50,7 @@ namespace ELSAREL.LorsaTix.WinForms
 
             #region 合法性判断
             string str = InstStr.ToUpper();
-            if (str.Substring(0, 4) != ActivationGuard.GetProtectedString(554) && str.Substring(0, 5) != ActivationGuard.GetProtectedString(566)) InstStr = ActivationGuard.GetProtectedString(580);
+            if ((str.Length < 4 || str.Substring(0, 4) != ActivationGuard.GetProtectedString(554)) && (str.Length < 5 || str.Substring(0, 5) != ActivationGuard.GetProtectedString(566))) InstStr = ActivationGuard.GetProtectedString(580);
             #endregion
 
             myInstance.InitForm(InstStr, ActivationGuard.GetProtectedString(650),
