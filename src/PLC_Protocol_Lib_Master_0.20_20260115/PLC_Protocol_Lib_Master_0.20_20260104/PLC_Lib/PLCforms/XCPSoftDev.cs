@@ -148,7 +148,7 @@ namespace ELSAREL.LorsaTix.PLCforms
                     IPAddr = BrdRxBuf.IPPoint;
                 }
             }
-            return true;
+            return IPAddr != null;
         }
 
         /// <summary>
@@ -455,7 +455,7 @@ namespace ELSAREL.LorsaTix.PLCforms
             int i;
             for (i = 0; i < 7; i++) NewRecvBuf[i] = RecvBuf[i];
             for (i = 16; i < RecvBuf.Length; i++) NewRecvBuf[i - 9] = RecvBuf[i];
-            InitTCPHeader(NewRecvBuf, (ushort)DataCount, RecvBuf[6]);
+            InitTCPHeader(NewRecvBuf, (ushort)(NewRecvBuf.Length - 7), RecvBuf[6]);
             return true;
         }
 
