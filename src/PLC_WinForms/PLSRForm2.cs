@@ -249,7 +249,7 @@ namespace ELSAREL.LorsaTix.WinForms
 			if(instance == null || instance.IsDisposed){
 				instance = new PLSRForm2();
 			}
-			string s=InstStr.ToUpper();
+			string s=InstStr.ToUpper().PadRight(6);
 			if(s.Substring(0,4)!= "PLSR" &&  s.Substring(0,5)!= "DPLSR")
 				InstStr = "";
 			if(s.Substring(0,5)== "DPLSY" ||  s.Substring(0,6)== "DMPLSY" ||s.Substring(0,5)== "DDRVI" || s.Substring(0,6)== "DDRVA" || s.Substring(0,5)== "PLSRA" || s.Substring(0,6)== "DPLSRA")
