@@ -40,6 +40,7 @@ namespace ELSAREL.LorsaTix.WinForms
             RecDetListInit();
             RecListUpdate();
             RecDetListUpdate(0);
+            DGRec.CurrentCellChanged += delegate { RefreshCurDetailRec(); };
         }
         public static void FormDockToPanel(Form F, Panel P)
         {
