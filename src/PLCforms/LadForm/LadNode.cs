@@ -152,7 +152,7 @@ namespace ELSAREL.LorsaTix.PLCforms
                 }
                 index++;
             }
-            return builder.ToString().TrimEnd(new char[] { '\t' });
+            return builder.ToString().TrimEnd(new char[] { '\t', ',' });
         }
 
         [System.Runtime.CompilerServices.MethodImpl(
