@@ -22,7 +22,8 @@ namespace ELSAREL.LorsaTix.PLCforms
 			InitializeDefaults();
 
 			Name = TemplateName;
-			AppHelper.ShowError(WriteToFile().ToString());
+			if (!WriteToFile())
+				AppHelper.ShowError("Failed to write template file: " + Application.StartupPath + @"\tmp\" + Name + ".dat");
 		}
 		public InstBlcokTemplate()
 		{
