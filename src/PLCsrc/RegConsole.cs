@@ -392,10 +392,6 @@ namespace ELSAREL.LorsaTix.PLCforms
         private void StoreBitValues(MonitorCommStruct Moni, BitArray val)
         {
             int StartIndex = Moni.FirstAddr - RegInfo.InterRegInfo[(byte)Moni.RegType - 1].StartAddr;
-            if (Moni.OffSet != -1)
-            {
-                StartIndex += D[Moni.OffSet];
-            }
             BitArray dst = GetPLCBitMemBuf(Moni.RegType);
             if (StartIndex > dst.Length - 1 || StartIndex + val.Length > dst.Length)
             {
@@ -795,7 +791,17 @@ namespace ELSAREL.LorsaTix.PLCforms
             ErrCodeEnum err;
             int addr = 0;
 
-            if (MoniComm.OffSet != -1) addr = MoniComm.FirstAddr + plc.XCRegMoni.D[MoniComm.OffSet];
+            if (MoniComm.OffSet != -1)
+            {
+                if (MoniComm.OffSet < 10000)
+                {
+                    addr = MoniComm.FirstAddr + plc.XCRegMoni.SD[180 + MoniComm.OffSet * 2];
+                }
+                else
+                {
+                    addr = MoniComm.FirstAddr + plc.XCRegMoni.SD[181 + MoniComm.OffSet * 2 - 20000];
+                }
+            }
             else addr = MoniComm.FirstAddr;
 
             if (MoniComm.ShowBit_Word)
