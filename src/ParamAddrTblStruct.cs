@@ -63,7 +63,7 @@ namespace ELSAREL.LorsaTix.PLCforms
             }
             for (i = 0; i < DeviceID.Length; ++i)
             {
-                mParamBuf[60000 - sparerom + i] = DeviceID[i];
+                if (60000 - sparerom + i < mParamBuf.Length) mParamBuf[60000 - sparerom + i] = DeviceID[i];
             }
             for (i = 0; i < LoginServer2Name.Length; i++)
             {
@@ -79,24 +79,24 @@ namespace ELSAREL.LorsaTix.PLCforms
             int i;
             for (i = 0; i < 2; ++i)
             {
-                Port[i] = mParamBuf[8 - sparerom + i];
-                LoginServer1Port[i] = mParamBuf[22 - sparerom + i];
+                Port[i] = mParamBuf[16 - sparerom + i];
+                LoginServer1Port[i] = mParamBuf[44 - sparerom + i];
             }
             for (i = 0; i < 4; i++)
             {
                 IP[i] = mParamBuf[0 - sparerom + i];
-                MaskCode[i] = mParamBuf[2 - sparerom + i];
-                Gateway[i] = mParamBuf[4 - sparerom + i];
-                DNS[i] = mParamBuf[6 - sparerom + i];
-                LoginServer1IP[i] = mParamBuf[20 - sparerom + i];
+                MaskCode[i] = mParamBuf[4 - sparerom + i];
+                Gateway[i] = mParamBuf[8 - sparerom + i];
+                DNS[i] = mParamBuf[12 - sparerom + i];
+                LoginServer1IP[i] = mParamBuf[40 - sparerom + i];
             }
             for (i = 0; i < DeviceID.Length; ++i)
             {
-                DeviceID[i] = mParamBuf[60000 - sparerom + i];
+                if (60000 - sparerom + i < mParamBuf.Length) DeviceID[i] = mParamBuf[60000 - sparerom + i];
             }
             for (i = 0; i < LoginServer2Name.Length; i++)
             {
-                LoginServer2Name[i] = mParamBuf[30 - sparerom + i];
+                LoginServer2Name[i] = mParamBuf[60 - sparerom + i];
             }
         }
 
@@ -236,7 +236,8 @@ namespace ELSAREL.LorsaTix.PLCforms
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public string GetLoginServer2Name()
         {
-            return System.Text.Encoding.Default.GetString(this.LoginServer2Name).TrimEnd(new char[] { '\0' });
+            int len = Array.IndexOf(this.LoginServer2Name, (byte)0);
+            return System.Text.Encoding.Default.GetString(this.LoginServer2Name, 0, len < 0 ? this.LoginServer2Name.Length : len);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -260,7 +261,8 @@ namespace ELSAREL.LorsaTix.PLCforms
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public string GetLoginName()
         {
-            return System.Text.Encoding.Default.GetString(this.LoginName).TrimEnd(new char[] { '\0' });
+            int len = Array.IndexOf(this.LoginName, (byte)0);
+            return System.Text.Encoding.Default.GetString(this.LoginName, 0, len < 0 ? this.LoginName.Length : len);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void SetLoginName(string mLoginName)
