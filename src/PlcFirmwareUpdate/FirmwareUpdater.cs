@@ -68,9 +68,11 @@ namespace PlcFirmwareUpdate
 					if(int.Parse(parts[3]) > AboutForm.IniIntValue)
 					{
 						bool success = RemoteLogin.DownloadFile(LatestRemoteFiles.FileInfoClassList[0].path, packagePath);
+						if(!success) return 0;
 
 						success = FileOps.ZipHelper.ExtractZip(packagePath, AppHelper.SettingsFolder +"LorsaTix.Install\\");
 						File.Delete(packagePath);
+						if(!success) return 0;
 					}
 
 					QueryRemoteFiles(ProgramName, ref RemoteFileList);
@@ -143,6 +145,11 @@ namespace PlcFirmwareUpdate
 			System.IO.StringReader reader = new System.IO.StringReader(response);
 			JsonObject jsonObject = null;
 			jsonObject = (JsonObject)serializer.Deserialize(new JsonTextReader(reader),typeof(JsonObject));
+			if(jsonObject == null || jsonObject.code != 1 || jsonObject.data == null)
+			{
+				SessionToken = null;
+				return false;
+			}
 			JArray fileArray = (JArray)JsonConvert.DeserializeObject(jsonObject.data.ToString());
 
 			output = new RemoteFileClass();
