@@ -21,6 +21,7 @@ namespace ProcessLauncher
             mStartInfo.WindowStyle = ProcessWindowStyle.Hidden;
             mStartInfo.CreateNoWindow = true;
             mStartInfo.RedirectStandardError = true;
+            mStartInfo.RedirectStandardOutput = true;
             mStartInfo.UseShellExecute = false;
             mProcess = new Process();
             mProcess.StartInfo = mStartInfo;
@@ -34,11 +35,18 @@ namespace ProcessLauncher
         public void SetEnvironmentVariable(string key,string Value)
         {
             Environment.SetEnvironmentVariable(key,Value);
+            if (Value == null)
+                mStartInfo.EnvironmentVariables.Remove(key);
+            else
+                mStartInfo.EnvironmentVariables[key] = Value;
         }
 
         public static void SetVariable(string key, string Value)
         {
-            mInstance.SetEnvironmentVariable(key, Value);
+            if (mInstance != null)
+                mInstance.SetEnvironmentVariable(key, Value);
+            else
+                Environment.SetEnvironmentVariable(key, Value);
         }
         public static void Start(string FileName, string Args)
         {
