@@ -35,6 +35,7 @@ namespace FileOps
                 }
                 catch (Exception)
                 {
+                    return false;
                 }
                 finally
                 {
