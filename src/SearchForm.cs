@@ -227,19 +227,23 @@ namespace SearchReplaceUi
             rdoReplaceFromEnd.Name = Resources2.ActivationGuard.GetProtectedString(19804);
             rdoReplaceFromEnd.TabStop = true;
             rdoReplaceFromEnd.UseVisualStyleBackColor = true;
+            rdoReplaceFromEnd.Click += rdoFromEnd_Click;
             manager.ApplyResources(rdoReplaceUp, Resources2.ActivationGuard.GetProtectedString(19776));
             rdoReplaceUp.Name = Resources2.ActivationGuard.GetProtectedString(19776);
             rdoReplaceUp.TabStop = true;
             rdoReplaceUp.UseVisualStyleBackColor = true;
+            rdoReplaceUp.Click += rdoUp_Click;
             manager.ApplyResources(rdoReplaceDown, Resources2.ActivationGuard.GetProtectedString(20956));
             rdoReplaceDown.Name = Resources2.ActivationGuard.GetProtectedString(20956);
             rdoReplaceDown.TabStop = true;
             rdoReplaceDown.UseVisualStyleBackColor = true;
+            rdoReplaceDown.Click += rdoDown_Click;
             manager.ApplyResources(rdoReplaceFromStart, Resources2.ActivationGuard.GetProtectedString(20928));
             rdoReplaceFromStart.Checked = true;
             rdoReplaceFromStart.Name = Resources2.ActivationGuard.GetProtectedString(20928);
             rdoReplaceFromStart.TabStop = true;
             rdoReplaceFromStart.UseVisualStyleBackColor = true;
+            rdoReplaceFromStart.Click += rdoFromStart_Click;
             manager.ApplyResources(lblReplaceFind, Resources2.ActivationGuard.GetProtectedString(0x1b0));
             lblReplaceFind.Name = Resources2.ActivationGuard.GetProtectedString(0x1b0);
             txtReplaceFind.CharacterCasing = System.Windows.Forms.CharacterCasing.Upper;
@@ -338,9 +342,9 @@ namespace SearchReplaceUi
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SyncActivePlc()
         {
+            plc = ELSAREL.LorsaTix.PLCProject.ActivePLC;
             if (ELSAREL.LorsaTix.PLCProject.ActivePLC.thisLadFrm.CurDGVisible != isLadderView)
             {
-                plc = ELSAREL.LorsaTix.PLCProject.ActivePLC;
                 isLadderView = ELSAREL.LorsaTix.PLCProject.ActivePLC.thisLadFrm.CurDGVisible;
             }
             if (isLadderView)
@@ -431,7 +435,11 @@ namespace SearchReplaceUi
                             {
                                 letterAfter = ((this.foundIndex + strToFindText.Length) < instList.Length) && char.IsLetterOrDigit(instList[this.foundIndex + strToFindText.Length]);
                                 letterBefore = ((this.foundIndex - 1) > -1) && char.IsLetterOrDigit(instList[this.foundIndex - 1]);
-                                if (letterAfter || letterBefore)
+                                if ((letterAfter || letterBefore) && (this.foundIndex == 0))
+                                {
+                                    this.foundIndex = -1;
+                                }
+                                else if (letterAfter || letterBefore)
                                 {
                                     oldStart = plc.thisLadFrm.txtInstList.SelectionStart;
                                     plc.thisLadFrm.txtInstList.SelectionStart = this.foundIndex - 1;
@@ -695,10 +703,15 @@ namespace SearchReplaceUi
                     this.cellPos.X = plc.XCLad.ColCount - 1;
                     this.cellPos.Y = plc.XCLad.RowCount - 1;
                 }
-                else
+                else if (plc.thisLadFrm.DG.CurrentCell != null)
                 {
                     this.cellPos.X = plc.thisLadFrm.DG.CurrentCell.ColumnIndex;
                     this.cellPos.Y = plc.thisLadFrm.DG.CurrentCell.RowIndex;
+                }
+                else
+                {
+                    this.cellPos.X = 0;
+                    this.cellPos.Y = 0;
                 }
             }
             switch (direction)
@@ -944,7 +957,7 @@ namespace SearchReplaceUi
             string strToReplace = "";
             string strToFindText = instance.txtReplaceFind.Text.Trim();
             string str3 = instance.txtReplaceWith.Text.Trim();
-            bool wholeWord = instance.chkWholeWord.Checked;
+            bool wholeWord = instance.chkReplaceWholeWord.Checked;
             if ((plc.thisLadFrm.DG.CurrentCell == null) || (strToFindText == "") || (strToFindText == str3))
             {
                 return false;
