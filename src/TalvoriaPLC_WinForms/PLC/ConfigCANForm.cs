@@ -324,10 +324,10 @@ namespace ELSAREL.LorsaTix.WinForms
             for (int i = 0; i < DGCan.RowCount; i++)
             {
                 n = (CanNodeEntry)parent.Nodes[i].Tag;
-                DGCan[0, i].Value = n.RemoteNodeId;
-                DGCan[1, i].Value = n.RegisterAddr;
-                DGCan[2, i].Value = n.LocalAddr;
-                DGCan[3, i].Value = n.Configured;
+                DGCan[0, i].Value = (ushort)n.RemoteNodeId;
+                DGCan[1, i].Value = (ushort)n.RegisterAddr;
+                DGCan[2, i].Value = (ushort)n.LocalAddr;
+                DGCan[3, i].Value = (ushort)n.Configured;
             }
         }
 
@@ -417,10 +417,10 @@ namespace ELSAREL.LorsaTix.WinForms
             if (CheckGridData())
             {
                 CanNodeEntry n;
-                n.RemoteNodeId = short.Parse(DGCan[0, e.RowIndex].Value.ToString());
-                n.RegisterAddr = short.Parse(DGCan[1, e.RowIndex].Value.ToString());
-                n.LocalAddr = short.Parse(DGCan[2, e.RowIndex].Value.ToString());
-                n.Configured = short.Parse(DGCan[3, e.RowIndex].Value.ToString());
+                n.RemoteNodeId = unchecked((short)ushort.Parse(DGCan[0, e.RowIndex].Value.ToString()));
+                n.RegisterAddr = unchecked((short)ushort.Parse(DGCan[1, e.RowIndex].Value.ToString()));
+                n.LocalAddr = unchecked((short)ushort.Parse(DGCan[2, e.RowIndex].Value.ToString()));
+                n.Configured = unchecked((short)ushort.Parse(DGCan[3, e.RowIndex].Value.ToString()));
                 treeNode.SelectedNode.Tag = n;
             }
         }
@@ -525,10 +525,14 @@ namespace ELSAREL.LorsaTix.WinForms
         public bool ReadDataFromPLC()
         {
             ErrCodeEnum res;
-            res = thePLC.Comms.ReadPLCReg(26975, plcCanData.Length, out plcCanData);
-            thePLC.Comms.ReadPLCReg(26994, (plcCanData[9] + plcCanData[11] + plcCanData[10] + plcCanData[12]) * 4, out plcCanNode);
-            if (res == ErrCodeEnum.OK)
+            res = thePLC.Comms.ReadPLCReg(26975, thePLC.Data.CANBuf.Length, out short[] canData);
+            if (res != ErrCodeEnum.OK || canData == null)
+                return false;
+            res = thePLC.Comms.ReadPLCReg(26994, (canData[9] + canData[11] + canData[10] + canData[12]) * 4, out short[] canNode);
+            if (res == ErrCodeEnum.OK && canNode != null)
             {
+                plcCanData = canData;
+                plcCanNode = canNode;
                 SetValueToPanel(plcCanData, plcCanNode);
                 return true;
             }
