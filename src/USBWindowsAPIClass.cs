@@ -189,7 +189,7 @@ namespace ELSAREL.LorsaTix.Communication.USB
             public int cbSize;
             public Guid interfaceClassGuid;
             public int flags;
-            public int reserved;
+            public nint reserved;
         }
 
         [StructLayout(LayoutKind.Sequential, Pack = 2)]
