@@ -606,7 +606,7 @@ namespace ELSAREL.LorsaTix.WinForms
 			
 			for(int loop = 0; loop < dgv_DiConfig.RowCount; loop++)
 			{
-				for(int subLoop = 0; subLoop < dgv_DiConfig.ColumnCount; subLoop++)
+				for(int subLoop = 0; subLoop < dgv_DiConfig.ColumnCount && loop*8+subLoop < dI_I_MAP.Length; subLoop++)
 				{
 					dgv_DiConfig[subLoop, loop].Value = Convert.ToString(dI_I_MAP[loop*8+subLoop], 8);
 					
@@ -615,7 +615,7 @@ namespace ELSAREL.LorsaTix.WinForms
 			
 			for(int loop = 0; loop < dgv_DoConfig.RowCount; loop++)
 			{
-				for(int subLoop = 0; subLoop < dgv_DoConfig.ColumnCount; subLoop++)
+				for(int subLoop = 0; subLoop < dgv_DoConfig.ColumnCount && loop*8+subLoop < dI_O_MAP.Length; subLoop++)
 				{
 					dgv_DoConfig[subLoop, loop].Value = Convert.ToString(dI_O_MAP[loop*8+subLoop], 8);					
 				}
@@ -623,7 +623,7 @@ namespace ELSAREL.LorsaTix.WinForms
 			
 			for(int loop = 0; loop < dgv_LKConfig.RowCount; loop++)
 			{
-				for(int subLoop = 0; subLoop < dgv_LKConfig.ColumnCount; subLoop++)
+				for(int subLoop = 0; subLoop < dgv_LKConfig.ColumnCount && loop*8+subLoop < dI_I_PORP.Length; subLoop++)
 				{
 					dgv_LKConfig[ subLoop,loop].Value = dI_I_PORP[loop*8+subLoop] ==0? "1": "2";
 				}
@@ -654,7 +654,7 @@ namespace ELSAREL.LorsaTix.WinForms
 			
 			for(int loop = 0; loop < dgv_DiConfig.RowCount; loop++)
 			{
-				for(int subLoop = 0; subLoop < dgv_DiConfig.ColumnCount; subLoop++)
+				for(int subLoop = 0; subLoop < dgv_DiConfig.ColumnCount && loop*8+subLoop < dI_I_MAP.Length; subLoop++)
 				{
 					dI_I_MAP[loop*8+subLoop] = Convert.ToInt16(dgv_DiConfig[ subLoop, loop].Value.ToString(), 8);
 					
@@ -663,7 +663,7 @@ namespace ELSAREL.LorsaTix.WinForms
 			
 			for(int loop = 0; loop < dgv_DoConfig.RowCount; loop++)
 			{
-				for(int subLoop = 0; subLoop < dgv_DoConfig.ColumnCount; subLoop++)
+				for(int subLoop = 0; subLoop < dgv_DoConfig.ColumnCount && loop*8+subLoop < dI_O_MAP.Length; subLoop++)
 				{
 					dI_O_MAP[loop*8+subLoop] = Convert.ToInt16(dgv_DoConfig[ subLoop, loop].Value.ToString(), 8);
 					
@@ -672,7 +672,7 @@ namespace ELSAREL.LorsaTix.WinForms
 			
 			for(int loop = 0; loop < dgv_LKConfig.RowCount; loop++)
 			{
-				for(int subLoop = 0; subLoop < dgv_LKConfig.ColumnCount; subLoop++)
+				for(int subLoop = 0; subLoop < dgv_LKConfig.ColumnCount && loop*8+subLoop < dI_I_PORP.Length; subLoop++)
 				{
 					dI_I_PORP[loop*8+subLoop] = dgv_LKConfig[ subLoop,loop].Value.ToString() == "1"? (Int16)0: (Int16)1;
 				}
