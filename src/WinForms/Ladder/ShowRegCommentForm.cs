@@ -403,8 +403,17 @@ namespace ELSAREL.LorsaTix.WinForms
                 a.Cells[0].Value = 0;
             }
 
-            if (b.CommentIndex != -1)
-                a.Cells[1].Value = plc.XCRegInfo.RegComment[b.CommentIndex].Comment;
+            int ci = -1;
+            for (int k = 0; k < plc.XCRegInfo.RegComment.Count; k++)
+            {
+                if (plc.XCRegInfo.RegComment[k].InternalRegType == b.RegType && plc.XCRegInfo.RegComment[k].StartAddr == b.RegNo)
+                {
+                    ci = k;
+                    break;
+                }
+            }
+            if (ci != -1)
+                a.Cells[1].Value = plc.XCRegInfo.RegComment[ci].Comment;
             else
             {
                 a.Cells[1].Value = GetComment(b.RegType, b.RegNo);
@@ -573,7 +582,7 @@ namespace ELSAREL.LorsaTix.WinForms
                             regr = (int)Math.Pow(2, rega);
                             if (regh.isWord == 1)
                             {
-                                regr = rega / 16 + (rega % 16 == 0 ? 0 : 1);
+                                regr = regr / 16 + (regr % 16 == 0 ? 0 : 1);
                             }
                             if (regr > 1000) regr = 1000;
 
@@ -697,7 +706,7 @@ namespace ELSAREL.LorsaTix.WinForms
                 {
                     s = fU.Substring(1);
                     fU = fU.Substring(0, 1);
-                    sd = int.Parse(s);
+                    sd = (fU == "X" || fU == "Y") ? Convert.ToInt32(s, 8) : int.Parse(s);
                 }
                 else
                 {
@@ -723,7 +732,7 @@ namespace ELSAREL.LorsaTix.WinForms
                     else
                     {
                         fU = showReg.ToString();
-                        sd = int.Parse(s);
+                        sd = (fU == "X" || fU == "Y") ? Convert.ToInt32(s, 8) : int.Parse(s);
                     }
                 }
             }
@@ -1017,9 +1026,14 @@ namespace ELSAREL.LorsaTix.WinForms
             {
                 if (i == ca[r1].RowIndex)
                 {
-                    if (ca[r1].Value != null && ca[r1].Value.ToString() != "") aa = aa + ca[r1].Value.ToString() + "\r\n";
+                    DataGridViewCell cc = ca[r1];
+                    while (r1 < ca.Length && ca[r1].RowIndex == i)
+                    {
+                        if (ca[r1].ColumnIndex == 1) cc = ca[r1];
+                        r1++;
+                    }
+                    if (cc.Value != null && cc.Value.ToString() != "") aa = aa + cc.Value.ToString() + "\r\n";
                     else aa += "空\r\n";
-                    r1++;
                 }
                 else
                     aa += "\r\n";
