@@ -137,7 +137,7 @@ namespace ELSAREL.LorsaTix.PLCforms
             if (ModMessB == null)
                 ModMessB = new byte[40];
 
-            StrByte.CopyTo(ModMessB, 7);
+            Array.Copy(StrByte, 0, ModMessB, 7, Math.Min(StrByte.Length, ModMessB.Length - 7));
         }
     }
 }
