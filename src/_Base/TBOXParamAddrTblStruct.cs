@@ -155,7 +155,7 @@ namespace ELSAREL.LorsaTix.PLCforms
             {
 
                 SlaveStationNum_MasterMaskTbl[i] = mParamBuf[512 - Shift + i];    //主站 从站号掩码表（256个byte）
-                SlaveMaskTbl[i] = mParamBuf[2044 - Shift + i];  //从站掩码表（256个byte）
+                if (2044 - Shift + i < mParamBuf.Length) SlaveMaskTbl[i] = mParamBuf[2044 - Shift + i];  //从站掩码表（256个byte）
             }
 
         }
@@ -184,7 +184,7 @@ namespace ELSAREL.LorsaTix.PLCforms
             {
 
                 mParamBuf[512 - Shift + i] = SlaveStationNum_MasterMaskTbl[i];    //主站 从站号掩码表（256个byte）
-                mParamBuf[2044 - Shift + i] = SlaveMaskTbl[i];  //从站掩码表（256个byte）
+                if (2044 - Shift + i < mParamBuf.Length) mParamBuf[2044 - Shift + i] = SlaveMaskTbl[i];  //从站掩码表（256个byte）
             }
         }
     }
