@@ -704,7 +704,7 @@ namespace CanOpen
             for (j = 0; j < this._NodeList.Count; j++)
             {
                 if (this._NodeList[j].PDOObjRx== null)
-                    return true;
+                    continue;
 
                 CanOutCount = 0;
                 for (i = 0; i < this._NodeList[j].PDOObjRx.Length; i++)
@@ -817,7 +817,7 @@ namespace CanOpen
             for (j = 0; j < this._NodeList.Count; j++)
             {
                 if (this._NodeList[j].PDOObjTx == null)
-                    return true;
+                    continue;
 
                 CanOutCount = 0;
 
