@@ -79,7 +79,7 @@ namespace ELSAREL.LorsaTix.WinForms
             // 
             resources.ApplyResources(this.Ud_pls, "Ud_pls");
             this.Ud_pls.Maximum = new decimal(new int[] {
-            65535,
+            32767,
             0,
             0,
             0});
@@ -186,7 +186,7 @@ namespace ELSAREL.LorsaTix.WinForms
             // 
             resources.ApplyResources(this.Ud_stepNum, "Ud_stepNum");
             this.Ud_stepNum.Maximum = new decimal(new int[] {
-            65535,
+            32767,
             0,
             0,
             0});
@@ -407,8 +407,8 @@ namespace ELSAREL.LorsaTix.WinForms
 
         protected override string GetInstStr()
         {
-            return (rB_16.Checked ? "" : "P") +
-                   "PLSR@S1,S2 " +
+            return "PLSR3" + (rB_16.Checked ? "" : "P") +
+                   " " +
                    Err_freq.Text + "," +
                    Err_stepnum.Text + "," +
                    Err_sn.Text + "," +
