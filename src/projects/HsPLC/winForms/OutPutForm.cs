@@ -350,6 +350,7 @@ namespace ELSAREL.LorsaTix.WinForms
 
         private void RefreshList(int index)
         {
+            if (index < 0) lstMsg.Items.Clear();
             while (lstMsg.Items.Count != errMsgArr.Count)
             {
                 if (lstMsg.Items.Count < errMsgArr.Count) AddList(lstMsg.Items.Count);
@@ -392,7 +393,7 @@ namespace ELSAREL.LorsaTix.WinForms
         {
             for (int i = 0; i < errMsgArr.Count; i++)
             {
-                if (errMsgArr[i].RowIndex == msg.RowIndex && errMsgArr[i].ColIndex == msg.ColIndex)
+                if (errMsgArr[i].RowIndex == msg.RowIndex && errMsgArr[i].ColIndex == msg.ColIndex && object.Equals(errMsgArr[i].errCls, msg.errCls))
                 {
                     errMsgArr[i] = msg;
                     return i;
