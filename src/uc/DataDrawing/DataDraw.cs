@@ -128,7 +128,7 @@ namespace ELSAREL.LorsaTix.DataDrawing
         private float RegValue(int addr, int dataType)
         {
             short[] d = thisPLC.XCRegMoni.D;
-            if (dataType == 0) return d[addr];
+            if (dataType == 0 || addr + 1 >= d.Length) return d[addr];
             return BitConverter.ToSingle(BitConverter.GetBytes(((int)(ushort)d[addr + 1] << 16) | (ushort)d[addr]), 0);
         }
 
