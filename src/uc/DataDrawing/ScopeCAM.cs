@@ -137,11 +137,12 @@ namespace DataDrawing {
             curve_id = id;
             coordinate_x = coor_x;
             if (Curve.zoom_x == 1) {
-                coordinate_x_show = coordinate_x - Curve.x_offset;
+                coordinate_x_show = Math.Max(0, Math.Min(coordinate_x - Curve.x_offset, Curve.MAX_POINT_NUM - 1));
                 coordinate_y = curve[id].points[(int)coordinate_x_show].Y * curve[id].zoom_y + curve[id].y_offset;
                 coordinate_y_show = curve[id].points[(int)coordinate_x_show].Y;
             } else {
-                int index = (int)(coordinate_x - Curve.x_offset) / (int)Curve.zoom_x;
+                int index = (int)Math.Floor((coordinate_x - Curve.x_offset) / Curve.zoom_x);
+                index = Math.Max(0, Math.Min(index, Curve.MAX_POINT_NUM - 2));
                 coordinate_x_show = ((coordinate_x - Curve.x_offset) - index * Curve.zoom_x) / Curve.zoom_x + index;
                 coordinate_y_show = (curve[id].points[index + 1].Y - curve[id].points[index].Y) / (1) * (coordinate_x_show - index)
                                     + curve[id].points[index].Y;
@@ -455,7 +456,11 @@ namespace DataDrawing {
                     }
                 }
             }
+            graphics.Dispose();
+            Image old_image = pictureBox1.Image;
             pictureBox1.Image = bmap3;
+            if (old_image != null)
+                old_image.Dispose();
         }
 
         public void saveToolStripMenuItem_Click(object sender, EventArgs e) {
@@ -474,7 +479,9 @@ namespace DataDrawing {
                             memoryImage = new System.Drawing.Bitmap(this.ClientSize.Width, this.ClientSize.Height);
                             this.DrawToBitmap(memoryImage, this.ClientRectangle);
                             memoryImage.Save(Fname, format);
-                        } catch { } finally {
+                        } catch (Exception ex) {
+                            MessageBox.Show(ex.Message, Strings.CURVE_SAVE_PIC_TITLE);
+                        } finally {
                             memoryImage.Dispose();
                         }
                     }
