@@ -81,7 +81,7 @@ public class ConfigSeriaProtForm : Form
         comboBoxBaudRate.Items.Clear();
         ItemStruct tmpItem;
         var i = 150;
-        for (var j = 3; j <= 8; j++)
+        for (var j = 3; j <= 9; j++)
         {
             i *= 2;
             tmpItem.Name = i.ToString();
