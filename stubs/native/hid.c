@@ -28,7 +28,7 @@ typedef struct {                    /* WindowsAPI.SP_DEVICE_INTERFACE_DATA */
 } DeviceInterfaceData;
 
 typedef struct {                    /* HIDP_CAPS (src/PLC/PLC/Communication/USB/USB_API_Struct.cs) */
-    uint16_t Usage, UsagePage, InputReportByteLength, OutputReportByteLength, Reserved[17];
+    uint16_t Usage, UsagePage, InputReportByteLength, OutputReportByteLength, FeatureReportByteLength, Reserved[17];
     uint16_t NumberLinkCollectionNodes, NumberInputButtonCaps, NumberInputValueCaps, NumberInputDataIndices;
     uint16_t NumberOutputButtonCaps, NumberOutputValueCaps, NumberOutputDataIndices;
     uint16_t NumberFeatureButtonCaps, NumberFeatureValueCaps, NumberFeatureDataIndices;
