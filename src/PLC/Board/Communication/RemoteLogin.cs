@@ -430,7 +430,10 @@ namespace ELSAREL.LorsaTix
                 StringReader stringReader = new StringReader(text3);
                 JsonObject jsonObject = null;
                 jsonObject = (jsonSerializer.Deserialize(new JsonTextReader(stringReader), typeof(JsonObject)) as JsonObject);
-
+                if (jsonObject.code != 1)
+                {
+                    return false;
+                }
 
                 JArray jArray1 = JsonConvert.DeserializeObject(jsonObject.data.ToString()) as JArray;
                 RemoteFileSync2.RemoteFileClasses[pindex] = new RemoteFileClass();
