@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -43,6 +44,18 @@ namespace LorsaTix.Tests
             var subs = info.pMandatoryObjects.SupportedInfoList[0].SupportedInfoList;
             Assert.Equal(new[] { 0, 3 }, subs.Select(s => s.SubIndex));
             Assert.Equal((0x2000, 3), (info.PDOObjList.Single().ObjectIndex, info.PDOObjList.Single().ObjectSubIndex));
+        }
+
+        // The master's output objects (UserConfListStruct.GetOutPutList): a node whose receive PDOs are not set up
+        // gives none, and the node after it still gives its PDO's COB-ID, transmission type and mapping count.
+        [Fact]
+        public void OutputListGoesOnPastANodeWithoutPdos()
+        {
+            var rx = new PDOObjects { IsUse = true, COB_ID = 0x202, ObjectIndexList = new List<PDOObjects>() };
+            var conf = new UserConfListStruct { _NodeList = new List<NodeList> { new NodeList { NodeID = 1 }, new NodeList { NodeID = 2, PDOObjRx = new[] { rx } } } };
+
+            Assert.True(conf.GetOutPutList(out var outputs));
+            Assert.Equal(new[] { 2, 2, 2 }, outputs.Select(o => o.NodeID));
         }
     }
 }

@@ -84,6 +84,43 @@ namespace LorsaTix.Tests
             Assert.Equal(("E402SE", null), (files.FileInfoClassList[1].name, files.FileInfoClassList[1].path));
         }
 
+        // A login whose password holds the form's own marks (&, =, +): the server reads the password whole.
+        [Fact]
+        public void PasswordWithFormMarksArrivesWhole()
+        {
+            reply = "{\"code\":0,\"msg\":\"wrong user or password\",\"data\":null}";
+            RemoteLogin.POST(url + "api/login", new Dictionary<string, string> { { "user", "ann" }, { "password", "a&b=c+d" } });
+            var form = body.Substring(body.IndexOf('?') + 1).Split('&').Select(p => p.Split('='))
+                .ToDictionary(p => p[0], p => Uri.UnescapeDataString(p[1].Replace('+', ' ')));
+            Assert.Equal("a&b=c+d", form["password"]);
+        }
+
+        // A reply with an error code and no data (an expired token) gives no file list and drops the session's token,
+        // so that the next check logs in again
+        [Fact]
+        public void ErrorReplyGivesNoFileListAndDropsTheToken()
+        {
+            // the program reads the server's address once: here it is this test's server
+            var station = typeof(AppHelper).GetField("mqttUser", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            station.SetValue(null, "");
+            try
+            {
+                reply = "{\"code\":0,\"msg\":\"token expired\",\"data\":null}";
+                FirmwareUpdater.SessionToken = new datatoken { token = "OLD", mobile = "" };
+                RemoteFileClass files = null;
+
+                Assert.False(FirmwareUpdater.QueryRemoteFiles("E506", ref files));
+
+                Assert.Contains("token=OLD", body);
+                Assert.Null(files);
+                Assert.Null(FirmwareUpdater.SessionToken);
+            }
+            finally
+            {
+                station.SetValue(null, "");
+            }
+        }
+
         // A register read from a cloud PLC (Modbus over MqttClientHub.Link, set as ConnectRemotePLC_Click sets it) while
         // other messages come on the link. The broker in the test answers each frame with a remote-assistance
         // acknowledgement from another number, then the PLC's reply: cut short the first time, whole the second.

@@ -2,6 +2,7 @@ using System.IO;
 using App.Logging;
 using ELSAREL.LorsaTix;
 using ELSAREL.LorsaTix.Common;
+using ELSAREL.LorsaTix.PLCforms;
 using ELSAREL.LorsaTix.PLCforms.FuncB;
 using Xunit;
 
@@ -35,6 +36,26 @@ namespace LorsaTix.Tests
             Assert.Single(blocks);
             var h = Assert.Single(heads);
             Assert.Equal(("DEFS", "#define N 4", true), (h.Info.FunName, h.SourceCode, h.IsHeadFile));
+        }
+
+        // The download hands each block's name and address to the compiler (PlcNativeMethods.SyncFuncAddrs) in a field
+        // of 20 characters: a longer name (the name box has no limit) is cut to it, one of 20 stays whole and callable
+        [Fact]
+        public void BlockNamesLongerThanTheirFieldGoDownCut()
+        {
+            PLC plc = Station.New();
+            string[] names = { "ABCDEFGHIJKLMNOPQRST", "ABCDEFGHIJKLMNOPQRSTUVWX" };
+            for (int i = 0; i < names.Length; i++)
+            {
+                var block = new FuncBlock();
+                block.Info.FunName = names[i];
+                block.Info.SetFuncIDJustForOpen((ushort)(20000 + i));
+                plc.FuncBlocks.FuncBlocks.Add(block);
+            }
+            Firmware.PlcNativeMethods.SyncFuncNames(plc);
+            Firmware.PlcNativeMethods.SyncFuncAddrs(plc, new[] { 0x100, 0x200 });
+
+            Assert.Equal(ErrCodeEnum.OK, plc.XCLad.EditLadNode(0, plc.XCLad.ColCount - 1, names[0] + " D0 D1"));
         }
     }
 }

@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Windows.Forms;
 using App.Logging;
 using ELSAREL.LorsaTix;
 using ELSAREL.LorsaTix.Common;
 using ELSAREL.LorsaTix.PLCforms;
+using ELSAREL.LorsaTix.WinForms;
 using Xunit;
 
 namespace LorsaTix.Tests
@@ -47,6 +49,25 @@ namespace LorsaTix.Tests
             for (int i = 0; i < zone.OperandExpandList.Count; i++)
                 Assert.Equal(zone.OperandExpandList[i].CnfRegVal, back.OperandExpandList[i].CnfRegVal);
             Assert.Null(plc.XCLad.DataExtend.GetInstDataZone("PLSR D30 D40 D50 Y1"));
+        }
+
+        // The FOLLOW dialog's OK: the two 32-bit values (registers 4-5 and 6-7 of its zone) are kept with the 16-bit ones.
+        [Fact]
+        public void FollowDialogKeepsItsThirtyTwoBitValues()
+        {
+            var form = FOLLOWForm.GetInstance("FOLLOW D0 D10 M0", plc.XCLad, 0, 0);
+            var zone = new InstConfigData("FOLLOW D0 D10 M0");
+            RegisterFormsTests.Call(form, "InstDataZoneToControlVal", zone);
+            RegisterFormsTests.Field<NumericUpDown>(form, "nudMaxCount").Value = 7;
+            RegisterFormsTests.Field<NumericUpDown>(form, "nudCompletoSPeedConfig").Value = 100000;
+            RegisterFormsTests.Field<NumericUpDown>(form, "nudComplePositionConical").Value = -200000;
+
+            RegisterFormsTests.Call(form, "ControlValToInstDataZone", zone);
+
+            var values = new FOLLOWForm.FOLLOWInstDataZone(zone);
+            Assert.Equal(7, values.GetData(0, 2, true));
+            Assert.Equal(100000, values.GetData(0, 4, false));
+            Assert.Equal(-200000, values.GetData(0, 6, false));
         }
     }
 }

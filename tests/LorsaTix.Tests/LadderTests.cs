@@ -135,6 +135,20 @@ namespace LorsaTix.Tests
             Assert.Equal("3", plc.thisLadFrm.DG.Rows[1].HeaderCell.Value);
         }
 
+        // A compare contact typed in the last column (LadForm's input box -> EditOneInst) has no cell for its right half:
+        // it stays there as an error box
+        [Fact]
+        public void CompareTypedInLastColumnIsAnErrorBox()
+        {
+            PLC plc = Station.New();
+            LadForm frm = plc.thisLadFrm;
+
+            frm.DG.CurrentCell = frm.DG[plc.XCLad.ColCount - 1, 0];
+            frm.EditOneInst("LD= D0 D1");
+
+            Assert.Equal(ErrCodeEnum.InstPosErr, plc.XCLad.LadNodes[0, plc.XCLad.ColCount - 1].NodeInfo);
+        }
+
         internal static string[,] Cells(Ladder lad, int rows = -1)
         {
             string[,] c = new string[rows < 0 ? lad.RowCount : rows, lad.ColCount];

@@ -169,6 +169,31 @@ namespace LorsaTix.Tests
             Assert.Equal(100000, (ushort)d[0] | d[1] << 16);
         }
 
+        // The PLSRC dialog opened on a stored one-segment table (1000 Hz, 500 pulses) and closed with OK, the dialog's
+        // data calls as Load and BtnOK_Click make them: the segment is shown and kept, not written back as zeros.
+        [Fact]
+        public void PlsrcDialogKeepsOneSegmentTable()
+        {
+            plc.DllIniFile();
+            var data = new InstConfigData("DPLSRA D200 Y1 M10");
+            var zone = new PLSRCForm.PLSRCInstDataZone(data);
+            zone.ResizeFreq_PlsNumArray(1);
+            zone.SetFreq(0, 1000);
+            zone.SetPlsNum(0, 500);
+            plc.XCLad.DataExtend.SetInstDataZone(data);
+            var form = PLSRCForm.GetInstance("DPLSRA D200 Y1 M10", plc.XCLad, 0, 0);
+            try
+            {
+                RegisterFormsTests.Call(form, "InstDataZoneToControlVal", data);
+                RegisterFormsTests.Call(form, "ControlValToInstDataZone", data);
+                Assert.Equal((1000, 500), (zone.GetFreq(0), zone.GetPlsNum(0)));
+            }
+            finally
+            {
+                form.Dispose();
+            }
+        }
+
         // MainForm's encrypted download (ProgressForm mode SerectDownloadCode, secret) with the project file ticked in the
         // download options: the program goes down and runs, its source does not: an upload after it brings none back.
         [Fact]

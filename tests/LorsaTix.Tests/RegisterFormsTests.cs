@@ -64,6 +64,31 @@ namespace LorsaTix.Tests
             Assert.Equal("333", form.MoniGrid[4, 1].Value);
         }
 
+        // "Upload values" takes each row's monitored value as its initial value; a row that shows none gets none,
+        // not the value of the row above it.
+        [Fact]
+        public void FreeMonitorUploadLeavesRowsWithoutValueEmpty()
+        {
+            var form = plc.FreeMoniFrm;
+            int d = RegInfo.InterRegInfo[(byte)InternalRegTypeEnum.D - 1].StartAddr;
+            for (int no = 10; no <= 12; no++)
+            {
+                var rms = new RegMoniStruct { RegStr = "D" + no, RegShow = ShowStyleEnum.Decimal };
+                rms.RegMoniInfo.RegType = InternalRegTypeEnum.D;
+                rms.RegMoniInfo.FirstAddr = rms.RegMoniInfo.EndAddr = d + no;
+                rms.RegMoniInfo.Count = 1;
+                rms.RegMoniInfo.OperandString = rms.RegStr;
+                form.UpdateMoniList(rms);
+            }
+            form.MoniGrid[1, 0].Value = "111";
+            form.MoniGrid[1, 1].Value = null;
+            form.MoniGrid[1, 2].Value = "333";
+
+            Call(form, "btn_reg_upload_Click", null, EventArgs.Empty);
+
+            Assert.Equal(new[] { "111", "", "333" }, plc.RegValueList);
+        }
+
         // Find "M5" shows the M registers from M5 on.
         [Fact]
         public void RegisterCommentFindShowsTheTypedRegister()
@@ -75,6 +100,20 @@ namespace LorsaTix.Tests
             var shown = Field<DataGridView[]>(form, "regViews")[(int)Field<ShowRegEnum>(form, "showReg")];
             Assert.Equal("M5", shown.Rows[0].HeaderCell.Value);
             Assert.Equal("M6", shown.Rows[1].HeaderCell.Value);
+        }
+
+        // Find "X10" shows the X registers from X10 on: X and Y are numbered in octal (X10 is the ninth input).
+        [Fact]
+        public void RegisterCommentFindReadsAnXNumberAsOctal()
+        {
+            var form = plc.RegShowCommentFrm;
+            Field<ComboBox>(form, "cbRegSearch").Text = "X10";
+            Call(form, "btnSearch_Click", null, EventArgs.Empty);
+
+            var shown = Field<DataGridView[]>(form, "regViews")[(int)Field<ShowRegEnum>(form, "showReg")];
+            Assert.Equal("X10", shown.Rows[0].HeaderCell.Value);
+            Assert.Equal("X17", shown.Rows[7].HeaderCell.Value);
+            Assert.Equal("X20", shown.Rows[8].HeaderCell.Value);
         }
     }
 }

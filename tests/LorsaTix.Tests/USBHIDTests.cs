@@ -77,5 +77,18 @@ namespace LorsaTix.Tests
             status.Join();
             Assert.Equal(0, statusErrors);
         }
+
+        // A read that gets no report within ReadTimeout gives up; the requests after it still get their own answers.
+        [Fact]
+        public void ReadAfterTimeout()
+        {
+            Assert.Equal(0, USBHID._USBHID.Read(new byte[8], 8));
+            for (int i = 0; i < 3; i++)
+            {
+                bool x0;
+                Assert.Equal(ErrCodeEnum.OK, plc.Comms.ReadPLCCoil(0x4000, out x0));
+                Assert.False(x0);
+            }
+        }
     }
 }
