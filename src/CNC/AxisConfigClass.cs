@@ -15,7 +15,7 @@ using GridHelpers;
 using App.Logging;
 using Ports;
 
-namespace ELSAREL.LorsaTix.NewFolder1.CNC
+namespace ELSAREL.LorsaTix.CNC
 {
     /// <summary>
     /// <para>多路例如NC伺服，有固定的通信公式为 起始地址+轴序号*固定长度，故此调用方式可以在一个下拉控件上实现，根据选择轴调用相应数据</para>

@@ -1,4 +1,4 @@
-namespace ELSAREL.LorsaTix.NewFolder1.CNC
+namespace ELSAREL.LorsaTix.CNC
 {
     partial class AxisConfigForm
     {

@@ -178,7 +178,7 @@ namespace ELSAREL.LorsaTix.PLCforms
                     break;
                 case TreeNodeEnum.AxisConfig:
                 case TreeNodeEnum.AxisGroupConfig:
-                    ShowDoc(new ELSAREL.LorsaTix.NewFolder1.CNC.AxisConfigForm(this, NodeType == TreeNodeEnum.AxisConfig));
+                    ShowDoc(new ELSAREL.LorsaTix.CNC.AxisConfigForm(this, NodeType == TreeNodeEnum.AxisConfig));
                     break;
                 case TreeNodeEnum.PLCSelfInfo:
                 case TreeNodeEnum.BDInfo:

@@ -108,7 +108,7 @@ namespace ELSAREL.LorsaTix.WinForms
 
         void OnAxisConfigClick(object sender, EventArgs e)
          {
-            ELSAREL.LorsaTix.NewFolder1.CNC.AxisConfigForm axisConfigForm = new ELSAREL.LorsaTix.NewFolder1.CNC.AxisConfigForm(PLCProject.ActivePLC, false);
+            ELSAREL.LorsaTix.CNC.AxisConfigForm axisConfigForm = new ELSAREL.LorsaTix.CNC.AxisConfigForm(PLCProject.ActivePLC, false);
                        axisConfigForm.Show(MainForm.GetInstance().dockPanel1, DockState.Document);
          }
         private void RefreshVersionStatus(object sender, EventArgs e)

@@ -1,7 +1,7 @@
 using System.Windows.Forms;
 using System.Drawing;
 
-namespace ELSAREL.LorsaTix.NewFolder1.CNC
+namespace ELSAREL.LorsaTix.CNC
 {
     public class AxisGroupConfigForm : Form
     {
