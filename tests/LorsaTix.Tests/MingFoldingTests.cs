@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using ELSAREL.LorsaTix.NewFolder1.ICSharpCode;
+using ELSAREL.LorsaTix.Folding;
 using ICSharpCode.TextEditor;
 using ICSharpCode.TextEditor.Document;
 using Xunit;

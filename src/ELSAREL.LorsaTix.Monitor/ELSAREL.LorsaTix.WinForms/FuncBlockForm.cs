@@ -9,7 +9,7 @@ using ELSAREL.LorsaTix.PLCforms.FuncB;
 using ICSharpCode.TextEditor;
 using ICSharpCode.TextEditor.Document;
 using System.Text.RegularExpressions;
-using ELSAREL.LorsaTix.NewFolder1.ICSharpCode;
+using ELSAREL.LorsaTix.Folding;
 
 using ELSAREL.LorsaTix.Common;
 using PlcFunctionBlocks;
@@ -44,7 +44,7 @@ namespace ELSAREL.LorsaTix.WinForms
             mTextEditorControl.Dock = DockStyle.Fill;
             mTextEditorControl.Document.HighlightingStrategy = HighlightingStrategyFactory.CreateHighlightingStrategy("C++");
             mTextEditorControl.Encoding = Encoding.Default;
-            mTextEditorControl.Document.FoldingManager.FoldingStrategy = new ELSAREL.LorsaTix.NewFolder1.ICSharpCode.MingFolding();
+            mTextEditorControl.Document.FoldingManager.FoldingStrategy = new ELSAREL.LorsaTix.Folding.MingFolding();
             mTextEditorControl.TextChanged += mTextEditorControl_TextChanged;
             mTextEditorControl.ActiveTextAreaControl.TextArea.MouseDoubleClick += TextArea_DoubleClick;
             mTextEditorControl.ActiveTextAreaControl.TextArea.KeyDown += TextArea_KeyDown;

@@ -3,7 +3,7 @@ using ICSharpCode.TextEditor.Document;
 using ELSAREL.LorsaTix.PLCforms;
 using System.Collections.Generic;
 
-namespace ELSAREL.LorsaTix.NewFolder1.ICSharpCode
+namespace ELSAREL.LorsaTix.Folding
 {
     public class MingFolding : IFoldingStrategy
     {
