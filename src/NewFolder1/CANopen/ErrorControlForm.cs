@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using ELSAREL.LorsaTix.Communication;
 using ELSAREL.LorsaTix.WinForms;
 
-namespace ELSAREL.LorsaTix.NewFolder1.CANopen
+namespace CanOpen
 {
 	public class ErrorControlForm: Form
 	{
