@@ -3720,7 +3720,7 @@ namespace ELSAREL.LorsaTix.WinForms
 
 
 
-            ELSAREL.LorsaTix.NewFolder1.EditCommentForm frm = new ELSAREL.LorsaTix.NewFolder1.EditCommentForm();
+            ELSAREL.LorsaTix.EditCommentForm frm = new ELSAREL.LorsaTix.EditCommentForm();
 
             if (DialogResult.OK == frm.ShowDialog())
 
@@ -3728,7 +3728,7 @@ namespace ELSAREL.LorsaTix.WinForms
 
                 EditLad_Inst(EditOptEnum.InsertOneRow);
 
-                thisLad.LadNodes[DG.CurrentCell.RowIndex, 0].AddComment(ELSAREL.LorsaTix.NewFolder1.EditCommentForm.CommentText);
+                thisLad.LadNodes[DG.CurrentCell.RowIndex, 0].AddComment(ELSAREL.LorsaTix.EditCommentForm.CommentText);
 
                 DG.Refresh();
 

@@ -1,4 +1,4 @@
-namespace ELSAREL.LorsaTix.NewFolder1
+namespace ELSAREL.LorsaTix
 {
     using System;
     using System.ComponentModel;
