@@ -10,7 +10,6 @@ using System.Windows.Forms;
 using ELSAREL.LorsaTix.Common;
 using ELSAREL.LorsaTix.PLCforms;
 using ELSAREL.LorsaTix.WinForms;
-using ELSAREL.LorsaTix.NewFolder2;
 using CanOpen;
 using App.Logging;
 using Firmware;

@@ -4528,7 +4528,7 @@ namespace ELSAREL.LorsaTix.WinForms
 
 
 
-            if (ELSAREL.LorsaTix.NewFolder2.CFunCaseForm.CurrCFun >0)
+            if (ELSAREL.LorsaTix.CFunCaseForm.CurrCFun >0)
 
                 {
 
@@ -4548,9 +4548,9 @@ namespace ELSAREL.LorsaTix.WinForms
 
 
 
-                    ELSAREL.LorsaTix.NewFolder2.CFunCaseForm.Thread1num=0;
+                    ELSAREL.LorsaTix.CFunCaseForm.Thread1num=0;
 
-                    ELSAREL.LorsaTix.NewFolder2.CFunCaseForm.CurrCFun=0;
+                    ELSAREL.LorsaTix.CFunCaseForm.CurrCFun=0;
 
                     DG.Cursor=System.Windows.Forms.Cursors.Arrow;
 
@@ -4750,11 +4750,11 @@ namespace ELSAREL.LorsaTix.WinForms
 
         {
 
-            if (ELSAREL.LorsaTix.NewFolder2.CFunCaseForm.Thread1num > 0)
+            if (ELSAREL.LorsaTix.CFunCaseForm.Thread1num > 0)
 
             {
 
-                ELSAREL.LorsaTix.NewFolder2.CFunCaseForm.Thread1num = 2;
+                ELSAREL.LorsaTix.CFunCaseForm.Thread1num = 2;
 
                 DG.Cursor = System.Windows.Forms.Cursors.PanSE;
 
@@ -4768,7 +4768,7 @@ namespace ELSAREL.LorsaTix.WinForms
 
             {
 
-                ELSAREL.LorsaTix.NewFolder2.CFunCaseForm.CurrCFun = 0;
+                ELSAREL.LorsaTix.CFunCaseForm.CurrCFun = 0;
 
                 DG.Cursor = System.Windows.Forms.Cursors.Arrow;
 

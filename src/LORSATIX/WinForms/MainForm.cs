@@ -13,7 +13,6 @@ using ELSAREL.LorsaTix.WinForms;
 using ELSAREL.LorsaTix.PLCforms;
 using ELSAREL.LorsaTix.Communication;
 using ELSAREL.LorsaTix.Common;
-using ELSAREL.LorsaTix.NewFolder2;
 using Controls;
 using Firmware;
 using App.Logging;

@@ -3,7 +3,7 @@ using ELSAREL.LorsaTix.Common;
 using static ELSAREL.LorsaTix.Common.MultiLanguage;
 using ELSAREL.LorsaTix.WinForms;
   
-namespace ELSAREL.LorsaTix.NewFolder2
+namespace ELSAREL.LorsaTix
 {
     public partial class DownUploadConfigForm : Form
     {

@@ -3,7 +3,7 @@ using System;
 using System.Windows.Forms;
 using ELSAREL.LorsaTix;
 using App.Logging;
-namespace ELSAREL.LorsaTix.NewFolder2
+namespace ELSAREL.LorsaTix
 {
     /// <summary>
     /// 下载配置窗体

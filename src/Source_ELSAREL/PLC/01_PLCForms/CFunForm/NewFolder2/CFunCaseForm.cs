@@ -9,7 +9,7 @@ using WeifenLuo.WinFormsUI;
 using ELSAREL.LorsaTix.Common;
 
 
-namespace ELSAREL.LorsaTix.NewFolder2
+namespace ELSAREL.LorsaTix
 {
     public class CFunCaseForm : DockContent
     {
