@@ -1,5 +1,5 @@
 // Stand-in for an MQTT client library (such as MQTTnet, whose served versions do not load on net48), for the cloud
-// link of LorsaTix (src/Comm/MqttClientHub.cs). Only what it calls: MQTT 3.1.1 over TCP, QoS 0, no keep-alive:
+// link of LorsaTix (src/MqttClientHub.cs). Only what it calls: MQTT 3.1.1 over TCP, QoS 0, no keep-alive:
 // CONNECT (and its CONNACK), SUBSCRIBE, UNSUBSCRIBE, PUBLISH, DISCONNECT, and a receive loop that hands each
 // received PUBLISH (topic, payload) to Received and reports a link closed by the other side through Closed.
 using System;

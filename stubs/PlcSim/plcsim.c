@@ -1,4 +1,4 @@
-/* Stand-in for the PLC device that LorsaTix talks to (src/PLC/PLC/Communication/Modbus.cs is the client side).
+/* Stand-in for the PLC device that LorsaTix talks to (src/Communication/Modbus.cs is the client side).
    Serves Modbus TCP (MBAP) on 127.0.0.1:<port> and Modbus RTU on a pseudo-terminal it creates and prints (and, with
    --hid, in the USB-HID reports of stubs/native/hid.c on a second one), with the
    function codes written at the top of the Modbus class: 01/02/03/04/05/06/0F/10, file records 14/15, and the
@@ -298,7 +298,7 @@ static void serveRtu(int fd, uint8_t *buf, int *have)
 
 /* The USB-HID link (--hid): the device end of stubs/native/hid.c. Reports of HIDREP bytes both ways, [0] the report
    id 0, [1] the number of data bytes, then the data: the bytes of RTU frames, a frame cut into as many reports as it
-   needs, as USBHID (src/PLC/PLC/Communication/USB/USBHID.cs) writes and reads them. */
+   needs, as USBHID (src/Communication/USB/USBHID.cs) writes and reads them. */
 #define HIDREP 65
 
 static ssize_t hidWrite(int fd, const void *d, size_t n)

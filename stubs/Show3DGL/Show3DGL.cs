@@ -1,4 +1,4 @@
-// Stand-in for OpenGL.Show3DGL, the 3D path view of the CNC monitor (src/NewFolder1/NewFolder1/CNCMoniForm.cs).
+// Stand-in for OpenGL.Show3DGL, the 3D path view of the CNC monitor (src/CNCMoniForm.cs).
 // Only the members LorsaTix calls: it draws the points it is given, each line of points as a path, in a plain
 // isometric projection scaled to fit the control, with GDI+ instead of OpenGL.
 using System;

@@ -1,5 +1,5 @@
 /* Stand-in for Conversion.dll (declared in Firmware.PlcNativeMethods,
-   src/LCModule/ELSAREL.LorsaTix.PLCforms.Common/42A0929AAF33899F500ED0F8841A8F23.cs): expression check, the cam
+   src/Firmware/PlcNativeMethods.cs): expression check, the cam
    curves of the cam dialogs, the G-code point list and executable, and the system-file encryption. */
 #include <ctype.h>
 #include <math.h>

@@ -1,5 +1,5 @@
 /* Stand-in for Variety.dll, the native instruction compiler of the IDE (declared in Firmware.PlcNativeMethods,
-   src/LCModule/ELSAREL.LorsaTix.PLCforms.Common/42A0929AAF33899F500ED0F8841A8F23.cs): parses instruction text
+   src/Firmware/PlcNativeMethods.cs): parses instruction text
    into LadNode fields with the instruction table handed over by IniConfigFile and the register definitions INI,
    converts ladder grid <-> instruction list, finds duplicate coils and builds the intermediate/executable code
    (own format: "LTIC" records, see SaveInte). */

@@ -1,5 +1,5 @@
-/* Stands in for the Windows HID stack that USBHID (src/PLC/PLC/Communication/USB/USBHID.cs) calls through WindowsAPI
-   (src/USBWindowsAPIClass.cs): hid.dll HidD_GetHidGuid, HidD_GetPreparsedData, HidP_GetCaps, HidD_FreePreparsedData;
+/* Stands in for the Windows HID stack that USBHID (src/Communication/USB/USBHID.cs) calls through WindowsAPI
+   (src/Communication/USB/USBWindowsAPIClass.cs): hid.dll HidD_GetHidGuid, HidD_GetPreparsedData, HidP_GetCaps, HidD_FreePreparsedData;
    setupapi.dll SetupDiGetClassDevs, SetupDiEnumDeviceInterfaces, SetupDiGetDeviceInterfaceDetail,
    SetupDiDestroyDeviceInfoList; kernel32.dll CreateFile and CloseHandle of the device. src/App.config maps these
    entry points onto libhid.so.
@@ -27,7 +27,7 @@ typedef struct {                    /* WindowsAPI.SP_DEVICE_INTERFACE_DATA */
     int32_t Reserved;               /* here: the index of the device in its list */
 } DeviceInterfaceData;
 
-typedef struct {                    /* HIDP_CAPS (src/PLC/PLC/Communication/USB/USB_API_Struct.cs) */
+typedef struct {                    /* HIDP_CAPS (src/Communication/USB/USB_API_Struct.cs) */
     uint16_t Usage, UsagePage, InputReportByteLength, OutputReportByteLength, FeatureReportByteLength, Reserved[17];
     uint16_t NumberLinkCollectionNodes, NumberInputButtonCaps, NumberInputValueCaps, NumberInputDataIndices;
     uint16_t NumberOutputButtonCaps, NumberOutputValueCaps, NumberOutputDataIndices;

@@ -1,4 +1,4 @@
-/* Stands in for the Windows kernel32 profile (INI file) functions that IniClass (src/PLC/Common/IniClass.cs) calls:
+/* Stands in for the Windows kernel32 profile (INI file) functions that IniClass (src/Common/IniClass.cs) calls:
    GetPrivateProfileString, GetPrivateProfileInt, GetPrivateProfileStruct, WritePrivateProfileString and
    WritePrivateProfileStruct, with the Windows behaviour its callers rely on: sections and keys found ignoring case,
    the default when absent, the buffer-size contract, a write creating file, section and key, a null key or value

@@ -9,7 +9,7 @@
 #define NCOL 12                 /* Ladder.DefaultColCount; column 11 holds the outputs */
 #define MAXOPND 6               /* LadNode.MaxOperandCount */
 
-typedef struct {                /* OperandCodeDetailType (Core/PLC/PLCforms/NodesStruct.cs): 8 bytes */
+typedef struct {                /* OperandCodeDetailType (PLCforms/NodesStruct.cs): 8 bytes */
     uint8_t OperandType;        /* NodeOperandTypeEnum */
     uint8_t RegType;            /* InternalRegTypeEnum */
     uint16_t RegNo;
@@ -17,7 +17,7 @@ typedef struct {                /* OperandCodeDetailType (Core/PLC/PLCforms/Node
     uint8_t BitOffset;          /* bit of a word (D0.3), nibble count of KnM0, letter of a label */
 } OperandDetail;
 
-typedef struct {                /* OperandCodeType (PLCforms/LadForm/OperandCodeType.cs): 16 bytes */
+typedef struct {                /* OperandCodeType (PLCforms/OperandCodeType.cs): 16 bytes */
     OperandDetail Code;
     int32_t isWord;
     int32_t WordNum;
@@ -27,7 +27,7 @@ typedef struct {                /* OperandCodeType (PLCforms/LadForm/OperandCode
    first '\0', so the stand-in hands 1 and PlcNativeMethods puts the '\0' back */
 #define OPND_END 1
 
-typedef struct {                /* LadNode (PLCforms/LadForm/LadNode.cs) */
+typedef struct {                /* LadNode (PLCforms/LadNode.cs) */
     uint8_t NodeType, ConnectLineType, Step;
     uint16_t NodeInfo;          /* ErrCodeEnum */
     char Operator[33];
