@@ -5,7 +5,7 @@ namespace ELSAREL.LorsaTix.Common
 {
     public static partial class MultiLanguage
     {
-        private static string A4KupaNbm5, SwhutL1QN4, aljuKHO3Wv, f5Tb9bNven;
+        private static string errILabelSecondRangeOver, errOffNumTypeErr;
         public static string ErrStrOpBanConstant
         {
             get
@@ -46,8 +46,8 @@ namespace ELSAREL.LorsaTix.Common
         {
             get
             {
-                if (f5Tb9bNven == null) f5Tb9bNven = iniReader.ReadLangStrValue("CommErr", "ErrStrOffNumTypeErr");
-                return f5Tb9bNven;
+                if (errOffNumTypeErr == null) errOffNumTypeErr = iniReader.ReadLangStrValue("CommErr", "ErrStrOffNumTypeErr");
+                return errOffNumTypeErr;
             }
         }
 
@@ -163,8 +163,8 @@ namespace ELSAREL.LorsaTix.Common
         {
             get
             {
-                if (aljuKHO3Wv == null) aljuKHO3Wv = iniReader.ReadLangStrValue("CommErr", "ErrStrOpTypeBanILabel");
-                return aljuKHO3Wv;
+                if (errOpTypeBanILabel == null) errOpTypeBanILabel = iniReader.ReadLangStrValue("CommErr", "ErrStrOpTypeBanILabel");
+                return errOpTypeBanILabel;
             }
         }
 
@@ -190,8 +190,8 @@ namespace ELSAREL.LorsaTix.Common
         {
             get
             {
-                if (SwhutL1QN4 == null) SwhutL1QN4 = iniReader.ReadLangStrValue("CommErr", "ErrStrPLabelRangeOver");
-                return SwhutL1QN4;
+                if (errPLabelRangeOver == null) errPLabelRangeOver = iniReader.ReadLangStrValue("CommErr", "ErrStrPLabelRangeOver");
+                return errPLabelRangeOver;
             }
         }
 
@@ -217,8 +217,8 @@ namespace ELSAREL.LorsaTix.Common
         {
             get
             {
-                if (A4KupaNbm5 == null) A4KupaNbm5 = iniReader.ReadLangStrValue("CommErr", "ErrStrILabelSecondRangeOver");
-                return A4KupaNbm5;
+                if (errILabelSecondRangeOver == null) errILabelSecondRangeOver = iniReader.ReadLangStrValue("CommErr", "ErrStrILabelSecondRangeOver");
+                return errILabelSecondRangeOver;
             }
         }
 

@@ -11,7 +11,7 @@ namespace ELSAREL.LorsaTix.Common
             public string ModusCHGS { get { if (modusCHGSCache == null) modusCHGSCache = MultiLanguage.iniReader.ReadLangStrValue(("ConfigPLCSerialForm"), "ModusCHGS"); return modusCHGSCache; } }
             public string Timeoute { get { if (timeouteCache == null) timeouteCache = MultiLanguage.iniReader.ReadLangStrValue(("ConfigPLCSerialForm"), "Timeoute"); return timeouteCache; } }
             public string QuitCM { get { if (quitCMCache == null) quitCMCache = MultiLanguage.iniReader.ReadLangStrValue(("ConfigPLCSerialForm"), "QuitCM"); return quitCMCache; } }
-            private string raiyIF8909;
+            private string fx2nSlaveCache;
             public string Master
             {
                 get
@@ -34,8 +34,8 @@ namespace ELSAREL.LorsaTix.Common
             {
                 get
                 {
-                    if (raiyIF8909 == null) raiyIF8909 = iniReader.ReadLangStrValue(("ConfigPLCSerialForm"), ("FX2NSlave"));
-                    return raiyIF8909;
+                    if (fx2nSlaveCache == null) fx2nSlaveCache = iniReader.ReadLangStrValue(("ConfigPLCSerialForm"), ("FX2NSlave"));
+                    return fx2nSlaveCache;
                 }
             }
 
@@ -407,11 +407,11 @@ namespace ELSAREL.LorsaTix.Common
             private string sqrtErrCache;
             private string bcdErrCache;
             private string enDeNumOverCache;
-            private string LHLyl9Sies;
+            private string mrstMsetErrCache;
             private string div0ErrCache;
             private string moduleNumCache;
             private string canCfgCheckErrCache;
-            private string qaByZinrL0;
+            private string canCheckSelfErrCache;
             private string ssfdCheckErrCache;
             private string hwDogCache;
             private string forNextOverflowCache;

@@ -4,7 +4,7 @@ namespace ELSAREL.LorsaTix.Common
 {
     public static partial class MultiLanguage
     {
-        private static string krIk5wbunt, tesk1gL0HM, ugR7pSMifh;
+        private static string cachedGramCheckError, cachedFileFormatOldError;
         public static string ErrModBus_ReadReg
         {
             get
@@ -198,8 +198,8 @@ namespace ELSAREL.LorsaTix.Common
         {
             get
             {
-                if (tesk1gL0HM == null) tesk1gL0HM = iniReader.ReadLangStrValue("错误", "程序校验失败");
-                return tesk1gL0HM;
+                if (cachedGramCheckError == null) cachedGramCheckError = iniReader.ReadLangStrValue("错误", "程序校验失败");
+                return cachedGramCheckError;
             }
         }
 
@@ -324,8 +324,8 @@ namespace ELSAREL.LorsaTix.Common
         {
             get
             {
-                if (krIk5wbunt == null) krIk5wbunt = iniReader.ReadLangStrValue("错误", "保存监视列表失败");
-                return krIk5wbunt;
+                if (cachedSaveFreeMoniListError == null) cachedSaveFreeMoniListError = iniReader.ReadLangStrValue("错误", "保存监视列表失败");
+                return cachedSaveFreeMoniListError;
             }
         }
 
@@ -405,8 +405,8 @@ namespace ELSAREL.LorsaTix.Common
         {
             get
             {
-                if (ugR7pSMifh == null) ugR7pSMifh = iniReader.ReadLangStrValue("错误", "文件格式为旧格式，不能打开，请先转换格式");
-                return ugR7pSMifh;
+                if (cachedFileFormatOldError == null) cachedFileFormatOldError = iniReader.ReadLangStrValue("错误", "文件格式为旧格式，不能打开，请先转换格式");
+                return cachedFileFormatOldError;
             }
         }
 

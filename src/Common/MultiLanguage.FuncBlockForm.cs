@@ -6,9 +6,9 @@ namespace ELSAREL.LorsaTix.Common
         {
             private string headFileCache;
             public string HeadFile { get { if (headFileCache == null) headFileCache = MultiLanguage.iniReader.ReadLangStrValue(NameSpace.FuncBlockForm, "_HeadFile"); return headFileCache; } }
-            private string iJ7L0elyan;
+            private string hFileCache;
             public string cFile { get { if (cFileCache == null) cFileCache = MultiLanguage.iniReader.ReadLangStrValue(NameSpace.FuncBlockForm, "_cFile");return cFileCache; } }
-            public string hFile { get { if (iJ7L0elyan == null) iJ7L0elyan = MultiLanguage.iniReader.ReadLangStrValue(NameSpace.FuncBlockForm, "_hFile");return iJ7L0elyan; } }
+            public string hFile { get { if (hFileCache == null) hFileCache = MultiLanguage.iniReader.ReadLangStrValue(NameSpace.FuncBlockForm, "_hFile");return hFileCache; } }
         }
     }
 }

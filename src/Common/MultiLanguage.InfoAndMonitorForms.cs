@@ -58,11 +58,11 @@ namespace ELSAREL.LorsaTix.Common
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get 
                 {
-                    if(LHLyl9Sies == null)
+                    if(mrstMsetErrCache == null)
                     {
-                        LHLyl9Sies = MultiLanguage.iniReader.ReadLangStrValue("LangErrInfoForm", "MRST_MSETErr");
+                        mrstMsetErrCache = MultiLanguage.iniReader.ReadLangStrValue("LangErrInfoForm", "MRST_MSETErr");
                     }
-                    return LHLyl9Sies;
+                    return mrstMsetErrCache;
                 }
             }
             public string Div0Err
@@ -106,11 +106,11 @@ namespace ELSAREL.LorsaTix.Common
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get 
                 {
-                    if(qaByZinrL0 == null)
+                    if(canCheckSelfErrCache == null)
                     {
-                        qaByZinrL0 = MultiLanguage.iniReader.ReadLangStrValue("LangErrInfoForm", "CANCheckSelfErr");
+                        canCheckSelfErrCache = MultiLanguage.iniReader.ReadLangStrValue("LangErrInfoForm", "CANCheckSelfErr");
                     }
-                    return qaByZinrL0;
+                    return canCheckSelfErrCache;
                 }
             }
             public string SSFDCheckErr

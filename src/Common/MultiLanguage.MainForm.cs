@@ -11,7 +11,7 @@ namespace ELSAREL.LorsaTix.Common
             private string tempLadCache;
             public string Info { get { if (infoCache == null) infoCache = MultiLanguage.iniReader.ReadLangStrValue(Resources2.ActivationGuard.GetProtectedString(41950), "Info"); return infoCache; } }
             public string TempLad { get { if (tempLadCache == null) tempLadCache = MultiLanguage.iniReader.ReadLangStrValue(Resources2.ActivationGuard.GetProtectedString(41950), "TempLad"); return tempLadCache; } }
-            private string v7pUvSori4, VOKUZE3Hrj, cPwEMcREFH, UseETwT2OT;
+            private string canConfigCache, processRegMonitorCache, uploadDCodeCache, stepsCache;
             public string Station
             {
                 [MethodImpl(MethodImplOptions.NoInlining)]
@@ -113,11 +113,11 @@ namespace ELSAREL.LorsaTix.Common
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    if (this.v7pUvSori4 == null)
+                    if (this.canConfigCache == null)
                     {
-						this.v7pUvSori4 = MultiLanguage.iniReader.ReadLangStrValue(Resources2.ActivationGuard.GetProtectedString(41950), Resources2.ActivationGuard.GetProtectedString(42228)); ;
+						this.canConfigCache = MultiLanguage.iniReader.ReadLangStrValue(Resources2.ActivationGuard.GetProtectedString(41950), Resources2.ActivationGuard.GetProtectedString(42228)); ;
                     }
-                    return this.v7pUvSori4;
+                    return this.canConfigCache;
                 }
             }
             public string BDConfig
@@ -221,11 +221,11 @@ namespace ELSAREL.LorsaTix.Common
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    if (this.VOKUZE3Hrj == null)
+                    if (this.processRegMonitorCache == null)
                     {
-						this.VOKUZE3Hrj = MultiLanguage.iniReader.ReadLangStrValue(Resources2.ActivationGuard.GetProtectedString(41950), Resources2.ActivationGuard.GetProtectedString(42462)); ;
+						this.processRegMonitorCache = MultiLanguage.iniReader.ReadLangStrValue(Resources2.ActivationGuard.GetProtectedString(41950), Resources2.ActivationGuard.GetProtectedString(42462)); ;
                     }
-                    return this.VOKUZE3Hrj;
+                    return this.processRegMonitorCache;
                 }
             }
             public string ProcessLadMonitor
@@ -257,11 +257,11 @@ namespace ELSAREL.LorsaTix.Common
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    if (this.cPwEMcREFH == null)
+                    if (this.uploadDCodeCache == null)
                     {
-						this.cPwEMcREFH = MultiLanguage.iniReader.ReadLangStrValue(Resources2.ActivationGuard.GetProtectedString(41950), Resources2.ActivationGuard.GetProtectedString(42576)); ;
+						this.uploadDCodeCache = MultiLanguage.iniReader.ReadLangStrValue(Resources2.ActivationGuard.GetProtectedString(41950), Resources2.ActivationGuard.GetProtectedString(42576)); ;
                     }
-                    return this.cPwEMcREFH;
+                    return this.uploadDCodeCache;
                 }
             }
             public string SecretDownloadCode
@@ -425,11 +425,11 @@ namespace ELSAREL.LorsaTix.Common
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    if (this.UseETwT2OT == null)
+                    if (this.stepsCache == null)
                     {
-						this.UseETwT2OT = MultiLanguage.iniReader.ReadLangStrValue(Resources2.ActivationGuard.GetProtectedString(41950), Resources2.ActivationGuard.GetProtectedString(42828)); ;
+						this.stepsCache = MultiLanguage.iniReader.ReadLangStrValue(Resources2.ActivationGuard.GetProtectedString(41950), Resources2.ActivationGuard.GetProtectedString(42828)); ;
                     }
-                    return this.UseETwT2OT;
+                    return this.stepsCache;
                 }
             }
             public string ConvComplete

@@ -26,8 +26,8 @@ namespace ELSAREL.LorsaTix.Common
             {
                 get
                 {
-                    if (ipDevSpareText03 == null) ipDevSpareText03 = MultiLanguage.iniReader.ReadLangStrValue(Resources2.ActivationGuard.GetProtectedString(40306), Resources2.ActivationGuard.GetProtectedString(40830));
-                    return ipDevSpareText03;
+                    if (mainShieldTblInputErrCache == null) mainShieldTblInputErrCache = MultiLanguage.iniReader.ReadLangStrValue(Resources2.ActivationGuard.GetProtectedString(40306), Resources2.ActivationGuard.GetProtectedString(40830));
+                    return mainShieldTblInputErrCache;
                 }
             }
 
@@ -35,8 +35,8 @@ namespace ELSAREL.LorsaTix.Common
             {
                 get
                 {
-                    if (ipDevSpareText04 == null) ipDevSpareText04 = MultiLanguage.iniReader.ReadLangStrValue(Resources2.ActivationGuard.GetProtectedString(40306), Resources2.ActivationGuard.GetProtectedString(40876));
-                    return ipDevSpareText04;
+                    if (station_IPTblInputErrCache == null) station_IPTblInputErrCache = MultiLanguage.iniReader.ReadLangStrValue(Resources2.ActivationGuard.GetProtectedString(40306), Resources2.ActivationGuard.GetProtectedString(40876));
+                    return station_IPTblInputErrCache;
                 }
             }
 
@@ -44,8 +44,8 @@ namespace ELSAREL.LorsaTix.Common
             {
                 get
                 {
-                    if (ipDevSpareText05 == null) ipDevSpareText05 = MultiLanguage.iniReader.ReadLangStrValue(Resources2.ActivationGuard.GetProtectedString(40306), Resources2.ActivationGuard.GetProtectedString(40922));
-                    return ipDevSpareText05;
+                    if (sendDelayTimeErrCache == null) sendDelayTimeErrCache = MultiLanguage.iniReader.ReadLangStrValue(Resources2.ActivationGuard.GetProtectedString(40306), Resources2.ActivationGuard.GetProtectedString(40922));
+                    return sendDelayTimeErrCache;
                 }
             }
 
@@ -53,8 +53,8 @@ namespace ELSAREL.LorsaTix.Common
             {
                 get
                 {
-                    if (ipDevSpareText06 == null) ipDevSpareText06 = MultiLanguage.iniReader.ReadLangStrValue(Resources2.ActivationGuard.GetProtectedString(40306), Resources2.ActivationGuard.GetProtectedString(40958));
-                    return ipDevSpareText06;
+                    if (mainModeProtocalSelErrCache == null) mainModeProtocalSelErrCache = MultiLanguage.iniReader.ReadLangStrValue(Resources2.ActivationGuard.GetProtectedString(40306), Resources2.ActivationGuard.GetProtectedString(40958));
+                    return mainModeProtocalSelErrCache;
                 }
             }
 
@@ -80,8 +80,8 @@ namespace ELSAREL.LorsaTix.Common
             {
                 get
                 {
-                    if (ipDevSpareText09 == null) ipDevSpareText09 = MultiLanguage.iniReader.ReadLangStrValue(Resources2.ActivationGuard.GetProtectedString(40306), Resources2.ActivationGuard.GetProtectedString(41078));
-                    return ipDevSpareText09;
+                    if (stopBitSelErrCache == null) stopBitSelErrCache = MultiLanguage.iniReader.ReadLangStrValue(Resources2.ActivationGuard.GetProtectedString(40306), Resources2.ActivationGuard.GetProtectedString(41078));
+                    return stopBitSelErrCache;
                 }
             }
 
@@ -107,8 +107,8 @@ namespace ELSAREL.LorsaTix.Common
             {
                 get
                 {
-                    if (ipDevSpareText12 == null) ipDevSpareText12 = MultiLanguage.iniReader.ReadLangStrValue(Resources2.ActivationGuard.GetProtectedString(40306), Resources2.ActivationGuard.GetProtectedString(41170));
-                    return ipDevSpareText12;
+                    if (pswLenCache == null) pswLenCache = MultiLanguage.iniReader.ReadLangStrValue(Resources2.ActivationGuard.GetProtectedString(40306), Resources2.ActivationGuard.GetProtectedString(41170));
+                    return pswLenCache;
                 }
             }
 
@@ -116,8 +116,8 @@ namespace ELSAREL.LorsaTix.Common
             {
                 get
                 {
-                    if (ipDevSpareText13 == null) ipDevSpareText13 = MultiLanguage.iniReader.ReadLangStrValue(Resources2.ActivationGuard.GetProtectedString(40306), Resources2.ActivationGuard.GetProtectedString(41186));
-                    return ipDevSpareText13;
+                    if (userNameLenCache == null) userNameLenCache = MultiLanguage.iniReader.ReadLangStrValue(Resources2.ActivationGuard.GetProtectedString(40306), Resources2.ActivationGuard.GetProtectedString(41186));
+                    return userNameLenCache;
                 }
             }
 
@@ -125,8 +125,8 @@ namespace ELSAREL.LorsaTix.Common
             {
                 get
                 {
-                    if (ipDevSpareText14 == null) ipDevSpareText14 = MultiLanguage.iniReader.ReadLangStrValue(Resources2.ActivationGuard.GetProtectedString(40306), Resources2.ActivationGuard.GetProtectedString(41212));
-                    return ipDevSpareText14;
+                    if (server2PortInputErrCache == null) server2PortInputErrCache = MultiLanguage.iniReader.ReadLangStrValue(Resources2.ActivationGuard.GetProtectedString(40306), Resources2.ActivationGuard.GetProtectedString(41212));
+                    return server2PortInputErrCache;
                 }
             }
 
@@ -134,8 +134,8 @@ namespace ELSAREL.LorsaTix.Common
             {
                 get
                 {
-                    if (ipDevSpareText15 == null) ipDevSpareText15 = MultiLanguage.iniReader.ReadLangStrValue(Resources2.ActivationGuard.GetProtectedString(40306), Resources2.ActivationGuard.GetProtectedString(41254));
-                    return ipDevSpareText15;
+                    if (server1PortInputErrCache == null) server1PortInputErrCache = MultiLanguage.iniReader.ReadLangStrValue(Resources2.ActivationGuard.GetProtectedString(40306), Resources2.ActivationGuard.GetProtectedString(41254));
+                    return server1PortInputErrCache;
                 }
             }
 
@@ -143,8 +143,8 @@ namespace ELSAREL.LorsaTix.Common
             {
                 get
                 {
-                    if (ipDevSpareText16 == null) ipDevSpareText16 = MultiLanguage.iniReader.ReadLangStrValue(Resources2.ActivationGuard.GetProtectedString(40306), Resources2.ActivationGuard.GetProtectedString(41296));
-                    return ipDevSpareText16;
+                    if (portInputErrCache == null) portInputErrCache = MultiLanguage.iniReader.ReadLangStrValue(Resources2.ActivationGuard.GetProtectedString(40306), Resources2.ActivationGuard.GetProtectedString(41296));
+                    return portInputErrCache;
                 }
             }
 
@@ -170,8 +170,8 @@ namespace ELSAREL.LorsaTix.Common
             {
                 get
                 {
-                    if (ipDevSpareText19 == null) ipDevSpareText19 = MultiLanguage.iniReader.ReadLangStrValue(Resources2.ActivationGuard.GetProtectedString(40306), Resources2.ActivationGuard.GetProtectedString(41384));
-                    return ipDevSpareText19;
+                    if (maskInputErrCache == null) maskInputErrCache = MultiLanguage.iniReader.ReadLangStrValue(Resources2.ActivationGuard.GetProtectedString(40306), Resources2.ActivationGuard.GetProtectedString(41384));
+                    return maskInputErrCache;
                 }
             }
 
@@ -179,8 +179,8 @@ namespace ELSAREL.LorsaTix.Common
             {
                 get
                 {
-                    if (ipDevSpareText20 == null) ipDevSpareText20 = MultiLanguage.iniReader.ReadLangStrValue(Resources2.ActivationGuard.GetProtectedString(40306), Resources2.ActivationGuard.GetProtectedString(41412));
-                    return ipDevSpareText20;
+                    if (server2IPInputErrCache == null) server2IPInputErrCache = MultiLanguage.iniReader.ReadLangStrValue(Resources2.ActivationGuard.GetProtectedString(40306), Resources2.ActivationGuard.GetProtectedString(41412));
+                    return server2IPInputErrCache;
                 }
             }
 
@@ -188,8 +188,8 @@ namespace ELSAREL.LorsaTix.Common
             {
                 get
                 {
-                    if (ipDevSpareText21 == null) ipDevSpareText21 = MultiLanguage.iniReader.ReadLangStrValue(Resources2.ActivationGuard.GetProtectedString(40306), Resources2.ActivationGuard.GetProtectedString(41450));
-                    return ipDevSpareText21;
+                    if (server1IPInputErrCache == null) server1IPInputErrCache = MultiLanguage.iniReader.ReadLangStrValue(Resources2.ActivationGuard.GetProtectedString(40306), Resources2.ActivationGuard.GetProtectedString(41450));
+                    return server1IPInputErrCache;
                 }
             }
 
@@ -197,8 +197,8 @@ namespace ELSAREL.LorsaTix.Common
             {
                 get
                 {
-                    if (ipDevSpareText22 == null) ipDevSpareText22 = MultiLanguage.iniReader.ReadLangStrValue(Resources2.ActivationGuard.GetProtectedString(40306), Resources2.ActivationGuard.GetProtectedString(41488));
-                    return ipDevSpareText22;
+                    if (ipInputErrCache == null) ipInputErrCache = MultiLanguage.iniReader.ReadLangStrValue(Resources2.ActivationGuard.GetProtectedString(40306), Resources2.ActivationGuard.GetProtectedString(41488));
+                    return ipInputErrCache;
                 }
             }
 
@@ -206,8 +206,8 @@ namespace ELSAREL.LorsaTix.Common
             {
                 get
                 {
-                    if (ipDevSpareText23 == null) ipDevSpareText23 = MultiLanguage.iniReader.ReadLangStrValue(Resources2.ActivationGuard.GetProtectedString(40306), Resources2.ActivationGuard.GetProtectedString(41512));
-                    return ipDevSpareText23;
+                    if (readDevInfoSuccessCache == null) readDevInfoSuccessCache = MultiLanguage.iniReader.ReadLangStrValue(Resources2.ActivationGuard.GetProtectedString(40306), Resources2.ActivationGuard.GetProtectedString(41512));
+                    return readDevInfoSuccessCache;
                 }
             }
 
@@ -215,8 +215,8 @@ namespace ELSAREL.LorsaTix.Common
             {
                 get
                 {
-                    if (ipDevSpareText24 == null) ipDevSpareText24 = MultiLanguage.iniReader.ReadLangStrValue(Resources2.ActivationGuard.GetProtectedString(40306), Resources2.ActivationGuard.GetProtectedString(41552));
-                    return ipDevSpareText24;
+                    if (useThisAddrReadCache == null) useThisAddrReadCache = MultiLanguage.iniReader.ReadLangStrValue(Resources2.ActivationGuard.GetProtectedString(40306), Resources2.ActivationGuard.GetProtectedString(41552));
+                    return useThisAddrReadCache;
                 }
             }
 
@@ -242,8 +242,8 @@ namespace ELSAREL.LorsaTix.Common
             {
                 get
                 {
-                    if (ipDevSpareText27 == null) ipDevSpareText27 = MultiLanguage.iniReader.ReadLangStrValue(Resources2.ActivationGuard.GetProtectedString(40306), Resources2.ActivationGuard.GetProtectedString(41664));
-                    return ipDevSpareText27;
+                    if (stationNumCache == null) stationNumCache = MultiLanguage.iniReader.ReadLangStrValue(Resources2.ActivationGuard.GetProtectedString(40306), Resources2.ActivationGuard.GetProtectedString(41664));
+                    return stationNumCache;
                 }
             }
 
@@ -251,8 +251,8 @@ namespace ELSAREL.LorsaTix.Common
             {
                 get
                 {
-                    if (ipDevSpareText28 == null) ipDevSpareText28 = MultiLanguage.iniReader.ReadLangStrValue(Resources2.ActivationGuard.GetProtectedString(40306), Resources2.ActivationGuard.GetProtectedString(41688));
-                    return ipDevSpareText28;
+                    if (otherProtocalCache == null) otherProtocalCache = MultiLanguage.iniReader.ReadLangStrValue(Resources2.ActivationGuard.GetProtectedString(40306), Resources2.ActivationGuard.GetProtectedString(41688));
+                    return otherProtocalCache;
                 }
             }
 
@@ -260,8 +260,8 @@ namespace ELSAREL.LorsaTix.Common
             {
                 get
                 {
-                    if (ipDevSpareText29 == null) ipDevSpareText29 = MultiLanguage.iniReader.ReadLangStrValue(Resources2.ActivationGuard.GetProtectedString(40306), Resources2.ActivationGuard.GetProtectedString(41718));
-                    return ipDevSpareText29;
+                    if (modbusProtocalCache == null) modbusProtocalCache = MultiLanguage.iniReader.ReadLangStrValue(Resources2.ActivationGuard.GetProtectedString(40306), Resources2.ActivationGuard.GetProtectedString(41718));
+                    return modbusProtocalCache;
                 }
             }
 
@@ -278,8 +278,8 @@ namespace ELSAREL.LorsaTix.Common
             {
                 get
                 {
-                    if (ipDevSpareText31 == null) ipDevSpareText31 = MultiLanguage.iniReader.ReadLangStrValue(Resources2.ActivationGuard.GetProtectedString(40306), Resources2.ActivationGuard.GetProtectedString(35300));
-                    return ipDevSpareText31;
+                    if (oddCache == null) oddCache = MultiLanguage.iniReader.ReadLangStrValue(Resources2.ActivationGuard.GetProtectedString(40306), Resources2.ActivationGuard.GetProtectedString(35300));
+                    return oddCache;
                 }
             }
 
@@ -287,8 +287,8 @@ namespace ELSAREL.LorsaTix.Common
             {
                 get
                 {
-                    if (ipDevSpareText32 == null) ipDevSpareText32 = MultiLanguage.iniReader.ReadLangStrValue(Resources2.ActivationGuard.GetProtectedString(40306), Resources2.ActivationGuard.GetProtectedString(35310));
-                    return ipDevSpareText32;
+                    if (noneCache == null) noneCache = MultiLanguage.iniReader.ReadLangStrValue(Resources2.ActivationGuard.GetProtectedString(40306), Resources2.ActivationGuard.GetProtectedString(35310));
+                    return noneCache;
                 }
             }
 

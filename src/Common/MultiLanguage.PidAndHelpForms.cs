@@ -6,7 +6,7 @@ namespace ELSAREL.LorsaTix.Common
     {
         public partial struct LangPLSRConfigFormStruct
         {
-            private string DomqL3Cyj1;
+            private string absolutePositionCache;
             public string PWM
             {
                 get
@@ -47,8 +47,8 @@ namespace ELSAREL.LorsaTix.Common
             {
                 get
                 {
-                    if ( spareCache5 == null) spareCache5 = MultiLanguage.iniReader.ReadLangStrValue("PLSRConfigForm", "ZRN");
-                    return spareCache5;
+                    if ( zrnCache == null) zrnCache = MultiLanguage.iniReader.ReadLangStrValue("PLSRConfigForm", "ZRN");
+                    return zrnCache;
                 }
             }
 
@@ -110,8 +110,8 @@ namespace ELSAREL.LorsaTix.Common
             {
                 get
                 {
-                    if (spareCache12 == null) spareCache12 = MultiLanguage.iniReader.ReadLangStrValue("PLSRConfigForm", "WithAccelDecel");
-                    return spareCache12;
+                    if (withAccelDecelCache == null) withAccelDecelCache = MultiLanguage.iniReader.ReadLangStrValue("PLSRConfigForm", "WithAccelDecel");
+                    return withAccelDecelCache;
                 }
             }
 
@@ -119,8 +119,8 @@ namespace ELSAREL.LorsaTix.Common
             {
                 get
                 {
-                    if (spareCache13 == null) spareCache13 = MultiLanguage.iniReader.ReadLangStrValue("PLSRConfigForm", "WithoutAccelDecel");
-                    return spareCache13;
+                    if (withoutAccelDecelCache == null) withoutAccelDecelCache = MultiLanguage.iniReader.ReadLangStrValue("PLSRConfigForm", "WithoutAccelDecel");
+                    return withoutAccelDecelCache;
                 }
             }
 
@@ -155,9 +155,9 @@ namespace ELSAREL.LorsaTix.Common
             {
                 get
                 {
-                    if (DomqL3Cyj1 == null) DomqL3Cyj1 = MultiLanguage.iniReader.ReadLangStrValue("PLSRConfigForm", "AbsolutePosition");
+                    if (absolutePositionCache == null) absolutePositionCache = MultiLanguage.iniReader.ReadLangStrValue("PLSRConfigForm", "AbsolutePosition");
 
-                    return DomqL3Cyj1;
+                    return absolutePositionCache;
                 }
             }
         }

@@ -20,25 +20,25 @@ namespace ELSAREL.LorsaTix.Common
             private string addPlc;
             private string editPlcModel;
             private string editPlcCommsMode;
-            private string prjTreeSpare04;
-            private string prjTreeSpare05;
+            private string record;
+            private string setRegInitValue;
             private string dataMonitor;
             private string freeMonitor;
-            private string prjTreeSpare08;
-            private string prjTreeSpare09;
+            private string usedReg;
+            private string regComment;
             private string instList;
             private string ladder;
             private string code;
-            private string prjTreeSpare13;
+            private string project;
             private string funcBlock;
             private string connectToGbox;
             private string disconnectToGbox;
-            private string prjTreeSpare17;
+            private string remoteFile;
             private string addDataMon;
             private string dltDataMon;
             private string connecRemotePlc;
             private string dataQuery;
-            private string prjTreeSpare22;
+            private string userRights;
             private string modifyName;
             private string open;
             private string download;
@@ -52,19 +52,19 @@ namespace ELSAREL.LorsaTix.Common
             private string instructionSample;
             private string noteDocument;
             private string designExamples;
-            private string prjTreeSpare36;
+            private string remotePlc;
             private string online;
             private string offline;
             private string group;
-            private string prjTreeSpare40;
-            private string prjTreeSpare41;
+            private string unnamed;
+            private string succConnPlc;
             private string failConnPlc;
             private string connectionFail;
             private string downloadCompleted;
             private string downloadFail;
             private string openFail;
             private string noOpenPdf;
-            private string prjTreeSpare48;
+            private string statementLine;
             public string EditPLCName { get { if (editPlcNameCache == null) editPlcNameCache = MultiLanguage.iniReader.ReadLangStrValue(NameSpace.PrjTreeForm, "_EditPLCName");return editPlcNameCache; } }
             public string EditPLCNameErr { get { if (editPlcNameErrCache == null) editPlcNameErrCache = MultiLanguage.iniReader.ReadLangStrValue(NameSpace.PrjTreeForm, "_EditPLCNameErr");return editPlcNameErrCache; } }
             public string Station { get { if (_Station == null) _Station = MultiLanguage.iniReader.ReadLangStrValue(NameSpace.PrjTreeForm, nameof(_Station));return _Station; } }
