@@ -15,7 +15,7 @@ public class ConfigSeriaProtForm : Form
     private static ConfigSeriaProtForm _instance;
     private static PLC _plc;
 
-    private static short FwNoVer783 = 782;
+    private static short MinFwModelNoFor1To1 = 782;
 
     public static ConfigSeriaProtForm GetInstance(PLC mPLC)
     {
@@ -466,7 +466,7 @@ public class ConfigSeriaProtForm : Form
             tmpB3[0] = false;
         }
 
-        if (FWInfo.CurFWModelNo < FwNoVer783)
+        if (FWInfo.CurFWModelNo < MinFwModelNoFor1To1)
         {
             if (AppHelper.ExtractBits(i1[2], 8, 3) == 3) i1[2] = (short)AppHelper.SetBitsFromInt(i1[2], 0, 8, 3);
             if (AppHelper.ExtractBits(i2[2], 8, 3) == 3) i2[2] = (short)AppHelper.SetBitsFromInt(i2[2], 0, 8, 3);
@@ -600,17 +600,17 @@ public class ConfigSeriaProtForm : Form
 
     /// <summary>
     /// 根据固件型号码初始化通信模式下拉栏。
-    /// 型号码非 0 且低于 <see cref="FwNoVer783"/> 时不支持 1:1 模式。
+    /// 型号码非 0 且低于 <see cref="MinFwModelNoFor1To1"/> 时不支持 1:1 模式。
     /// </summary>
-    /// <param name="dcbb">PLC 固件型号码</param>
-    public void Init_comboBox6(short dcbb)
+    /// <param name="fwModelNo">PLC 固件型号码</param>
+    public void Init_comboBox6(short fwModelNo)
     {
-        var bnbb = false;
-        if (dcbb == 0 || dcbb >= FwNoVer783)
+        var supports1To1 = false;
+        if (fwModelNo == 0 || fwModelNo >= MinFwModelNoFor1To1)
         {
-            bnbb = true;
+            supports1To1 = true;
         }
-        Init_comboBox6(bnbb);
+        Init_comboBox6(supports1To1);
     }
 
     private void UpdateCTCtrl(int i, short[] ptmpPLCSerial1, short[] ptmpPLCSerial2, short[] ptmpPLCSerial3)
