@@ -36,10 +36,8 @@ namespace LorsaTix.Tests
             return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         }
 
-        // Rows D10, D11, D12 with initial values 111, 222, 333 (as the ladder's "Add to data monitor" adds a row);
-        // deleting D11 leaves D12 with its own 333, in the list that "Download values" writes and on the screen.
-        [Fact]
-        public void FreeMonitorDeleteTakesTheRowsInitialValueAlong()
+        // The free monitor with rows D10, D11, D12, added as the ladder's "Add to data monitor" adds a row
+        private FreeMonitorForm FreeMonitorWithD10ToD12()
         {
             var form = plc.FreeMoniFrm;
             int d = RegInfo.InterRegInfo[(byte)InternalRegTypeEnum.D - 1].StartAddr;
@@ -52,6 +50,15 @@ namespace LorsaTix.Tests
                 rms.RegMoniInfo.OperandString = rms.RegStr;
                 form.UpdateMoniList(rms);
             }
+            return form;
+        }
+
+        // Rows D10, D11, D12 with initial values 111, 222, 333 (as the ladder's "Add to data monitor" adds a row);
+        // deleting D11 leaves D12 with its own 333, in the list that "Download values" writes and on the screen.
+        [Fact]
+        public void FreeMonitorDeleteTakesTheRowsInitialValueAlong()
+        {
+            var form = FreeMonitorWithD10ToD12();
             plc.RegValueList[0] = "111";
             plc.RegValueList[1] = "222";
             plc.RegValueList[2] = "333";
@@ -69,17 +76,7 @@ namespace LorsaTix.Tests
         [Fact]
         public void FreeMonitorUploadLeavesRowsWithoutValueEmpty()
         {
-            var form = plc.FreeMoniFrm;
-            int d = RegInfo.InterRegInfo[(byte)InternalRegTypeEnum.D - 1].StartAddr;
-            for (int no = 10; no <= 12; no++)
-            {
-                var rms = new RegMoniStruct { RegStr = "D" + no, RegShow = ShowStyleEnum.Decimal };
-                rms.RegMoniInfo.RegType = InternalRegTypeEnum.D;
-                rms.RegMoniInfo.FirstAddr = rms.RegMoniInfo.EndAddr = d + no;
-                rms.RegMoniInfo.Count = 1;
-                rms.RegMoniInfo.OperandString = rms.RegStr;
-                form.UpdateMoniList(rms);
-            }
+            var form = FreeMonitorWithD10ToD12();
             form.MoniGrid[1, 0].Value = "111";
             form.MoniGrid[1, 1].Value = null;
             form.MoniGrid[1, 2].Value = "333";
