@@ -148,45 +148,7 @@ namespace ELSAREL.LorsaTix.PLCforms
 
             for (int i = 0; i < value.OperandExpandList.Count; i++)
             {
-                LadNode ThisEditInst;
-                if ((value.Operator == ActivationGuard.GetProtectedString(5350) || value.Operator == ActivationGuard.GetProtectedString(5360)) && i > 1)
-                {
-                    ThisEditInst = value.GetLadNode();
-                    if (ThisEditInst.OperandCode[3].Code.RegType == InternalRegTypeEnum.Y
-                        && ThisEditInst.OperandCode[3].Code.RegNo == 1)
-                    {
-                        RegAddr = value.OperandExpandList[i].OperandNo + 10 + 16384;
-                    }
-                    else
-                    {
-                        RegAddr = value.OperandExpandList[i].OperandNo + 16384;
-                    }
-                    IsCoil = false;
-                }
-                else if ((value.Operator == ActivationGuard.GetProtectedString(5420) || 
-                    value.Operator == ActivationGuard.GetProtectedString(5432) || 
-                    value.Operator == ActivationGuard.GetProtectedString(5446) || 
-                    value.Operator == ActivationGuard.GetProtectedString(5458)) && i > 1)
-                {
-                    ThisEditInst = value.GetLadNode();
-                    if (ThisEditInst.OperandCode[2].Code.RegType == InternalRegTypeEnum.Y
-                        && ThisEditInst.OperandCode[2].Code.RegNo == 1)
-                    {
-                        if(i==2)
-                            RegAddr = value.OperandExpandList[i].OperandNo + 10 + 16384;
-                        else
-                            RegAddr = value.OperandExpandList[i].OperandNo + 1 + 16384;
-                    }
-                    else
-                    {
-                        RegAddr = value.OperandExpandList[i].OperandNo + 16384;
-                    }
-                    IsCoil = false;
-                }
-                else
-                {
-                    RegAddr = value.GetLadNode().GetOperandRegAddr(OwnerLadder.thisPLC, value.OperandExpandList[i].OperandNo, out IsCoil); //对应运算数的寄存器地址
-                }
+                RegAddr = GetExpandRegAddr(value, i, out IsCoil);
 
                 if (RegAddr != -1 && (IsCoil ? value.OperandExpandList[i].CnfRegBVal : (Array)value.OperandExpandList[i].CnfRegVal) != null)
                 {
@@ -215,45 +177,7 @@ namespace ELSAREL.LorsaTix.PLCforms
             for (int i = 0; i < value.OperandExpandList.Count; i++)
             {
                 TmpOpd = value.OperandExpandList[i];   //取得扩展数据
-                LadNode ThisEditInst;
-                if ((value.Operator == ActivationGuard.GetProtectedString(5350) || value.Operator == ActivationGuard.GetProtectedString(5360)) && i > 1)
-                {
-                    ThisEditInst = value.GetLadNode();
-                    if (ThisEditInst.OperandCode[3].Code.RegType == InternalRegTypeEnum.Y
-                        && ThisEditInst.OperandCode[3].Code.RegNo == 1)
-                    {
-                        RegAddr = value.OperandExpandList[i].OperandNo + 10 + 16384;
-                    }
-                    else
-                    {
-                        RegAddr = value.OperandExpandList[i].OperandNo + 16384;
-                    }
-                    IsCoil = false;
-                }
-                else if ((value.Operator == ActivationGuard.GetProtectedString(5420) || 
-                    value.Operator == ActivationGuard.GetProtectedString(5432) || 
-                    value.Operator == ActivationGuard.GetProtectedString(5446) || 
-                    value.Operator == ActivationGuard.GetProtectedString(5458)) && i > 1)
-                {
-                    ThisEditInst = value.GetLadNode();
-                    if (ThisEditInst.OperandCode[2].Code.RegType == InternalRegTypeEnum.Y
-                        && ThisEditInst.OperandCode[2].Code.RegNo == 1)
-                    {
-                        if (i == 2)
-                            RegAddr = value.OperandExpandList[i].OperandNo + 10 + 16384;
-                        else
-                            RegAddr = value.OperandExpandList[i].OperandNo + 1 + 16384;
-                    }
-                    else
-                    {
-                        RegAddr = value.OperandExpandList[i].OperandNo + 16384;
-                    }
-                    IsCoil = false;
-                }
-                else
-                {
-                    RegAddr = value.GetLadNode().GetOperandRegAddr(OwnerLadder.thisPLC, value.OperandExpandList[i].OperandNo, out IsCoil); //对应运算数的寄存器地址
-                }
+                RegAddr = GetExpandRegAddr(value, i, out IsCoil);
                 if (RegAddr != -1 && (IsCoil ? TmpOpd.CnfRegBVal : (Array)TmpOpd.CnfRegVal) != null)
                 {
                     if (IsCoil)
@@ -269,6 +193,54 @@ namespace ELSAREL.LorsaTix.PLCforms
             return RetCode;
         }
 
+        /// <summary>
+        /// 指令扩展数据第 i 个运算数对应的寄存器地址，-1 为无效
+        /// </summary>
+        private Int32 GetExpandRegAddr(InstConfigData value, int i, out Boolean IsCoil)
+        {
+            Int32 RegAddr;
+            LadNode ThisEditInst;
+            if ((value.Operator == ActivationGuard.GetProtectedString(5350) || value.Operator == ActivationGuard.GetProtectedString(5360)) && i > 1)
+            {
+                ThisEditInst = value.GetLadNode();
+                if (ThisEditInst.OperandCode[3].Code.RegType == InternalRegTypeEnum.Y
+                    && ThisEditInst.OperandCode[3].Code.RegNo == 1)
+                {
+                    RegAddr = value.OperandExpandList[i].OperandNo + 10 + 16384;
+                }
+                else
+                {
+                    RegAddr = value.OperandExpandList[i].OperandNo + 16384;
+                }
+                IsCoil = false;
+            }
+            else if ((value.Operator == ActivationGuard.GetProtectedString(5420) || 
+                value.Operator == ActivationGuard.GetProtectedString(5432) || 
+                value.Operator == ActivationGuard.GetProtectedString(5446) || 
+                value.Operator == ActivationGuard.GetProtectedString(5458)) && i > 1)
+            {
+                ThisEditInst = value.GetLadNode();
+                if (ThisEditInst.OperandCode[2].Code.RegType == InternalRegTypeEnum.Y
+                    && ThisEditInst.OperandCode[2].Code.RegNo == 1)
+                {
+                    if(i==2)
+                        RegAddr = value.OperandExpandList[i].OperandNo + 10 + 16384;
+                    else
+                        RegAddr = value.OperandExpandList[i].OperandNo + 1 + 16384;
+                }
+                else
+                {
+                    RegAddr = value.OperandExpandList[i].OperandNo + 16384;
+                }
+                IsCoil = false;
+            }
+            else
+            {
+                RegAddr = value.GetLadNode().GetOperandRegAddr(OwnerLadder.thisPLC, value.OperandExpandList[i].OperandNo, out IsCoil); //对应运算数的寄存器地址
+            }
+            return RegAddr;
+        }
+
         private void AddRegCommConfigData(InstConfigData InstData, ref List<RegCommConfigData> RetList)
         {
             Int32 RegAddr;
@@ -278,45 +250,7 @@ namespace ELSAREL.LorsaTix.PLCforms
             for (int i = 0; i < InstData.OperandExpandList.Count; i++)
             {
                 TmpOpd = InstData.OperandExpandList[i];   //取得扩展数据
-                LadNode ThisEditInst;
-                if ((InstData.Operator == ActivationGuard.GetProtectedString(5350) || InstData.Operator == ActivationGuard.GetProtectedString(5360)) && i > 1)
-                {
-                    ThisEditInst = InstData.GetLadNode();
-                    if (ThisEditInst.OperandCode[3].Code.RegType == InternalRegTypeEnum.Y
-                        && ThisEditInst.OperandCode[3].Code.RegNo == 1)
-                    {
-                        RegAddr = TmpOpd.OperandNo + 10 + 16384;
-                    }
-                    else
-                    {
-                        RegAddr = TmpOpd.OperandNo + 16384;
-                    }
-                    IsCoil = false;
-                }
-                else if ((InstData.Operator == ActivationGuard.GetProtectedString(5420) || 
-                    InstData.Operator == ActivationGuard.GetProtectedString(5432) || 
-                    InstData.Operator == ActivationGuard.GetProtectedString(5446) || 
-                    InstData.Operator == ActivationGuard.GetProtectedString(5458)) && i > 1)
-                {
-                    ThisEditInst = InstData.GetLadNode();
-                    if (ThisEditInst.OperandCode[2].Code.RegType == InternalRegTypeEnum.Y
-                        && ThisEditInst.OperandCode[2].Code.RegNo == 1)
-                    {
-                        if (i == 2)
-                            RegAddr = TmpOpd.OperandNo + 10 + 16384;
-                        else
-                            RegAddr = TmpOpd.OperandNo + 1 + 16384;
-                    }
-                    else
-                    {
-                        RegAddr = TmpOpd.OperandNo + 16384;
-                    }
-                    IsCoil = false;
-                }
-                else
-                {
-                    RegAddr = InstData.GetLadNode().GetOperandRegAddr(OwnerLadder.thisPLC, TmpOpd.OperandNo, out IsCoil); //对应运算数的寄存器地址
-                }
+                RegAddr = GetExpandRegAddr(InstData, i, out IsCoil);
                 if (RegAddr == -1)
                     continue;
                 UserRegCommCnfData.IsBitAddr = IsCoil;
