@@ -403,21 +403,7 @@ namespace ELSAREL.LorsaTix.WinForms
                 a.Cells[0].Value = 0;
             }
 
-            int ci = -1;
-            for (int k = 0; k < plc.XCRegInfo.RegComment.Count; k++)
-            {
-                if (plc.XCRegInfo.RegComment[k].InternalRegType == b.RegType && plc.XCRegInfo.RegComment[k].StartAddr == b.RegNo)
-                {
-                    ci = k;
-                    break;
-                }
-            }
-            if (ci != -1)
-                a.Cells[1].Value = plc.XCRegInfo.RegComment[ci].Comment;
-            else
-            {
-                a.Cells[1].Value = GetComment(b.RegType, b.RegNo);
-            }
+            a.Cells[1].Value = plc.XCRegInfo.GetComment(b.RegType, b.RegNo);
         }
 
         /// <summary>
