@@ -47,12 +47,20 @@ namespace LorsaTix.Tests
             }) { IsBackground = true }.Start();
             oldStation = AppHelper.ServerIni.ReadLangStrValue("Common", "wifi_Station");
             AppHelper.ServerIni.WriteValue("Common", "wifi_Station", url);
+            ForgetStation();
         }
 
         public void Dispose()
         {
             AppHelper.ServerIni.WriteValue("Common", "wifi_Station", oldStation);
+            ForgetStation();
             server.Close();
+        }
+
+        // AppHelper.GetMqttUser reads wifi_Station once: forget it, so that the program reads the address set here
+        static void ForgetStation()
+        {
+            typeof(AppHelper).GetField("mqttUser", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, "");
         }
 
         // A login posts its requests one after another (login, device list, a file search per category); each
@@ -100,25 +108,15 @@ namespace LorsaTix.Tests
         [Fact]
         public void ErrorReplyGivesNoFileListAndDropsTheToken()
         {
-            // the program reads the server's address once: here it is this test's server
-            var station = typeof(AppHelper).GetField("mqttUser", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
-            station.SetValue(null, "");
-            try
-            {
-                reply = "{\"code\":0,\"msg\":\"token expired\",\"data\":null}";
-                FirmwareUpdater.SessionToken = new datatoken { token = "OLD", mobile = "" };
-                RemoteFileClass files = null;
+            reply = "{\"code\":0,\"msg\":\"token expired\",\"data\":null}";
+            FirmwareUpdater.SessionToken = new datatoken { token = "OLD", mobile = "" };
+            RemoteFileClass files = null;
 
-                Assert.False(FirmwareUpdater.QueryRemoteFiles("E506", ref files));
+            Assert.False(FirmwareUpdater.QueryRemoteFiles("E506", ref files));
 
-                Assert.Contains("token=OLD", body);
-                Assert.Null(files);
-                Assert.Null(FirmwareUpdater.SessionToken);
-            }
-            finally
-            {
-                station.SetValue(null, "");
-            }
+            Assert.Contains("token=OLD", body);
+            Assert.Null(files);
+            Assert.Null(FirmwareUpdater.SessionToken);
         }
 
         // A register read from a cloud PLC (Modbus over MqttClientHub.Link, set as ConnectRemotePLC_Click sets it) while
