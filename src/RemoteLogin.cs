@@ -282,7 +282,7 @@ namespace ELSAREL.LorsaTix
                             MessageBox.Show(RemoteLogin.s_defaltStruct.LoginSucc);
                             this.Login_StateLabel.Text = RemoteLogin.s_defaltStruct.Logged;
                             this.userpassword.Name = text2;
-                            this.userpassword.Passwoed = text3;
+                            this.userpassword.Passwoed = Login_RemPwdCh.Checked || Login_AutoLoadCh.Checked ? text3 : "";
                             this.userpassword.RememberPassword = Login_RemPwdCh.Checked;
                             this.userpassword.AutoLogin = Login_AutoLoadCh.Checked;
                             this.userpassword.WriteToFile(AppHelper.SettingsFolder + ActivationGuard.GetProtectedString(47900), true);
