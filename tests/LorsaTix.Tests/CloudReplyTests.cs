@@ -180,5 +180,27 @@ namespace LorsaTix.Tests
             packet.AddRange(body);
             s.Write(packet.ToArray(), 0, packet.Count);
         }
+
+        // The login settings (RemoteLogin.UserStruct, a binary file of the settings folder) read back; a file that holds
+        // a type other than the program's own is not read
+        [Fact]
+        public void LoginSettingsReadBackButNoOtherType()
+        {
+            string path = AppHelper.SettingsFolder + Resources2.ActivationGuard.GetProtectedString(47900);
+            try
+            {
+                Assert.Equal(ErrCodeEnum.OK, new RemoteLogin.UserStruct { Name = "ann", AutoLogin = true }.WriteToFile(path, true));
+                var back = new RemoteLogin.UserStruct();
+                Assert.Equal(ErrCodeEnum.OK, back.ReadFile(true));
+                Assert.Equal(("ann", true), (back.Name, back.AutoLogin));
+
+                Assert.True(AppHelper.SerializeBinaryFile(new System.Collections.ArrayList { "ann" }, path));
+                Assert.Equal(ErrCodeEnum.SavePLCInfo, back.ReadFile(true));
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
     }
 }

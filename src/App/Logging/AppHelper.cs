@@ -972,6 +972,7 @@ namespace App.Logging
             try
             {
                 BinaryFormatter formatter = new BinaryFormatter();
+                formatter.Binder = new OwnTypesBinder();
                 obj = formatter.Deserialize(stream);
             }
             catch (Exception ex)
@@ -984,6 +985,28 @@ namespace App.Logging
                 stream.Close();
             }
             return result;
+        }
+
+        /// <summary>
+        /// 二进制文件只还原本程序的类型，及其字段所用的基本类型、数组和泛型集合；其他类型不予创建
+        /// </summary>
+        private class OwnTypesBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Type.GetType(typeName + ", " + assemblyName);
+                if (type == null || !IsOwnType(type)) throw new SerializationException("Type not allowed: " + typeName);
+                return type;
+            }
+
+            private static bool IsOwnType(Type type)
+            {
+                if (type.IsArray) return IsOwnType(type.GetElementType());
+                if (type.IsGenericType && !type.IsGenericTypeDefinition)
+                    return IsOwnType(type.GetGenericTypeDefinition()) && Array.TrueForAll(type.GetGenericArguments(), IsOwnType);
+                return type.Assembly == typeof(AppHelper).Assembly || type.IsPrimitive || type.IsEnum || type == typeof(string)
+                    || type == typeof(decimal) || type == typeof(DateTime) || type.Namespace == "System.Collections.Generic";
+            }
         }
         #endregion
 
