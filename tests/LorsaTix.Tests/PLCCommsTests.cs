@@ -67,7 +67,25 @@ namespace LorsaTix.Tests
             Assert.Equal(2, plc.VerInfo.FWInfo.CurSysFWVerNo);
             Assert.Contains("HX3U-32MT", plc.VerInfo.FWInfo.CurFWVerMes);
         }
-    
+
+        // The identity block as GetPLCVerInfo hands it on (FormatDeviceId): under the NorreLor settings, the unset 0xFF
+        // bytes of an old system version are cleared before the text is made, so that none shows as '?'
+        [Fact]
+        public void UnsetBytesOfTheIdentityBlockLeaveNoMarkInTheVersionText()
+        {
+            var version = typeof(AppHelper).GetField("plcVersion", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            version.SetValue(null, PLCVersionEnum.NorreLor);
+            try
+            {
+                byte[] buf = { (byte)'1', 2, 3, (byte)'A', (byte)'B', 0xff, 0xff, 0xff, 0xff, 0, 0, 0, 0x17, 0x01, 0, 0, 0, 0, 0, 0, 0, 0, 100, 0 };
+                Assert.Equal("V1.0203-A.B-Win", AppHelper.FormatDeviceId(buf, true));
+            }
+            finally
+            {
+                version.SetValue(null, PLCVersionEnum.None);
+            }
+        }
+
         // The monitor and the config pages: registers and coils written and read back; a block longer than one frame
         // (120 registers) goes in several frames, the 32-bit value low word first.
         [Fact]

@@ -1262,13 +1262,6 @@ namespace App.Logging
             string result = "";
             if (PlcVersion() == ELSAREL.LorsaTix.WinForms.PLCVersionEnum.NorreLor)
             {
-                SanitizeByte(ref data[0]);
-                SanitizeByte(ref data[3]);
-                SanitizeByte(ref data[4]);
-                SanitizeByte(ref data[5]);
-                SanitizeByte(ref data[6]);
-                SanitizeByte(ref data[7]);
-                SanitizeByte(ref data[8]);
                 if ((data[12] | (data[13] << 8)) >= 279)
                 {
                     if (IsClearFF)
@@ -1279,6 +1272,13 @@ namespace App.Logging
                                 data[i] = 00;
                         }
                     }
+                    SanitizeByte(ref data[0]);
+                    SanitizeByte(ref data[3]);
+                    SanitizeByte(ref data[4]);
+                    SanitizeByte(ref data[5]);
+                    SanitizeByte(ref data[6]);
+                    SanitizeByte(ref data[7]);
+                    SanitizeByte(ref data[8]);
                     if ((data[22] | (data[23] << 8)) < 100)
                     {
                         result = "V" + (char)(data[0]) + "." + data[1].ToString("D2") + data[2].ToString("D2") + "-" + (char)(data[3]) + "." + (char)(data[4]);
