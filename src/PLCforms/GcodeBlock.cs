@@ -67,6 +67,7 @@ namespace ELSAREL.LorsaTix.PLCforms
         /// </summary>
         public void AddOneGcodeBlock()
         {
+            if (GList.Count >= Gnum.Length) return;  //最多20个子程序
             string newGname = Resources2.ActivationGuard.GetProtectedString(75428);
             int n=1;
             int i=0;

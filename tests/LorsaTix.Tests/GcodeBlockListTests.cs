@@ -67,6 +67,16 @@ namespace LorsaTix.Tests
             Assert.Equal(new[] { -5f, 7.5f }, new[] { 36, 40 }.Select(i => BitConverter.ToSingle(f, i)));
         }
 
+        // A station holds at most 20 G-code blocks (the name table handed to the compiler has 20 rows): a 21st add
+        // leaves the list as it was
+        [Fact]
+        public void TwentyFirstBlockIsNotAdded()
+        {
+            for (int i = 0; i < 21; i++) plc.GcodeList.AddOneGcodeBlock();
+
+            Assert.Equal(20, plc.GcodeList.GList.Count);
+        }
+
         // A project older than 2.0 has no G-code file: nothing is read; from 2.0 on, a missing file is an error.
         [Fact]
         public void OlderProjectSkipsTheFileNewerOneNeedsIt()
