@@ -270,7 +270,7 @@ namespace ELSAREL.LorsaTix.PLCforms
                         ExpType = ExpandTypeEnum.UserDefine;
                     }
 
-                    else if (mLad[RowIndex, 0].Operator != null && Regex.Match(mLad[RowIndex, 0].Operator, @"^(IRET)$").Length == 5)
+                    else if (mLad[RowIndex, 0].Operator != null && Regex.Match(mLad[RowIndex, 0].Operator, @"^(I\d+)$").Length > 0)
                     {
                         TagType = TagTypeEnum.Head;
                         ExpType = ExpandTypeEnum.Interrupt;
