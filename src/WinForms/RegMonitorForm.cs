@@ -1118,7 +1118,10 @@ namespace ELSAREL.LorsaTix.WinForms
             else
             {
                 if (!IsMonitor)
+                {
                     AppHelper.LogMessage(LRMNT.RegMonitorWhenStop);
+                    return;
+                }
                 if (ActiveReg == ShowRegEnum.T || ActiveReg == ShowRegEnum.C)
                 {   //当前值行不取反
                     if (e.RowIndex % 2 != 0)
