@@ -265,8 +265,8 @@ namespace ELSAREL.LorsaTix.PLCforms
                 if (mRetCode == ErrCodeEnum.OK)
                 {
                     ParamTblToParamBuf();
+                    mRetCode = WriteParamBufToDevice(Point, mDeviceType);
                 }
-                mRetCode = WriteParamBufToDevice(Point, mDeviceType);
 
             }
             return mRetCode;
