@@ -591,7 +591,7 @@ namespace ELSAREL.LorsaTix.PLCforms
             }
             int FirstDisplayedCell_ColumnIndex = DG.FirstDisplayedScrollingColumnIndex;
             int FirstDisplayedCell_RowIndex = DG.FirstDisplayedScrollingRowIndex;
-            int ColumnIndexEnd = DG.DisplayedColumnCount(false);
+            int ColumnIndexEnd = DG.DisplayedColumnCount(false) + FirstDisplayedCell_ColumnIndex;
             int RowIndexEnd = DG.DisplayedRowCount(false) + FirstDisplayedCell_RowIndex;
             if (RowIndexEnd == DG.RowCount) RowIndexEnd--;
             if (RowIndexEnd > plc.XCLad.LadNodes.GetLength(0) - 1)

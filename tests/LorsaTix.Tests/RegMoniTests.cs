@@ -10,6 +10,8 @@ using ELSAREL.LorsaTix.Common;
 using ELSAREL.LorsaTix.Communication;
 using ELSAREL.LorsaTix.Communication.TCP;
 using ELSAREL.LorsaTix.PLCforms;
+using ELSAREL.LorsaTix.WinForms;
+using System.Windows.Forms;
 using Xunit;
 
 namespace LorsaTix.Tests
@@ -103,6 +105,40 @@ namespace LorsaTix.Tests
             Assert.Equal((m + 5) % 2 == 1, moni.M[5]);
             Assert.Equal((m + 7) % 2 == 1, moni.M[7]);
             Assert.Empty(moni.RegMoniComm);
+        }
+
+        // The register monitor not started: a double-click on a bit cell writes nothing to the PLC, as a typed value is
+        // refused then
+        [Fact]
+        public void BitCellDoubleClickedWhileStoppedWritesNothing()
+        {
+            var form = plc.MoniFrm;
+            form.Show();
+            form.ShowGrid(ShowRegEnum.M);
+            plc.XCRegMoni.GatherDataMoni();
+            Assert.Equal(ErrCodeEnum.OK, plc.XCRegMoni.Communication());
+            RegisterFormsTests.Call(form, "RefreshGrid", Color.Black);
+            lock (reads) reads.Clear();
+
+            RegisterFormsTests.Call(form, "DG_CellDoubleClick", form.GridShow[(int)ShowRegEnum.M].DataGrid, new DataGridViewCellEventArgs(1, 0));
+
+            Assert.Empty(reads);
+        }
+
+        // The ladder's monitor gathers the operands of the cells on show; scrolled to the right, those of the columns
+        // then on show
+        [Fact]
+        public void LadderScrolledRightIsMonitoredInItsShownColumns()
+        {
+            LadForm frm = plc.thisLadFrm;
+            Assert.Equal(ErrCodeEnum.OK, plc.XCLad.EditLadNode(0, 8, "LD M9"));
+            frm.Show();
+            frm.ClientSize = new Size(400, 300);
+            frm.DG.FirstDisplayedScrollingColumnIndex = 6;
+
+            plc.XCRegMoni.GatherLadMoni(frm.DG);
+
+            Assert.Contains(plc.XCRegMoni.RegMoniComm, m => m.OperandString == "M9");
         }
 
         // The register monitor's M8000 and D8000 grids (the SM/SD ranges): the rows are named from M8000/D8000 and
