@@ -232,12 +232,19 @@ namespace ELSAREL.LorsaTix.Common
             DrawString(ConfigData.PageTitle, new Rectangle(0, 0, e.MarginBounds.Width, ConfigData.MarginsTop), e.Graphics, AlignmentEnum.Middle, AlignmentEnum.Right);
 
             bool flgPrint = CurPrintEvtHdrler(PrintItem, ref CurPrintEvtArgs);//调用委托
+            while (flgPrint && CurPrintEvtArgs.PrintRange == PrintRange.SomePages && PrintingPageIndex + 1 < PrintDoc.PrinterSettings.FromPage)
+            {   //所选页之前的页不打印：画过即擦掉
+                e.Graphics.Clear(Color.White);
+                PrintingPageIndex++;
+                DrawString(ConfigData.PageTitle, new Rectangle(0, 0, e.MarginBounds.Width, ConfigData.MarginsTop), e.Graphics, AlignmentEnum.Middle, AlignmentEnum.Right);
+                flgPrint = CurPrintEvtHdrler(PrintItem, ref CurPrintEvtArgs);
+            }
 
 
             PrintDoc.DocumentName = CurPrintEvtArgs.PageCount.ToString();
             DrawString(++PrintingPageIndex + "页/" + PrintDoc.DocumentName, new Rectangle(0, e.MarginBounds.Bottom - ConfigData.MarginsBottom, e.MarginBounds.Width, ConfigData.MarginsBottom), e.Graphics, AlignmentEnum.Middle, AlignmentEnum.Middle);
 
-            if (flgPrint)
+            if (flgPrint && (CurPrintEvtArgs.PrintRange != PrintRange.SomePages || PrintingPageIndex < PrintDoc.PrinterSettings.ToPage))
                 e.HasMorePages = true;
             else//最后一页，打印结束
                 SetupPrinting(false);
@@ -298,8 +305,8 @@ namespace ELSAREL.LorsaTix.Common
             PrintDoc.DocumentName = "";
             PrintDoc.DefaultPageSettings.Margins = new Margins(ConfigData.MarginsLeft, ConfigData.MarginsRight, ConfigData.MarginsTop, ConfigData.MarginsBottom);
             CurPrintEvtArgs.PrintRange = PrintDoc.PrinterSettings.PrintRange;
-            CurPrintEvtArgs.FstRowIndex = PrintDoc.PrinterSettings.FromPage;
-            CurPrintEvtArgs.EndRowIndex = PrintDoc.PrinterSettings.ToPage;
+            CurPrintEvtArgs.FstRowIndex = 0;    //所选页码由 DrawPage 按页挑出
+            CurPrintEvtArgs.EndRowIndex = int.MaxValue;
             CurPrintEvtArgs.PageCount = 0;
             return true;
         }
