@@ -177,6 +177,7 @@ namespace LadderEditing //2022.12.30-指令输入，指令文本响应
                }
 
                Editor.Lines = lines;
+               for (i = 0; i < lines.Length; i++) translate(i); //整体替换文本会清掉颜色，重新上色
 
                Editor.SelectionStart = ss;
                Editor.Select(ss, 0);
