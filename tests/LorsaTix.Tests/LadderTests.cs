@@ -1,4 +1,9 @@
+using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.Linq;
+using System.Reflection;
 using ELSAREL.LorsaTix.Common;
 using ELSAREL.LorsaTix.PLCforms;
 using ELSAREL.LorsaTix.WinForms;
@@ -147,6 +152,71 @@ namespace LorsaTix.Tests
             frm.EditOneInst("LD= D0 D1");
 
             Assert.Equal(ErrCodeEnum.InstPosErr, plc.XCLad.LadNodes[0, plc.XCLad.ColCount - 1].NodeInfo);
+        }
+
+        // The block structure (LadExpand.InitLadExpand, run when the station is shown in the project tree): an
+        // interrupt label opens a block that its IRET closes, and the label's row folds it
+        [Fact]
+        public void InterruptBlockFoldsUpToItsIret()
+        {
+            PLC plc = Station.New();
+            Assert.True(Station.Type(plc, "LD X0", "OUT Y0", "FEND", "I0000", "LD X1", "OUT Y1", "IRET", "END"));
+            int label = 0;
+            while (plc.XCLad.LadNodes[label, 0].Operator != "I0000") label++;
+            plc.thisLadFrm.InitLadExpand(new System.Windows.Forms.TreeNode { Tag = new NodeInfoStruct() });
+
+            plc.thisLadFrm.LadExp.ExpandTag(label);
+
+            Assert.False(plc.thisLadFrm.DG.Rows[label + 1].Visible);
+            Assert.False(plc.thisLadFrm.DG.Rows[label + 2].Visible);
+            Assert.True(plc.thisLadFrm.DG.Rows[label + 3].Visible);
+        }
+
+        // The instruction-text editor (LadderEditing.LadderEditor.HandleLineChange) checks a changed line, which puts
+        // it in upper case, and colours its characters: letters red, digits green
+        [Fact]
+        public void ChangedLineKeepsItsColours()
+        {
+            var editor = new LadderEditing.LadderEditor(null) { Editor = new System.Windows.Forms.RichTextBox { Text = "ld x10" } };
+
+            editor.HandleLineChange(0);
+
+            editor.Editor.Select(0, 1);
+            Assert.Equal(System.Drawing.Color.Red.ToArgb(), editor.Editor.SelectionColor.ToArgb());
+            editor.Editor.Select(4, 1);
+            Assert.Equal(System.Drawing.Color.Green.ToArgb(), editor.Editor.SelectionColor.ToArgb());
+        }
+
+        // The instruction list printed (PLCProject.PrintInit -> Printer, LadForm.PrintTxt) with the print dialog's page
+        // range 2 to 2: the one page printed is the list's second page
+        [Fact]
+        public void PageRangePrintsItsPagesOfTheList()
+        {
+            PLC plc = Station.New();
+            Assert.True(Station.Type(plc, Enumerable.Range(0, 60).SelectMany(i => new[] { "LD X" + i % 8, "OUT Y" + i % 8 }).ToArray()));
+            Printer.Init(plc.thisLadFrm.PrintTxt, plc.thisLadFrm.txtInstList);
+            object printer = typeof(Printer).GetField("PrinterObj", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            PrinterSettings settings = RegisterFormsTests.Field<PrintDocument>(printer, "PrintDoc").PrinterSettings;
+            Func<(Bitmap Page, bool More)> printPage = () =>
+            {
+                var page = new Bitmap(400, 600);
+                var e = new PrintPageEventArgs(Graphics.FromImage(page), new Rectangle(40, 40, 320, 520), new Rectangle(0, 0, 400, 600), new PageSettings());
+                e.Graphics.Clear(Color.White);
+                typeof(Printer).GetMethod("DrawPage", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(printer, new object[] { null, e });
+                return (page, e.HasMorePages);
+            };
+            settings.PrintRange = PrintRange.AllPages;
+            RegisterFormsTests.Call(printer, "SetupPrinting", false);
+            printPage();
+            Bitmap second = printPage().Page;
+
+            settings.PrintRange = PrintRange.SomePages;
+            settings.FromPage = settings.ToPage = 2;
+            RegisterFormsTests.Call(printer, "SetupPrinting", false);
+            var printed = printPage();
+
+            Assert.False(printed.More);
+            Assert.True(Enumerable.Range(0, 400 * 600).All(i => printed.Page.GetPixel(i % 400, i / 400) == second.GetPixel(i % 400, i / 400)));
         }
 
         internal static string[,] Cells(Ladder lad, int rows = -1)
