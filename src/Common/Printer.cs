@@ -224,7 +224,7 @@ namespace ELSAREL.LorsaTix.Common
         private void DrawPage(object sender, PrintPageEventArgs e)
         {
             //Mono (libgdiplus) 的打印机图层按点(pt)放置文字, 线条按 1/100 英寸: 都按点画, 再缩放为 1/100 英寸, 与 .NET 的纸面相同
-            if (!PrintDoc.PrintController.IsPreview && Type.GetType("Mono.Runtime") != null) { e.Graphics.PageUnit = GraphicsUnit.Point; e.Graphics.ScaleTransform(0.72f, 0.72f); }
+            if (!PrintDoc.PrintController.IsPreview && Type.GetType("Mono.Runtime") != null) { e.Graphics.PageUnit = GraphicsUnit.Point; e.Graphics.ResetTransform(); e.Graphics.ScaleTransform(0.72f, 0.72f); }
             //设置绘图范围
             CurPrintEvtArgs.Graphics = e.Graphics;
             CurPrintEvtArgs.Rect = e.MarginBounds;
