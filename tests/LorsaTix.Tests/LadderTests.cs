@@ -187,36 +187,44 @@ namespace LorsaTix.Tests
             Assert.Equal(System.Drawing.Color.Green.ToArgb(), editor.Editor.SelectionColor.ToArgb());
         }
 
-        // The instruction list printed (PLCProject.PrintInit -> Printer, LadForm.PrintTxt) with the print dialog's page
-        // range 2 to 2: the one page printed is the list's second page
+        // The instruction list printed (PLCProject.PrintInit -> Printer, LadForm.PrintTxt): with the print dialog's page
+        // range 2 to 2 the one page printed is the list's second page; and every page of a job is drawn at one scale,
+        // also where the printer hands all pages the same Graphics (Mono)
         [Fact]
-        public void PageRangePrintsItsPagesOfTheList()
+        public void PrintedPagesAreTheListsPagesAtOneScale()
         {
             PLC plc = Station.New();
             Assert.True(Station.Type(plc, Enumerable.Range(0, 60).SelectMany(i => new[] { "LD X" + i % 8, "OUT Y" + i % 8 }).ToArray()));
             Printer.Init(plc.thisLadFrm.PrintTxt, plc.thisLadFrm.txtInstList);
             object printer = typeof(Printer).GetField("PrinterObj", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
             PrinterSettings settings = RegisterFormsTests.Field<PrintDocument>(printer, "PrintDoc").PrinterSettings;
-            Func<(Bitmap Page, bool More)> printPage = () =>
+            Func<Bitmap, PrintPageEventArgs> drawPage = page =>
             {
-                var page = new Bitmap(400, 600);
                 var e = new PrintPageEventArgs(Graphics.FromImage(page), new Rectangle(40, 40, 320, 520), new Rectangle(0, 0, 400, 600), new PageSettings());
                 e.Graphics.Clear(Color.White);
                 typeof(Printer).GetMethod("DrawPage", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(printer, new object[] { null, e });
-                return (page, e.HasMorePages);
+                return e;
             };
             settings.PrintRange = PrintRange.AllPages;
             RegisterFormsTests.Call(printer, "SetupPrinting", false);
-            printPage();
-            Bitmap second = printPage().Page;
+            drawPage(new Bitmap(400, 600));
+            var second = new Bitmap(400, 600);
+            drawPage(second);
 
             settings.PrintRange = PrintRange.SomePages;
             settings.FromPage = settings.ToPage = 2;
             RegisterFormsTests.Call(printer, "SetupPrinting", false);
-            var printed = printPage();
+            var printed = new Bitmap(400, 600);
+            Assert.False(drawPage(printed).HasMorePages);
+            Assert.True(Enumerable.Range(0, 400 * 600).All(i => printed.GetPixel(i % 400, i / 400) == second.GetPixel(i % 400, i / 400)));
 
-            Assert.False(printed.More);
-            Assert.True(Enumerable.Range(0, 400 * 600).All(i => printed.Page.GetPixel(i % 400, i / 400) == second.GetPixel(i % 400, i / 400)));
+            settings.PrintRange = PrintRange.AllPages;
+            RegisterFormsTests.Call(printer, "SetupPrinting", false);
+            Graphics job = drawPage(new Bitmap(400, 600)).Graphics;
+            float scale = job.Transform.Elements[0];
+            typeof(Printer).GetMethod("DrawPage", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(printer,
+                new object[] { null, new PrintPageEventArgs(job, new Rectangle(40, 40, 320, 520), new Rectangle(0, 0, 400, 600), new PageSettings()) });
+            Assert.Equal(scale, job.Transform.Elements[0]);
         }
 
         internal static string[,] Cells(Ladder lad, int rows = -1)
