@@ -224,7 +224,7 @@ namespace ELSAREL.LorsaTix.Common
         private void DrawPage(object sender, PrintPageEventArgs e)
         {
             //Mono (libgdiplus) 的打印机图层按点(pt)放置文字, 线条按 1/100 英寸: 都按点画, 再缩放为 1/100 英寸, 与 .NET 的纸面相同
-            if (!PrintDoc.PrintController.IsPreview && Type.GetType("Mono.Runtime") != null) { e.Graphics.PageUnit = GraphicsUnit.Point; e.Graphics.ScaleTransform(0.72f, 0.72f); }
+            if (!PrintDoc.PrintController.IsPreview && Type.GetType("Mono.Runtime") != null) { e.Graphics.PageUnit = GraphicsUnit.Point; e.Graphics.ResetTransform(); e.Graphics.ScaleTransform(0.72f, 0.72f); }
             //设置绘图范围
             CurPrintEvtArgs.Graphics = e.Graphics;
             CurPrintEvtArgs.Rect = e.MarginBounds;
@@ -232,12 +232,19 @@ namespace ELSAREL.LorsaTix.Common
             DrawString(ConfigData.PageTitle, new Rectangle(0, 0, e.MarginBounds.Width, ConfigData.MarginsTop), e.Graphics, AlignmentEnum.Middle, AlignmentEnum.Right);
 
             bool flgPrint = CurPrintEvtHdrler(PrintItem, ref CurPrintEvtArgs);//调用委托
+            while (flgPrint && CurPrintEvtArgs.PrintRange == PrintRange.SomePages && PrintingPageIndex + 1 < PrintDoc.PrinterSettings.FromPage)
+            {   //所选页之前的页不打印：画过即擦掉
+                e.Graphics.Clear(Color.White);
+                PrintingPageIndex++;
+                DrawString(ConfigData.PageTitle, new Rectangle(0, 0, e.MarginBounds.Width, ConfigData.MarginsTop), e.Graphics, AlignmentEnum.Middle, AlignmentEnum.Right);
+                flgPrint = CurPrintEvtHdrler(PrintItem, ref CurPrintEvtArgs);
+            }
 
 
             PrintDoc.DocumentName = CurPrintEvtArgs.PageCount.ToString();
             DrawString(++PrintingPageIndex + "页/" + PrintDoc.DocumentName, new Rectangle(0, e.MarginBounds.Bottom - ConfigData.MarginsBottom, e.MarginBounds.Width, ConfigData.MarginsBottom), e.Graphics, AlignmentEnum.Middle, AlignmentEnum.Middle);
 
-            if (flgPrint)
+            if (flgPrint && (CurPrintEvtArgs.PrintRange != PrintRange.SomePages || PrintingPageIndex < PrintDoc.PrinterSettings.ToPage))
                 e.HasMorePages = true;
             else//最后一页，打印结束
                 SetupPrinting(false);
@@ -298,8 +305,8 @@ namespace ELSAREL.LorsaTix.Common
             PrintDoc.DocumentName = "";
             PrintDoc.DefaultPageSettings.Margins = new Margins(ConfigData.MarginsLeft, ConfigData.MarginsRight, ConfigData.MarginsTop, ConfigData.MarginsBottom);
             CurPrintEvtArgs.PrintRange = PrintDoc.PrinterSettings.PrintRange;
-            CurPrintEvtArgs.FstRowIndex = PrintDoc.PrinterSettings.FromPage;
-            CurPrintEvtArgs.EndRowIndex = PrintDoc.PrinterSettings.ToPage;
+            CurPrintEvtArgs.FstRowIndex = 0;    //所选页码由 DrawPage 按页挑出
+            CurPrintEvtArgs.EndRowIndex = int.MaxValue;
             CurPrintEvtArgs.PageCount = 0;
             return true;
         }
