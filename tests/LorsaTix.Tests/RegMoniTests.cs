@@ -131,6 +131,7 @@ namespace LorsaTix.Tests
         public void LadderScrolledRightIsMonitoredInItsShownColumns()
         {
             LadForm frm = plc.thisLadFrm;
+            plc.DllIniFile();     // the compiler set to the station's model, as opening the station does
             Assert.Equal(ErrCodeEnum.OK, plc.XCLad.EditLadNode(0, 8, "LD M9"));
             frm.Show();
             frm.ClientSize = new Size(400, 300);
