@@ -125,8 +125,8 @@ namespace LorsaTix.Tests
             Assert.Empty(reads);
         }
 
-        // The ladder's monitor gathers the operands of the cells on show; scrolled to the right, those of the columns
-        // then on show
+        // The ladder's monitor gathers the operands of the cells on show; zoomed in (fixed column widths) and scrolled to
+        // the right, those of the columns then on show
         [Fact]
         public void LadderScrolledRightIsMonitoredInItsShownColumns()
         {
@@ -135,6 +135,8 @@ namespace LorsaTix.Tests
             Assert.Equal(ErrCodeEnum.OK, plc.XCLad.EditLadNode(0, 8, "LD M9"));
             frm.Show();
             frm.ClientSize = new Size(400, 300);
+            frm.AutoSizeRowColumns(false);
+            frm.ZoomIn_Out(2);
             frm.DG.FirstDisplayedScrollingColumnIndex = 6;
 
             plc.XCRegMoni.GatherLadMoni(frm.DG);
