@@ -198,32 +198,32 @@ namespace LorsaTix.Tests
             Printer.Init(plc.thisLadFrm.PrintTxt, plc.thisLadFrm.txtInstList);
             object printer = typeof(Printer).GetField("PrinterObj", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
             PrinterSettings settings = RegisterFormsTests.Field<PrintDocument>(printer, "PrintDoc").PrinterSettings;
-            Func<Bitmap, PrintPageEventArgs> drawPage = page =>
+            Func<Graphics, PrintPageEventArgs> drawPage = page =>
             {
-                var e = new PrintPageEventArgs(Graphics.FromImage(page), new Rectangle(40, 40, 320, 520), new Rectangle(0, 0, 400, 600), new PageSettings());
+                var e = new PrintPageEventArgs(page, new Rectangle(40, 40, 320, 520), new Rectangle(0, 0, 400, 600), new PageSettings());
                 e.Graphics.Clear(Color.White);
                 typeof(Printer).GetMethod("DrawPage", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(printer, new object[] { null, e });
                 return e;
             };
             settings.PrintRange = PrintRange.AllPages;
             RegisterFormsTests.Call(printer, "SetupPrinting", false);
-            drawPage(new Bitmap(400, 600));
+            drawPage(Graphics.FromImage(new Bitmap(400, 600)));
             var second = new Bitmap(400, 600);
-            drawPage(second);
+            drawPage(Graphics.FromImage(second));
 
             settings.PrintRange = PrintRange.SomePages;
             settings.FromPage = settings.ToPage = 2;
             RegisterFormsTests.Call(printer, "SetupPrinting", false);
             var printed = new Bitmap(400, 600);
-            Assert.False(drawPage(printed).HasMorePages);
+            Assert.False(drawPage(Graphics.FromImage(printed)).HasMorePages);
             Assert.True(Enumerable.Range(0, 400 * 600).All(i => printed.GetPixel(i % 400, i / 400) == second.GetPixel(i % 400, i / 400)));
 
             settings.PrintRange = PrintRange.AllPages;
             RegisterFormsTests.Call(printer, "SetupPrinting", false);
-            Graphics job = drawPage(new Bitmap(400, 600)).Graphics;
+            Graphics job = Graphics.FromImage(new Bitmap(400, 600));
+            drawPage(job);
             float scale = job.Transform.Elements[0];
-            typeof(Printer).GetMethod("DrawPage", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(printer,
-                new object[] { null, new PrintPageEventArgs(job, new Rectangle(40, 40, 320, 520), new Rectangle(0, 0, 400, 600), new PageSettings()) });
+            drawPage(job);
             Assert.Equal(scale, job.Transform.Elements[0]);
         }
 
